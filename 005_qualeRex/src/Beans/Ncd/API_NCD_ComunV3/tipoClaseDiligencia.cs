@@ -1,0 +1,39 @@
+using System;
+using System.ComponentModel;
+using System.Xml.Serialization;
+
+
+namespace qualeRex.Beans.Ncd.API_NCD_ComunV3
+{
+    [XmlRoot(Namespace="http://NCD/eRezeta/request/API_NCD_Comun_3.0", IsNullable=true)]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code", "3.4.0.37595")]
+    [Serializable]
+    [DesignerCategory("code")]
+    [XmlType(Namespace="http://NCD/eRezeta/request/API_NCD_Comun_3.0")]
+    public class tipoClaseDiligencia {
+        private string idField;
+        private string descripcionField;
+        [XmlElement(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=0)]
+        public string id {
+            get {
+                return this.idField;
+            }
+            set {
+                this.idField = value;
+            }
+        }
+        [XmlElement(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=1)]
+        public string descripcion {
+            get {
+                return this.descripcionField;
+            }
+            set {
+                this.descripcionField = value;
+            }
+        }
+
+        public virtual tipoClaseDiligencia Clone() {
+            return ((tipoClaseDiligencia)(this.MemberwiseClone()));
+        }
+    }
+}

@@ -1,0 +1,51 @@
+using System;
+using System.ComponentModel;
+using System.Xml.Serialization;
+
+namespace qualeRex.Beans.Ncd.API_NCD_ComunV3 {
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code", "3.4.0.37595")]
+	[Serializable()]
+	[DesignerCategory("code")]
+	[XmlType(Namespace="http://NCD/eRezeta/request/API_NCD_Comun_3.0")]
+	[XmlRoot(Namespace="http://NCD/eRezeta/request/API_NCD_Comun_3.0", IsNullable=true)]
+	public class tipoDispensacionFirmante {
+        private string idField;
+        private tipoDocumentoDispensacion documentoDispensacionField;
+        private tipoProfesionalFarmacia profesionalFirmanteField;
+        public tipoDispensacionFirmante() {
+            this.profesionalFirmanteField = new tipoProfesionalFarmacia();
+            this.documentoDispensacionField = new tipoDocumentoDispensacion();
+        }
+        [XmlElement(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, DataType="positiveInteger", Order=0)]
+        public string id {
+            get {
+                return this.idField;
+            }
+            set {
+                this.idField = value;
+            }
+        }
+        [XmlElement(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=1)]
+        public tipoDocumentoDispensacion documentoDispensacion {
+            get {
+                return this.documentoDispensacionField;
+            }
+            set {
+                this.documentoDispensacionField = value;
+            }
+        }
+        [XmlElement(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=2)]
+        public tipoProfesionalFarmacia profesionalFirmante {
+            get {
+                return this.profesionalFirmanteField;
+            }
+            set {
+                this.profesionalFirmanteField = value;
+            }
+        }
+
+        public virtual tipoDispensacionFirmante Clone() {
+            return ((tipoDispensacionFirmante)(this.MemberwiseClone()));
+        }
+    }
+}

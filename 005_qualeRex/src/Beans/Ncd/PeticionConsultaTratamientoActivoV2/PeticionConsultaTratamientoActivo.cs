@@ -1,0 +1,61 @@
+using System.Xml.Serialization;
+using System;
+using qualeRex.Beans.Ncd.API_NCD_C;
+
+namespace qualeRex.Beans.Ncd.PeticionConsultaTratamientoActivoV2
+{
+    [Serializable()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://NCD/eRezeta/request/PeticionConsultaTratamientoActivo/v2_0")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://NCD/eRezeta/request/PeticionConsultaTratamientoActivo/v2_0", IsNullable=false)]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code", "3.4.0.38968")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class PeticionConsultaTratamientoActivo
+    {
+
+        private tipoCabeceraAgf agfField;
+        private string tisField;
+        private tipoModoIdentificacion modoIdentificacionField;
+
+        public PeticionConsultaTratamientoActivo() {
+            this.agfField = new tipoCabeceraAgf();
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=0)]
+        public tipoCabeceraAgf agf
+        {
+            get
+            {
+                return this.agfField;
+            }
+            set
+            {
+                this.agfField = value;
+            }
+        }
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=1)]
+        public string tis {
+            get {
+                return this.tisField;
+            }
+            set {
+                this.tisField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=2)]
+        public tipoModoIdentificacion modoIdentificacion {
+            get {
+                return this.modoIdentificacionField;
+            }
+            set {
+                this.modoIdentificacionField = value;
+            }
+        }
+
+		public virtual PeticionConsultaTratamientoActivo Clone()
+		{
+			return ((PeticionConsultaTratamientoActivo)(this.MemberwiseClone()));
+		}
+	}
+
+}
