@@ -16,48 +16,14 @@ namespace eRGenComponents
         /// Required designer variable.
         /// </summary>
         private System.ComponentModel.IContainer components;
-        private System.Drawing.Color vFocusedColor;
-        private int vScannerRetard;
-        private int vCharsToEnsure;
-        private bool vSelectOnFocus;
-        private string vCadenaConexion = string.Empty;
-        private LecturaQR vLecturaQR;
-        private bool vValidarLecturaQR;
         /// <summary>
-        /// Fires after 200 ms with no fast keystroke. That ends a burst, and if it was a scan,
-        /// raises OnReadedFromScanner.
+        /// La lógica de lectura del scanner, compartida con TextBoxLector.
         /// </summary>
-        private System.Windows.Forms.Timer TimerLector = new System.Windows.Forms.Timer();
-        /// <summary>
-        /// Used once per focus entry to run SelectAll 100 ms after OnEnter when AutoSelectOnFocus
-        /// is set.
-        /// </summary>
-        private System.Windows.Forms.Timer TimerDelay = new System.Windows.Forms.Timer();
-        private EventHandler OnReadedFromScannerHandler;
-        private System.Drawing.Color NotFocusedColor;
-        private bool ReadedFromScanner;
-        private long LastTick;
-        private int CharsInRetard;
+        private Clases.LectorScanner vLector;
 
         public DXTextBoxLector()
         {
-            TimerLector.Enabled = false;
-            // Keep this interval above the longest gap between scanner keystrokes. Otherwise a
-            // scan is cut into several bursts.
-            TimerLector.Interval = 200;
-            TimerLector.Tick += new EventHandler(TimerLector_Tick);
-
-            TimerDelay.Enabled = false;
-            TimerDelay.Interval = 100;
-            TimerDelay.Tick += new EventHandler(TimerDelay_Tick);
-
-            this.FocusedControlColor = Color.DarkSeaGreen;
-
-            // Valores por defecto que deben configurarse
-            this.ScannerRetard = 150;
-            // With 150 ms and 10, the scan flag sets at the tenth consecutive gap under 150 ms. If
-            // the first key came slowly, that takes 11 printable keys.
-            this.CharsToEnsure = 10;
+            vLector = new Clases.LectorScanner(this, new System.Windows.Forms.MethodInvoker(this.SelectAll));
         }
 
         #region Properties
@@ -67,8 +33,8 @@ namespace eRGenComponents
         /// <remarks>Fecha Creacion: 09/dic/06</remarks>
         public virtual System.Drawing.Color FocusedControlColor
         {
-            get { return vFocusedColor; }
-            set { vFocusedColor = value; }
+            get { return vLector.FocusedControlColor; }
+            set { vLector.FocusedControlColor = value; }
         }
         /// <summary>
         /// Codigo
@@ -76,8 +42,8 @@ namespace eRGenComponents
         /// <remarks>Fecha Creacion: 12/feb/07</remarks>
         public virtual bool AutoSelectOnFocus
         {
-            get { return vSelectOnFocus; }
-            set { vSelectOnFocus = value; }
+            get { return vLector.AutoSelectOnFocus; }
+            set { vLector.AutoSelectOnFocus = value; }
         }
         /// <summary>
         /// Codigo
@@ -86,8 +52,8 @@ namespace eRGenComponents
         /// Descripcion:</remarks>
         public virtual int ScannerRetard
         {
-            get { return vScannerRetard; }
-            set { vScannerRetard = value; }
+            get { return vLector.ScannerRetard; }
+            set { vLector.ScannerRetard = value; }
         }
         /// <summary>
         /// Codigo
@@ -96,8 +62,8 @@ namespace eRGenComponents
         /// Descripcion:</remarks>
         public virtual int CharsToEnsure
         {
-            get { return vCharsToEnsure; }
-            set { vCharsToEnsure = value; }
+            get { return vLector.CharsToEnsure; }
+            set { vLector.CharsToEnsure = value; }
         }
         /// <summary>
         /// Codigo
@@ -106,30 +72,30 @@ namespace eRGenComponents
         /// Descripcion:</remarks>
         public virtual bool IsReadingFromScanner
         {
-            get { return ReadedFromScanner; }
+            get { return vLector.IsReadingFromScanner; }
         }
 
         public virtual LecturaQR ValoresQR
         {
-            get { return vLecturaQR; }
-            set { vLecturaQR = value; }
+            get { return vLector.ValoresQR; }
+            set { vLector.ValoresQR = value; }
         }
 
         public virtual bool ValidarValoresQR
         {
-            get { return vValidarLecturaQR; }
-            set { vValidarLecturaQR = value; }
+            get { return vLector.ValidarValoresQR; }
+            set { vLector.ValidarValoresQR = value; }
         }
 
         public virtual string CadenaConexion
         {
             get
             {
-                return vCadenaConexion;
+                return vLector.CadenaConexion;
             }
             set
             {
-                vCadenaConexion = value;
+                vLector.CadenaConexion = value;
             }
         }
         #endregion
@@ -149,30 +115,7 @@ namespace eRGenComponents
         /// </remarks>
         public virtual void onReadedFromScanner(EventArgs e)
         {
-            // Without a subscriber nothing is decoded, and TimerLector_Tick just resets the
-            // counters.
-            if (OnReadedFromScannerHandler != null)
-            {
-                this.TimerLector.Stop();
-                string lLectura = this.Text;
-                try
-                {
-                    // The text is passed by ref and replaces Text only when decoding returns a
-                    // result. A throwing decode still raises the event, with ValoresQR null.
-                    vLecturaQR = EstructuraQR.leerQR(vCadenaConexion, vValidarLecturaQR, ref lLectura);
-                    if (vLecturaQR != null)
-                    {
-                        this.Text = lLectura;
-                    }
-                }
-                catch
-                {
-                    vLecturaQR = null;
-                }
-                // ValoresQR is only meaningful inside the handler, because TimerLector_Tick calls
-                // RestartVars right after this and clears it.
-                OnReadedFromScannerHandler(this, e);
-            }
+            vLector.onReadedFromScanner(e);
         }
         /// <summary>
         /// Codigo
@@ -183,76 +126,19 @@ namespace eRGenComponents
         /// </remarks>
         protected override void OnEnter(EventArgs e)
         {
-            try
-            {
-                // Counting restarts from the moment of focus, so the first key's gap is measured
-                // from entry and never from an earlier session.
-                this.RestartVars();
-                // The current color is captured on every entry, so OnLeave restores whatever color
-                // was set before focus.
-                this.NotFocusedColor = this.BackColor;
-                this.BackColor = vFocusedColor;
-                this.TimerLector.Start();
-                if (this.AutoSelectOnFocus)
-                    this.TimerDelay.Start();
-            }
-            catch
-            {
-                this.TimerLector.Stop();
-            }
+            vLector.Enter();
             base.OnEnter(e);
         }
 
         protected override void OnLeave(EventArgs e)
         {
-            try
-            {
-                this.BackColor = this.NotFocusedColor;
-            }
-            catch (Exception)
-            {
-                this.TimerLector.Stop();
-            }
+            vLector.Leave();
             base.OnLeave(e);
         }
 
         protected override void OnKeyDown(System.Windows.Forms.KeyEventArgs e)
         {
-            try
-            {
-                // Once a scan is detected, the scanner's terminating Enter is swallowed so it does
-                // not reach the form. Enter's KeyValue of 13 never counts toward timing.
-                if (e.KeyCode == System.Windows.Forms.Keys.Return && this.ReadedFromScanner)
-                    e.SuppressKeyPress = true;
-                // Control and modifier keys (Shift 16, Ctrl 17, Tab 9, Back 8) are below 32. They
-                // neither count nor move LastTick, so uppercase characters from a scanner keep the
-                // burst intact.
-                if (e.KeyValue >= 32)
-                {
-                    // Environment.TickCount is an int that wraps after about 24.9 days. Across the
-                    // wrap the difference is hugely negative, and that key counts as fast.
-                    long lDelay = Environment.TickCount;
-                    long lRetard = lDelay - this.LastTick;
-                    if (lRetard < this.vScannerRetard)
-                    {
-                        this.TimerLector.Stop();
-                        this.TimerLector.Start();
-                        this.CharsInRetard++;
-                        // CharsInRetard only grows here, so once set the flag stays true until
-                        // RestartVars. A slow key at 525 resets the count but not the flag.
-                        this.ReadedFromScanner = (this.CharsInRetard >= this.vCharsToEnsure);
-                    }
-                    else
-                    {
-                        this.CharsInRetard = 0;
-                    }
-                    this.LastTick = Environment.TickCount;
-                }
-            }
-            catch (Exception)
-            {
-                this.TimerLector.Stop();
-            }
+            vLector.KeyDown(e);
             base.OnKeyDown(e);
         }
         #endregion
@@ -262,8 +148,8 @@ namespace eRGenComponents
         /// <remarks>Evento para lectura del Scanner</remarks>
         public event EventHandler OnReadedFromScanner
         {
-            add { this.OnReadedFromScannerHandler += value; }
-            remove { this.OnReadedFromScannerHandler -= value; }
+            add { vLector.OnReadedFromScannerHandler += value; }
+            remove { vLector.OnReadedFromScannerHandler -= value; }
         }
         #endregion
         /// <summary>
@@ -279,52 +165,13 @@ namespace eRGenComponents
                 components.Dispose();
             }
 
-            // Removing a new delegate instance works because delegate equality compares target and
-            // method.
-            if (TimerLector != null)
+            if (vLector != null)
             {
-                TimerLector.Tick -= new System.EventHandler(TimerLector_Tick);
-                TimerLector.Stop();
-            }
-            if (TimerDelay != null)
-            {
-                TimerDelay.Tick -= new System.EventHandler(TimerDelay_Tick);
-                TimerDelay.Stop();
+                vLector.Dispose();
             }
 
             base.Dispose(disposing);
         }
-        #region Eventos de timers
-        /// <summary>
-        /// Codigo
-        /// </summary>
-        /// <remarks>Fecha Creacion: 4/11/2007
-        /// </remarks>
-        private void TimerLector_Tick(object Sender, System.EventArgs e)
-        {
-            if (this.ReadedFromScanner)
-                this.onReadedFromScanner(EventArgs.Empty);
-            // Stopping after the event means a burst raises at most one OnReadedFromScanner.
-            // RestartVars then clears the flag and the decoded values.
-            this.TimerLector.Stop();
-            this.RestartVars();
-        }
-
-        private void TimerDelay_Tick(object Sender, System.EventArgs e)
-        {
-            this.TimerDelay.Stop();
-            this.SelectAll();
-        }
-        #endregion
-
-        private void RestartVars()
-        {
-            this.ReadedFromScanner = false;
-            this.LastTick = Environment.TickCount;
-            this.CharsInRetard = 0;
-            this.vLecturaQR = null;
-        }
-
         #region Designer generated code
         /// <summary> 
         /// Required method for Designer support - do not modify 

@@ -17,6 +17,7 @@ namespace eRGenForms
         public Frm_Familias(string CadenaConexionBD)
         {
             InitializeComponent();
+            this.CadenaConexion = CadenaConexionBD;
         }
 
         #region FORM FUNCTIONS

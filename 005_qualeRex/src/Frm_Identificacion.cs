@@ -8,6 +8,7 @@ using eRGenForms;
 using valsaVia.Configuracion;
 using qualeRex.Classes;
 using qualeRex.Beans.Ncd;
+using API_NCD_ComunV3 = qualeRex.Beans.Ncd.API_NCD_ComunV3;
 
 namespace qualeRex
 {
@@ -16,7 +17,7 @@ namespace qualeRex
         private string _LecturaBanda = string.Empty;
         private SessionContext _Context;
         private CPosition _FormPosition;
-        private API_NCD_C.tipoModoIdentificacion _TipoIdPaciente = API_NCD_C.tipoModoIdentificacion.BANDA_LECTURA;
+        private API_NCD_ComunV3.tipoModoIdentificacion _TipoIdPaciente = API_NCD_ComunV3.tipoModoIdentificacion.BANDA_LECTURA;
         private string tsi = string.Empty;
         private bool _OperacionCancelada = true;
 
@@ -330,7 +331,7 @@ namespace qualeRex
                 if (tsi == null || !tsi.Equals(txtBoxLectorCIP.Text))
                 {
                     txtBoxLectorCIP.Text = CVarias.AñadirCharAIzquierda(txtBoxLectorCIP.Text, '0', 8);
-                    _TipoIdPaciente = API_NCD_C.tipoModoIdentificacion.TIS_MANUAL;
+                    _TipoIdPaciente = API_NCD_ComunV3.tipoModoIdentificacion.TIS_MANUAL;
                 }
             }
             else
@@ -354,7 +355,7 @@ namespace qualeRex
                 CMessageFunctions.ShowAlertMessage("Formato de CIP incorrecto", GlobalProperties.STR_MESSAGEBOX_PRETITLE + "Formato de CIP incorrecto", this);
                 txtBoxLectorCIP.Text = string.Empty;
                 _LecturaBanda = string.Empty;
-                _TipoIdPaciente = API_NCD_C.tipoModoIdentificacion.TIS_MANUAL;
+                _TipoIdPaciente = API_NCD_ComunV3.tipoModoIdentificacion.TIS_MANUAL;
                 tsi = string.Empty;
             }
             else

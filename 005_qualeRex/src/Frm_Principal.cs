@@ -16,19 +16,16 @@ using eRGenForms;
 using eRGenFunctions;
 using valsaVia;
 using valsaVia.Configuracion;
-using DevExpress.Data.Filtering;
 using DevExpress.XtraGrid.Columns;
 using eRGenForms.Utilidades;
-using DevExpress.XtraGrid.Views.Layout;
 using qualeRex.Properties;
 using qualeRex.Beans.Ncd;
 using qualeRex.Beans.Ncd.API_NCD_C;
-using qualeRex.Beans.CoTra;
+using qualeRex.Beans.Ncd.API_NCD_ComunV3;
 using qualeRex.Model;
 using qualeRex.Classes;
-using qualeRex.Classes.Printer;
+using static qualeRex.Classes.Printer;
 using qualeRex.Services.CustomException;
-using Processor;
 using System.Data.SqlClient;
 using System.Xml.Serialization;
 using qualeRex.View.Forms;
@@ -624,7 +621,7 @@ namespace qualeRex
                 // remain.
                 if (Context.MargenAvisoCierreFacturacion > 0)
                 {
-                    qualeRex.Beans.Ncd.RespuestaConsultaDiaFacturacion.DatosFacturacion DatosFac = null;
+                    qualeRex.Beans.Ncd.RespuestaEstablecerDiaFacturacion.DatosFacturacion DatosFac = null;
                     try
                     {
                         // The closing date is cached in QualeRex_Fechas for the current day. The
@@ -1338,12 +1335,12 @@ namespace qualeRex
                 fconfig.ShowDialog(this);
                 Error = fconfig.Error;
                 fconfig.Dispose();
-                qualeRex.Beans.Ncd.API_NCD_C.tipoIdioma anteriorIdioma = Context.AGF.idioma;
+                qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoIdioma anteriorIdioma = Context.AGF.idioma;
                 try
                 {
                     // Enum.Parse fails on a value that is not a tipoIdioma name, or on null, and
                     // then the previous language is kept.
-                    Context.AGF.idioma = (qualeRex.Beans.Ncd.API_NCD_C.tipoIdioma)Enum.Parse(typeof(qualeRex.Beans.Ncd.API_NCD_C.tipoIdioma), DBGateway.GetConfig(Context, "Idioma"));
+                    Context.AGF.idioma = (qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoIdioma)Enum.Parse(typeof(qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoIdioma), DBGateway.GetConfig(Context, "Idioma"));
                 }
                 catch
                 {
@@ -1781,7 +1778,7 @@ namespace qualeRex
             XmlDocument doc = new XmlDocument();
 
             List<qualeRex.Beans.Ncd.API_NCD_C.tipoPrescripcion> lstPrescripcionesC = null;
-            List<qualeRex.Beans.Ncd.API_NCD_Comun_2.tipoPrescripcion> lstPrescripcion = null;
+            List<qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoPrescripcion> lstPrescripcion = null;
             try
             {
                 StringBuilder strMinetra = new StringBuilder();
@@ -1927,7 +1924,7 @@ namespace qualeRex
                                 }
                                 else
                                 {
-                                    lstPrescripcion = oRespuesta as List<qualeRex.Beans.Ncd.API_NCD_Comun_2.tipoPrescripcion>;
+                                    lstPrescripcion = oRespuesta as List<qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoPrescripcion>;
                                 }
                             }
                             catch (qualeRex.Services.CustomException.ProcessingException exc)
@@ -1959,7 +1956,7 @@ namespace qualeRex
                             }
                             else if (lstPrescripcion != null && lstPrescripcion.Count > 0)
                             {
-                                foreach (qualeRex.Beans.Ncd.API_NCD_Comun_2.tipoPrescripcion prescripcion in lstPrescripcion)
+                                foreach (qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoPrescripcion prescripcion in lstPrescripcion)
                                 {
                                     strMinetra.Append("<field>");
                                     strMinetra.Append("<FieldName valor=\"RECETAFECHA\" />");

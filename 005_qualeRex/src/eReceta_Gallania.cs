@@ -1,10 +1,7 @@
-using DevExpress.XtraPrinting;
 using valsaVia;
-using valsaVia.Animacion;
-using eRGenForms8;
-using eRGenForms8.Sistema;
 using eRGenFunctions;
 using qualeRex.Beans.Ncd.API_NCD_C;
+using qualeRex.Beans.Ncd.API_NCD_ComunV3;
 using qualeRex.Beans.Ncd.API_NCD_Comun_2;
 using qualeRex.Classes;
 using System;
@@ -23,12 +20,12 @@ namespace qualeRex
 {
     /// <summary>
     /// COM-visible entry point for the host application; it exposes only the members declared on
-    /// _eReceta_Gallania, and the fixed GUID keeps the COM class identity stable across rebuilds.
+    /// eRGenForms.IeReceta, and the fixed GUID keeps the COM class identity stable across rebuilds.
     /// </summary>
     [Guid("FC199270-CA37-3ADA-B5E9-90321FD53CE3")]
     [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.None)]
-    public class eReceta_Gallania : _eReceta_Gallania
+    public class eReceta_Gallania : eRGenForms.IeReceta
     {
         #region Attributos
 
@@ -241,7 +238,7 @@ namespace qualeRex
                     File.Create(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Galleno\\eRecetaGallania\\log.txt")).Close();
                 }
 
-                Version gallenoVersion = CGallenoUtils.GetGallenoVersion();
+                Version gallenoVersion = CFarmaticUtils.GetFarmaticVersion();
                 // Foreground path: Show() returns immediately, so the handlers attached here are
                 // detached again in the finally block as soon as the form is shown. They only
                 // cover exceptions raised during construction and Show.

@@ -192,6 +192,7 @@ namespace PrintUtilsNet
                             MyPrintingProcess.StartInfo.Arguments = string.IsNullOrEmpty(MyOperation.PrinterName) ? "" : "\"" + MyOperation.PrinterName + "\"";
                             MyPrintingProcess.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                             MyPrintingProcess.StartInfo.CreateNoWindow = true;
+                            PrintUtilsNet.Utils.PrintTools.ResolverVerbo(MyPrintingProcess.StartInfo, fi.Extension);
                             MyPrintingProcess.Start();
 
                             try
@@ -252,6 +253,9 @@ namespace PrintUtilsNet
                             break;
                         case ETipoImpresion.Graphic:
                             e.Result = FuncionesImpresion.GraphicPrinter(MyOperation);
+                            break;
+                        case ETipoImpresion.Texto:
+                            e.Result = FuncionesImpresion.TextPrinter(MyOperation);
                             break;
                     }
 

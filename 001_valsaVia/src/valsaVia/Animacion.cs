@@ -41,7 +41,20 @@ namespace valsaVia
             BarraProgreso, // Para tareas de totalidad concreta.
             Web, // Toma el control hasta que el servidor lo devuelve
             Fichero,
-            BarraWS // Para tareas de totalidad desconocida.
+            BarraWS, // Para tareas de totalidad desconocida.
+
+            // Nombres de cada espera; cada uno muestra el formulario del tipo que le corresponde.
+            ProcessingInfo = BarraProgreso, // Preparación de una lista, con porcentaje.
+            Bloqueante = BarraProgreso, // Carga de una lista, con porcentaje.
+            DobleBarraInterminada = BarraWS, // Carga de duración desconocida.
+            GIF = Web,
+            Rueda = Web,
+            Rellotge = Web,
+            Network = Web,
+            Comunicacion = Web,
+            alertIconAndText = Web,
+            LumaDispensando_20000x300_1min = Web,
+            LECTURA_LECTOR_SNS = Web
         }
 
         /// <summary>
@@ -65,6 +78,27 @@ namespace valsaVia
         /// Stores the arguments in fields and then starts a new thread that calls Show. Boton keeps
         /// whatever value it had from an earlier call.
         /// </summary>
+        /// <summary>
+        /// Opacidad 0,85, centrado en pantalla.
+        /// </summary>
+        public void ShowThreaded(Animacion.TipoAnimacion Tipo, string Titulo, string Texto)
+        {
+            ShowThreaded(Tipo, Titulo, Texto, 0.85);
+        }
+
+        /// <summary>
+        /// Centrado en pantalla.
+        /// </summary>
+        public void ShowThreaded(Animacion.TipoAnimacion Tipo, string Titulo, string Texto, double Opacidad)
+        {
+            ShowThreaded(Tipo, Titulo, Texto, Opacidad, FormStartPosition.CenterScreen);
+        }
+
+        public void ShowThreaded(Animacion.TipoAnimacion Tipo, string Titulo, string Texto, double Opacidad, FormStartPosition PosicionInicial)
+        {
+            ShowThreaded(Tipo, Titulo, Texto, Opacidad, PosicionInicial, new Point(0, 0));
+        }
+
         public void ShowThreaded(Animacion.TipoAnimacion Tipo, string Titulo, string Texto, double Opacidad, FormStartPosition PosicionInicial, Point Localizacion)
         {
             tipo = Tipo;

@@ -45,7 +45,11 @@ namespace valsaVia
             Cantabria,
             CastillaLaMancha,
             CastillaLeon,
-            Extremadura
+            Extremadura,
+            /// <summary>
+            /// Sin servicio de salud concreto: la búsqueda del grupo por principio activo no filtra por descripción.
+            /// </summary>
+            AP
     }
     #endregion
 

@@ -43,6 +43,7 @@ namespace eRGenComponents.RecetaOff
             this.txtBoxPrescripcion = new System.Windows.Forms.TextBox();
             this.ctrlCheckBoxIncluirBorradas = new System.Windows.Forms.CheckBox();
             this.ctrlLabelVendedor = new System.Windows.Forms.Label();
+            this.txtBoxVendedor = new System.Windows.Forms.TextBox();
             this.ctrlButtonObtenerOperaciones = new System.Windows.Forms.Button();
             this.ctrlDateTimePickerToDate = new System.Windows.Forms.DateTimePicker();
             this.ctrlLabelToDate = new System.Windows.Forms.Label();
@@ -379,6 +380,7 @@ namespace eRGenComponents.RecetaOff
             this.gBoxFilters.Controls.Add(this.txtBoxPrescripcion);
             this.gBoxFilters.Controls.Add(this.ctrlCheckBoxIncluirBorradas);
             this.gBoxFilters.Controls.Add(this.ctrlLabelVendedor);
+            this.gBoxFilters.Controls.Add(this.txtBoxVendedor);
             this.gBoxFilters.Controls.Add(this.ctrlButtonObtenerOperaciones);
             this.gBoxFilters.Controls.Add(this.ctrlDateTimePickerToDate);
             this.gBoxFilters.Controls.Add(this.ctrlLabelToDate);
@@ -405,6 +407,7 @@ namespace eRGenComponents.RecetaOff
             this.txtBoxPrescripcion.Name = "txtBoxPrescripcion";
             this.txtBoxPrescripcion.Size = new System.Drawing.Size(125, 20);
             this.txtBoxPrescripcion.TabIndex = 13;
+            this.txtBoxPrescripcion.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ChangeFocusedControlOnEnter);
             // 
             // ctrlCheckBoxIncluirBorradas
             // 
@@ -416,6 +419,7 @@ namespace eRGenComponents.RecetaOff
             this.ctrlCheckBoxIncluirBorradas.TabIndex = 6;
             this.ctrlCheckBoxIncluirBorradas.Text = "Incluir operaciones borradas";
             this.ctrlCheckBoxIncluirBorradas.UseVisualStyleBackColor = true;
+            this.ctrlCheckBoxIncluirBorradas.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ChangeFocusedControlOnEnter);
             // 
             // ctrlLabelVendedor
             // 
@@ -425,6 +429,14 @@ namespace eRGenComponents.RecetaOff
             this.ctrlLabelVendedor.Size = new System.Drawing.Size(56, 13);
             this.ctrlLabelVendedor.TabIndex = 4;
             this.ctrlLabelVendedor.Text = "Vendedor:";
+            // 
+            // txtBoxVendedor
+            // 
+            this.txtBoxVendedor.Location = new System.Drawing.Point(335, 64);
+            this.txtBoxVendedor.Name = "txtBoxVendedor";
+            this.txtBoxVendedor.Size = new System.Drawing.Size(100, 20);
+            this.txtBoxVendedor.TabIndex = 15;
+            this.txtBoxVendedor.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ChangeFocusedControlOnEnter);
             // 
             // ctrlButtonObtenerOperaciones
             // 
@@ -448,6 +460,7 @@ namespace eRGenComponents.RecetaOff
             this.ctrlDateTimePickerToDate.Size = new System.Drawing.Size(125, 20);
             this.ctrlDateTimePickerToDate.TabIndex = 1;
             this.ctrlDateTimePickerToDate.Value = new System.DateTime(2008, 11, 3, 0, 0, 0, 0);
+            this.ctrlDateTimePickerToDate.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ChangeFocusedControlOnEnter);
             // 
             // ctrlLabelToDate
             // 
@@ -467,6 +480,7 @@ namespace eRGenComponents.RecetaOff
             this.ctrlDateTimePickerFromDate.Size = new System.Drawing.Size(125, 20);
             this.ctrlDateTimePickerFromDate.TabIndex = 0;
             this.ctrlDateTimePickerFromDate.Value = new System.DateTime(2008, 11, 3, 0, 0, 0, 0);
+            this.ctrlDateTimePickerFromDate.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ChangeFocusedControlOnEnter);
             // 
             // ctrlLabelFromDate
             // 
@@ -540,6 +554,7 @@ namespace eRGenComponents.RecetaOff
         private System.Windows.Forms.TextBox txtBoxPrescripcion;
         private System.Windows.Forms.CheckBox ctrlCheckBoxIncluirBorradas;
         private System.Windows.Forms.Label ctrlLabelVendedor;
+        private System.Windows.Forms.TextBox txtBoxVendedor;
         private System.Windows.Forms.Button ctrlButtonObtenerOperaciones;
         private System.Windows.Forms.DateTimePicker ctrlDateTimePickerToDate;
         private System.Windows.Forms.Label ctrlLabelToDate;

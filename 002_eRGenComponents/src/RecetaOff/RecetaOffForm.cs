@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Data.SqlClient;
+using System.Text;
 using System.Windows.Forms;
 
 using DevExpress.XtraEditors;
@@ -10,8 +13,7 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Grid;
 using valsaVia.Configuracion;
 using valsaVia;
-using valsaVia.eRecetaItems;
-using valsaVia.eReceta;
+using eRGenFunctions;
 
 namespace eRGenComponents.RecetaOff
 {
@@ -84,6 +86,20 @@ namespace eRGenComponents.RecetaOff
         /// </summary>
         private void RecetaOffForm_Shown(object sender, EventArgs e)
         {
+            // Filtro inicial: desde hace un mes hasta el final del día de hoy y, si se ha recibido
+            // una prescripción, sólo las operaciones de esa prescripción.
+            ctrlDateTimePickerFromDate.Value = DateTime.Today.AddMonths(-1);
+            ctrlDateTimePickerToDate.Value = DateTime.Today.AddDays(1).AddMinutes(-1);
+            if (_DRPrescripcion != null && _DRPrescripcion.Table.Columns.Contains("IdPrescripcion"))
+            {
+                txtBoxPrescripcion.Text = Convert.ToString(_DRPrescripcion["IdPrescripcion"]);
+            }
+
+            if (!String.IsNullOrEmpty(_DBConnectionString))
+            {
+                RecetaOffManager.Instance.Init(_DBConnectionString);
+            }
+            ObtenerOperaciones();
         }
 
         /// <summary>
@@ -173,6 +189,63 @@ namespace eRGenComponents.RecetaOff
 
         private void ctrlButtonObtenerOperaciones_Click(Object sender, EventArgs e)
         {
+            ObtenerOperaciones();
+        }
+
+        /// <summary>
+        /// Busca con RecetaOffManager las operaciones pendientes de cierre (y las borradas, si se
+        /// piden) que cumplen el filtro del formulario, y las muestra en la rejilla.
+        /// </summary>
+        private void ObtenerOperaciones()
+        {
+            try
+            {
+                Cursor = Cursors.WaitCursor;
+
+                List<SqlParameter> lParametros = new List<SqlParameter>();
+                StringBuilder lCondicion = new StringBuilder("WHERE FechaHora BETWEEN @Desde AND @Hasta");
+                lParametros.Add(new SqlParameter("@Desde", ctrlDateTimePickerFromDate.Value));
+                lParametros.Add(new SqlParameter("@Hasta", ctrlDateTimePickerToDate.Value));
+
+                lParametros.Add(new SqlParameter("@Pendiente", Convert.ToInt32(RecetaOffItem.ESTADOEnum.Pendiente)));
+                if (ctrlCheckBoxIncluirBorradas.Checked)
+                {
+                    lCondicion.Append(" AND Estado IN (@Pendiente, @Borrada)");
+                    lParametros.Add(new SqlParameter("@Borrada", Convert.ToInt32(RecetaOffItem.ESTADOEnum.Borrada)));
+                }
+                else
+                {
+                    lCondicion.Append(" AND Estado = @Pendiente");
+                }
+
+                if (txtBoxPrescripcion.Text.Trim().Length > 0)
+                {
+                    lCondicion.Append(" AND Memo LIKE @Prescripcion");
+                    lParametros.Add(new SqlParameter("@Prescripcion", "%" + txtBoxPrescripcion.Text.Trim() + "%"));
+                }
+
+                int lIdVendedor;
+                if (int.TryParse(txtBoxVendedor.Text.Trim(), out lIdVendedor))
+                {
+                    lCondicion.Append(" AND IdVendedor = @IdVendedor");
+                    lParametros.Add(new SqlParameter("@IdVendedor", lIdVendedor));
+                }
+                lCondicion.Append(" ORDER BY FechaHora");
+
+                List<RecetaOffItem> lOperaciones = RecetaOffManager.Instance.SearchRecetaOffItemById(lCondicion.ToString(), lParametros);
+                if (lOperaciones == null)
+                {
+                    CMessageFunctions.ShowErrorMessage("No se han podido obtener las operaciones pendientes de cierre.", Text);
+                    lOperaciones = new List<RecetaOffItem>();
+                }
+
+                BindingSourceRecetaOff.DataSource = lOperaciones;
+                LblMainSubInfo.Text = string.Format("Operaciones encontradas: {0}", lOperaciones.Count);
+            }
+            finally
+            {
+                Cursor = Cursors.Default;
+            }
         }
 
     }

@@ -6,6 +6,7 @@ namespace eRGenComponents.RecetaOff
   using System.Collections.Generic;
   using System.Data;
   using System.Data.SqlClient;
+  using System.Text;
   using eRGenFunctions;
 
   /// <summary>
@@ -60,9 +61,44 @@ namespace eRGenComponents.RecetaOff
 
       }
 
+      /// <summary>
+      /// Guarda la cadena de conexión y crea la tabla ERRecetaOff, propia del programa, si aún no
+      /// existe en la base de datos.
+      /// </summary>
       public void Init(string ptConnectionString)
       {
           ConnectionString = ptConnectionString;
+          if (IsInit)
+          {
+              CreateTableRecetaOff();
+          }
+      }
+
+      /// <summary>
+      /// Crea la tabla ERRecetaOff cuando no existe. Devuelve -1 si la orden falla.
+      /// </summary>
+      private int CreateTableRecetaOff()
+      {
+          try
+          {
+              StringBuilder Sql = new StringBuilder();
+              Sql.AppendLine("IF NOT EXISTS(SELECT * FROM sysobjects WHERE id = OBJECT_ID(N'[dbo].[ERRecetaOff]') AND type in (N'U'))");
+              Sql.AppendLine("CREATE TABLE ERRecetaOff (");
+              Sql.AppendLine("Id          INT IDENTITY(1,1) NOT NULL PRIMARY KEY,");
+              Sql.AppendLine("FechaHora   DATETIME NOT NULL,");
+              Sql.AppendLine("IdVendedor  INT NOT NULL,");
+              Sql.AppendLine("Puesto      VARCHAR(50) NULL,");
+              Sql.AppendLine("IdUsuario   VARCHAR(50) NULL,");
+              Sql.AppendLine("DescUsuario VARCHAR(250) NULL,");
+              Sql.AppendLine("Estado      INT NOT NULL,");
+              Sql.AppendLine("Memo        VARCHAR(MAX) NULL )");
+
+              return _DbQueryManager.ExecuteNonQueryCommand(Sql.ToString());
+          }
+          catch (Exception)
+          {
+              return -1;
+          }
       }
 
       /// <summary>

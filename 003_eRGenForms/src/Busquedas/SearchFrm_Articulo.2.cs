@@ -9,15 +9,8 @@ using DevExpress.XtraGrid;
 
 using valsaVia;
 using valsaVia.Robot;
-using valsaVia.Identify;
-using valsaVia.Busquedas;
 using valsaVia.Configuracion;
-using valsaVia.Conjuntos;
-using valsaVia.Equivalentes;
 using valsaVia.Robot;
-using valsaVia.GruposMaxPrecio;
-using valsaVia.PrincipiosActivos;
-using valsaVia.DetallePrinActivos;
 namespace eRGenForms.Busquedas
 {
     public partial class SearchFrm_Articulo : Form

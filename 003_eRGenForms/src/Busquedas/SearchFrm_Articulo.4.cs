@@ -64,6 +64,9 @@ namespace eRGenForms.Busquedas {
             try {
                 switch (Page) {
                     case ActivePage.Almacen:
+                    case ActivePage.tabCodigoArticulo:
+                    case ActivePage.MedicamentoPRESCRITO:
+                    case ActivePage.Encargos:
                         this.xTabControl.SelectedTabPage = xPageAlmacen;
                         break;
                     case ActivePage.Consejo:
@@ -73,9 +76,13 @@ namespace eRGenForms.Busquedas {
                         this.xTabControl.SelectedTabPage = xPageExternas;
                         break;
                     case ActivePage.Conjuntos:
+                    case ActivePage.GrupoGenerico:
                         this.xTabControl.SelectedTabPage = xPageConjuntos;
                         break;
                     case ActivePage.PreciosMaximos:
+                    case ActivePage.EquivalenciasDelPrestador:
+                    case ActivePage.EquivalenciasMenorPrecio:
+                    case ActivePage.ArticulosPVL:
                         // Pages that may be hidden are selected only when their flag is set;
                         // otherwise the current page is kept.
                         if (PMaximos) {
@@ -270,7 +277,7 @@ namespace eRGenForms.Busquedas {
             } catch (Exception Ex) {
                 CMessageFunctions.ShowErrorMessage("Error Inesperado al Intentar Obtener el Artículo Seleccionado." +
                          "\n\nOcurrió un Error al Tratar de Obtener el Medicamento Seleccionado de la Lista." +
-                         "\nError Ocurrido:\n" + Ex.Message, valsaVia.GlobalProperties.STR_MESSAGEBOX_PRETITLE + "Error al Obtener el Artículo");
+                         "\nError Ocurrido:\n" + Ex.Message, GlobalProperties.STR_MESSAGEBOX_PRETITLE + "Error al Obtener el Artículo");
             } finally {
                 R = null;
             }
@@ -460,6 +467,7 @@ namespace eRGenForms.Busquedas {
 
                     break;
                 case RecetaCaller.NoActica:
+                case RecetaCaller.FromWindowsRecetas:
                     // Tries the wider set of code patterns first and keeps it only if at least one
                     // loaded group matches, so the search never ends up on an empty list when a
                     // narrower pattern would still find a group.

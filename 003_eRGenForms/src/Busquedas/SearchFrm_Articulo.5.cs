@@ -13,7 +13,6 @@ using eRGenFunctions;
 using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 using valsaVia.Properties;
-using HTMLmedicamento;
 using DevExpress.XtraGrid.Views.Grid;
 using valsaVia.Robot;
 
@@ -617,22 +616,22 @@ namespace eRGenForms.Busquedas
                 // descending.
                 switch (tipo)
                 {
-                    case CConfigParametros.SelectOrderConjuntos.OrdenarPorPrecioStock:
+                    case CConfigParametros.SelectOrderConjuntos.PVP:
                         orderGalicia += "Coalesce( A.Pvp, C.PrecioVenta ) ASC, A.StockActual DESC" + Environment.NewLine;
                         break;
-                    case CConfigParametros.SelectOrderConjuntos.OrdenarPorStockPrecio:
+                    case CConfigParametros.SelectOrderConjuntos.STOCK:
                         orderGalicia += "A.StockActual DESC, Coalesce( A.Pvp, C.PrecioVenta ) ASC" + Environment.NewLine;
                         break;
-                    case CConfigParametros.SelectOrderConjuntos.OrdenarPorEFGPrecioStock:
+                    case CConfigParametros.SelectOrderConjuntos.EFG_PVP_STOCK:
                         // The EFG column only holds 'EFG' or ''. Sorting it DESC therefore puts
                         // generics before non-generics.
                         orderGalicia += "EFG DESC, Coalesce( A.Pvp, C.PrecioVenta ) ASC, A.StockActual DESC" + Environment.NewLine;
                         break;
-                    case CConfigParametros.SelectOrderConjuntos.OrdenarPorEFGStockPrecio:
+                    case CConfigParametros.SelectOrderConjuntos.EFG_STOCK_PVP:
                         orderGalicia += "EFG DESC, A.StockActual DESC, Coalesce( A.Pvp, C.PrecioVenta ) ASC" +
                             Environment.NewLine;
                         break;
-                    case CConfigParametros.SelectOrderConjuntos.OrdenarPorCaducidadAscPrecioStock:
+                    case CConfigParametros.SelectOrderConjuntos.FECHA_PVP_STOCK:
                         // Rows whose expiry is NULL, or whose expiry casts to the integer -2, get
                         // the key 1. They sort after every row with a real expiry date, and the
                         // remaining rows are ordered by the earliest expiry first.
@@ -640,7 +639,7 @@ namespace eRGenForms.Busquedas
                             " THEN 1 ELSE 0 END) ASC, FechaCaducidad ASC, Coalesce( A.Pvp, C.PrecioVenta ) ASC" +
                             ", A.StockActual DESC" + Environment.NewLine;
                         break;
-                    case CConfigParametros.SelectOrderConjuntos.OrdenarPorCaducidadAscStockPrecio:
+                    case CConfigParametros.SelectOrderConjuntos.FECHA_STOCK_PVP:
                         orderGalicia += "(CASE WHEN ( FechaCaducidad IS NULL ) OR ( CAST( FechaCaducidad AS INT ) = -2 )" +
                             " THEN 1 ELSE 0 END) ASC, FechaCaducidad ASC, A.StockActual DESC" +
                             ", Coalesce( A.Pvp, C.PrecioVenta ) ASC" + Environment.NewLine;

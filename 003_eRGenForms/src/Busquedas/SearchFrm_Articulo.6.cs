@@ -33,7 +33,7 @@ namespace eRGenForms.Busquedas
 				bool ExisteTablaAEM = CBDFarmatic.GetExisteTablaVista("BP_ESTAESPE", "Consejo", CadenaConexion);
 				bool ExisteTablaExEfe = CBDFarmatic.GetExisteTablaVista("EstadosAEM", "Consejo", CadenaConexion);
 				bool ExisteTablaRobot = CBDFarmatic.GetExisteTablaVista("ArticuRowa", String.Empty, CadenaConexion);
-				bool RobotHabilitado = Robot.Robot_Util.GetInstalado(Robot.cRobot.IsRobotConfiguredForTerminalServer(CadenaConexion));
+				bool RobotHabilitado = valsaVia.Robot.Robot_Util.GetInstalado(valsaVia.Robot.cRobot.IsRobotConfiguredForTerminalServer(CadenaConexion));
 
 
 				sSQL = "SELECT " + Environment.NewLine +
@@ -365,7 +365,7 @@ namespace eRGenForms.Busquedas
 				ExisteEFG = GetExisteEFG();
 				bool ExisteTablaAEM = CBDFarmatic.GetExisteTablaVista("BP_ESTAESPE", "Consejo", CadenaConexion);
 				bool ExisteTablaRobot = CBDFarmatic.GetExisteTablaVista("ArticuRowa", String.Empty, CadenaConexion);
-				bool RobotHabilitado = Robot.Robot_Util.GetInstalado(Robot.cRobot.IsRobotConfiguredForTerminalServer(CadenaConexion));
+				bool RobotHabilitado = valsaVia.Robot.Robot_Util.GetInstalado(valsaVia.Robot.cRobot.IsRobotConfiguredForTerminalServer(CadenaConexion));
 
 				sSQL = "SELECT " + Environment.NewLine +
 				      "CASE " + Environment.NewLine +

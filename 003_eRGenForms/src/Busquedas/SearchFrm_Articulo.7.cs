@@ -28,7 +28,35 @@ namespace eRGenForms.Busquedas
             Conjuntos = 3,
             PreciosMaximos = 4,
             Principios = 5,
-            GruposVMPP = 6
+            GruposVMPP = 6,
+            /// <summary>
+            /// Artículo por su código: pestaña de Almacén.
+            /// </summary>
+            tabCodigoArticulo = 7,
+            /// <summary>
+            /// Equivalencias publicadas por el prestador: pestaña de Precios Máximos.
+            /// </summary>
+            EquivalenciasDelPrestador = 8,
+            /// <summary>
+            /// Grupo de menor precio del medicamento prescrito: pestaña de Precios Máximos.
+            /// </summary>
+            EquivalenciasMenorPrecio = 9,
+            /// <summary>
+            /// Grupo genérico (conjunto homogéneo) del prescrito: pestaña de Conjuntos.
+            /// </summary>
+            GrupoGenerico = 10,
+            /// <summary>
+            /// El propio medicamento prescrito: pestaña de Almacén.
+            /// </summary>
+            MedicamentoPRESCRITO = 11,
+            /// <summary>
+            /// Artículos de los grupos de precio máximo (encargos con precios máximos): pestaña de Precios Máximos.
+            /// </summary>
+            ArticulosPVL = 12,
+            /// <summary>
+            /// Artículos para un encargo: pestaña de Almacén.
+            /// </summary>
+            Encargos = 13
         }
 
         /// <summary>
@@ -38,7 +66,11 @@ namespace eRGenForms.Busquedas
         public enum RecetaCaller
         {
             NoActica = 0,
-            REGallania = 1
+            REGallania = 1,
+            /// <summary>
+            /// Ventana de recetas (dispensación); busca los grupos de precio máximo como NoActica.
+            /// </summary>
+            FromWindowsRecetas = 2
         };
     }
 }

@@ -8,7 +8,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraPrinting;
 using valsaVia;
 using valsaVia.Configuracion;
-using valsaVia.Configuracion.Server;
 using Minetra.eRGenCommons;
 using eRGenFunctions;
 
@@ -233,7 +232,7 @@ namespace eRGenForms.Busquedas
 		/// This is the default order for the generic-group list. The constructors that take an
 		/// order replace it.
 		/// </summary>
-		private CConfigParametros.SelectOrderConjuntos Tipo = CConfigParametros.SelectOrderConjuntos.ORDER_GRUPOS_NODESC;
+		private CConfigParametros.SelectOrderConjuntos Tipo = CConfigParametros.SelectOrderConjuntos.PVP;
 		/// <summary>
 		/// These stay empty unless the constructor with quantity and unit is used.
 		/// </summary>
@@ -543,7 +542,7 @@ namespace eRGenForms.Busquedas
 			this.DescriptionToSearch = DescripcionConjunto;
 			this.LastMedicineCode = CodigoArticulo;
 
-			// This overrides the default group ordering, ORDER_GRUPOS_NODESC, for this dialog
+			// This overrides the default group ordering, PVP, for this dialog
 			// only.
 			this.Tipo = OrderBy;
 		}

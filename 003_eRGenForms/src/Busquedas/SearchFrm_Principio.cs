@@ -5,10 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using valsaVia.BDFarmatic;
-using eRGenFunctions.Facade.Applicacion;
-using eRGenFunctions.Facade.Negocio.BDFarmatic;
-using eRGenFunctions.Facade.Negocio;
-using eRGenFunctions.Facade.Entidades;
 
 namespace eRGenForms.Busquedas
 {

@@ -8,7 +8,7 @@ namespace eRGenForms.Plantillas
 	/// </summary>
 	// -------------------------------------------------------------------------------------------------------------------
 	
-	public class Frm_Principal : System.Windows.Forms.Form
+	public partial class Frm_Principal : System.Windows.Forms.Form
 	{
 		//---------------------------------------------------------------------------------------------------
 		#region Enumeraciones

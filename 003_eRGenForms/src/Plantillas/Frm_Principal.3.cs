@@ -8,9 +8,7 @@ using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.Data;
 using System.Security;
 using eRGenComponents;
-using eRGenForms.Extensions;
 using eRGenForms.Busquedas;
-using eRGenForms.Funciones_Control;
 using eRGenForms.Clases;
 using valsaVia;
 using eRGenFunctions;
@@ -34,15 +32,15 @@ namespace eRGenForms.Plantillas
                 return;
             }
 
-            this.EventRegister(RegisterType.Suceso, null, null, null, "Se va a Cargar el Medicamento de Código '" + CodigoMedicamento + "' a la Lista de Prescripciones.");
+            EventRegister(RegisterType.Suceso, null, null, null, "Se va a Cargar el Medicamento de Código '" + CodigoMedicamento + "' a la Lista de Prescripciones.", null, null);
 
             //Si no hay prescripciones en lista le mandamos el mensaje de error
             if (this.gViewPrescPendientes.IsEmpty)
             {
-                this.EventRegister(RegisterType.ErrorGeneral,
+                EventRegister(RegisterType.ErrorGeneral,
                                    null, null, "LoadMedicineToList",
                                    "Cancelada la Carga del Medicamento a la Lista porque NO hay Prescripciones en la Lista.",
-                                   new string[] { "Código:" + CodigoMedicamento });
+                                   new string[] { "Código:" + CodigoMedicamento }, null);
 
                 CMessageFunctions.ShowAlertMessage("NO hay Prescripciones en la Lista." +
                                                    "\n\nNo es posible cargar un Medicamento en la Lista si no Carga Antes la Lista de Prescripciones.",
@@ -57,10 +55,10 @@ namespace eRGenForms.Plantillas
             //Como en esta aplicación NO trabajamos con creación de medicamentos, solo tiene que haber códigos válidos.
             if (!(CValidaciones.IsValidMedicineCode(CodigoMedicamento) ))
             {
-                this.EventRegister(RegisterType.ErrorGeneral,
+                EventRegister(RegisterType.ErrorGeneral,
                                    null, null, "LoadMedicineToList",
                                    "Cancelada la Carga del Medicamento a la Lista porque NO es un Código Nacional Válido.",
-                                   new string[] { "Código:" + CodigoMedicamento });
+                                   new string[] { "Código:" + CodigoMedicamento }, null);
 
                 CMessageFunctions.ShowErrorMessage("Código de Medicamento NO Válido." +
                                                    "\n\nEl Código de Medicamento '" + CodigoMedicamento + "' NO es un Código Nacional Válido",
@@ -102,9 +100,9 @@ namespace eRGenForms.Plantillas
 
                             isLoadedSustitution = true;
 
-                            this.EventRegister(RegisterType.Suceso,
+                            EventRegister(RegisterType.Suceso,
                                                null, null, null, "Cargado Medicamento a la Lista de Prescripciones.",
-                                               new string[] { "Medicamento:" + CodigoMedicamento });
+                                               new string[] { "Medicamento:" + CodigoMedicamento }, null);
 
                             // Only the first pending match is loaded, so one scan adds one unit to
                             // one prescription.
@@ -126,10 +124,10 @@ namespace eRGenForms.Plantillas
                                                        "\nporque no queda ninguna Prescripción que no tenga ya un Producto Asignado.",
                                                        GlobalProperties.STR_MESSAGEBOX_PRETITLE + "Prescripciones Ya Asignadas");
 
-                    this.EventRegister(RegisterType.ErrorGeneral,
+                    EventRegister(RegisterType.ErrorGeneral,
                                        null, null, null,
                                        "Cancelada la Carga del Medicamento a la Lista de Prescripciones. No quedan Prescripciones Libres.",
-                                       new string[] { "Medicamento:" + CodigoMedicamento });
+                                       new string[] { "Medicamento:" + CodigoMedicamento }, null);
 
                     this.txtBoxLectorCarga.Focus();
                     this.txtBoxLectorCarga.SelectAll();
@@ -165,7 +163,7 @@ namespace eRGenForms.Plantillas
                 }
                 catch (Exception ex)
                 {
-                    this.EventRegister(RegisterType.ErrorInesperado,
+                    EventRegister(RegisterType.ErrorInesperado,
                                        null, null, "LoadMedicineToList",
                                        "Error al Llamar al Formulario de Sustitución.",
                                        new string[] { "Medicamento:" + CodigoMedicamento },
@@ -174,7 +172,7 @@ namespace eRGenForms.Plantillas
             }
             catch (Exception ex)
             {
-                this.EventRegister(RegisterType.ErrorInesperado,
+                EventRegister(RegisterType.ErrorInesperado,
                                    null, null, "LoadMedicineToList",
                                    "Error al Tratar de Cargar el Medicamento en la Lista de Prescripciones.",
                                    new string[] { "Medicamento:" + CodigoMedicamento },
@@ -209,7 +207,7 @@ namespace eRGenForms.Plantillas
                     EventRegister(RegisterType.ErrorGeneral,
                                   null, null, "LoadSustitution",
                                   "No se encontró la Prescripción que debe Recibir la Sustitución.",
-                                  new string[] { "IDPrescripción:" + IdPrescripcion, "Código del Medicamento:" + CodigoMedicamento });
+                                  new string[] { "IDPrescripción:" + IdPrescripcion, "Código del Medicamento:" + CodigoMedicamento }, null);
 
                     CMessageFunctions.ShowErrorMessage("No se pudo Cargar el Medicamento '" + CodigoMedicamento + "' en la Lista." +
                                                        "\n\nNo se encontró en la Lista, la Prescripción con Identificador '" + IdPrescripcion + "'",
@@ -241,17 +239,17 @@ namespace eRGenForms.Plantillas
                 if (RowsMatch[0]["CodigoDispensado"].ToString() == RowsMatch[0]["CodigoPrescrito"].ToString())
                 {
                     EventRegister(RegisterType.Suceso,
-                                  null, null, null, "Cargado Medicamento '" + CodigoMedicamento + "' en la Prescripción '" + IdPrescripcion + "'");
+                                  null, null, null, "Cargado Medicamento '" + CodigoMedicamento + "' en la Prescripción '" + IdPrescripcion + "'", null, null);
                 }
                 else
                 {
                     EventRegister(RegisterType.Suceso,
-                                  null, null, null, "Cargado Medicamento '" + CodigoMedicamento + "' como Sustitución en la Prescripción '" + IdPrescripcion + "'");
+                                  null, null, null, "Cargado Medicamento '" + CodigoMedicamento + "' como Sustitución en la Prescripción '" + IdPrescripcion + "'", null, null);
                 }
             }
             catch (Exception ex)
             {
-                this.EventRegister(RegisterType.ErrorInesperado,
+                EventRegister(RegisterType.ErrorInesperado,
                                    null, null, "LoadSustitution",
                                    "Error al Tratar de Cargar un Medicamento como Sustitución de una Prescripción.",
                                    new string[] { "Medicamento:" + CodigoMedicamento, "ID. Prescripción:" + IdPrescripcion },
@@ -320,7 +318,7 @@ namespace eRGenForms.Plantillas
             }
             catch (Exception ex)
             {
-                this.EventRegister(RegisterType.ErrorInesperado,
+                EventRegister(RegisterType.ErrorInesperado,
                                    null, null, "gViewPrescPendientes_SelectionChanged",
                                    "Error al Tratar la Prescripción Seleccionada en el Grid.",
                                    null,
@@ -376,9 +374,9 @@ namespace eRGenForms.Plantillas
                                                            "\n\nEl Código de Medicamento '"+e.Value.ToString()+"' no es un Código Nacional Válido.",
                                                            GlobalProperties.STR_MESSAGEBOX_PRETITLE + "Código NO Válido");
                         
-                        this.EventRegister(RegisterType.ErrorGeneral,
+                        EventRegister(RegisterType.ErrorGeneral,
                                            null, null, "gViewPrescPendientes_CellValueChanged",
-                                           "El Código de Medicamento '" + e.Value.ToString() + "' Introducido NO es Válido.");
+                                           "El Código de Medicamento '" + e.Value.ToString() + "' Introducido NO es Válido.", null, null);
 
                         //Le dejamos en blanco
                         LimpiarInfoMedicamentoADispensar(ref PrescriptionRow);
@@ -410,7 +408,7 @@ namespace eRGenForms.Plantillas
                         catch (Exception ex)
                         {
 
-                            this.EventRegister(RegisterType.ErrorInesperado,
+                            EventRegister(RegisterType.ErrorInesperado,
                                                null, null, "gViewPrescPendientes_CellValueChanged",
                                                "Error al Recuperar la Información de la B.D. del Medicamento.",
                                                new string[] { "Código de Medicamento:" + e.Value.ToString() },
@@ -465,7 +463,7 @@ namespace eRGenForms.Plantillas
                     }
                     catch (Exception ex)
                     {
-                        this.EventRegister(RegisterType.ErrorInesperado,
+                        EventRegister(RegisterType.ErrorInesperado,
                                            null, null, "gViewPrescPendientes_CellValueChanged",
                                            "Error al tratar de validar el valor numérico introducido en la Celda de Unidades a Dispensar.",
                                            new string[] { "Valor Introducido:" + e.Value.ToString() },
@@ -475,7 +473,7 @@ namespace eRGenForms.Plantillas
             }
             catch (Exception ex)
             {
-                this.EventRegister(RegisterType.ErrorInesperado,
+                EventRegister(RegisterType.ErrorInesperado,
                                    null, null, "gViewPrescPendientes_CellValueChanged",
                                    "Error Inesperado al Tratar de realizar Comprobaciones al Valor cambiado de una Fila del Grid.",
                                    new string[] { "Fila:" + e.RowHandle.ToString(), "Columna:" + e.Column.Name, "Valor de la Celda:" + e.Value.ToString() },
@@ -616,7 +614,7 @@ namespace eRGenForms.Plantillas
                             eRGenFunctions.CMessageFunctions.ShowErrorMessage("Error al Tratar de Mostrar la Ventana de Conjuntos Genéricos."+
                                                                               "\n\nError Ocurrido: "+ex.Message,
                                                                               GlobalProperties.STR_MESSAGEBOX_PRETITLE + "Error al Mostrar Ventana");
-                            this.EventRegister(RegisterType.ErrorInesperado,
+                            EventRegister(RegisterType.ErrorInesperado,
                                                null, null, "gridControlPendientes_KeyDown",
                                                "Error al tratar de Llamar a la Ventana de Intercambio por Conjunto Genérico.",
                                                new string[] { "Identificador del Conjunto:" + PresRow["IdGrupoGenPrescrito"].ToString() },
@@ -644,7 +642,7 @@ namespace eRGenForms.Plantillas
                     }
                     catch (Exception ex)
                     {
-                        this.EventRegister(RegisterType.ErrorInesperado,
+                        EventRegister(RegisterType.ErrorInesperado,
                                            null, null, null,
                                            "Error al Tratar de Gestionar la Sustitución del Medicamento Por Grupo Genérico.",
                                            new string[] { "Código Medicamento:" + PresRow["CodigoPrescrito"].ToString(), 
@@ -676,7 +674,7 @@ namespace eRGenForms.Plantillas
                 }
                 catch (Exception ex)
                 {
-                    this.EventRegister(RegisterType.ErrorInesperado,
+                    EventRegister(RegisterType.ErrorInesperado,
                                        null, null, "gridControlPendientes_KeyDown",
                                        "Error al Tratar de Gestionar la Combinación de Teclas Pulsadas.",
                                        new string[] { "Teclas Puladas:CTRL + Supr"},
@@ -692,7 +690,7 @@ namespace eRGenForms.Plantillas
                 }
                 catch (Exception ex)
                 {
-                    this.EventRegister(RegisterType.ErrorInesperado,
+                    EventRegister(RegisterType.ErrorInesperado,
                                        null, null, "gridControlPendientes_KeyDown",
                                        "Error al Tratar de Gestionar la Combinación de Teclas Pulsadas.",
                                        new string[] { "Teclas Puladas:CTRL + Ins" },
@@ -730,7 +728,7 @@ namespace eRGenForms.Plantillas
             }                
             catch (Exception ex)
             {
-                this.EventRegister(RegisterType.ErrorInesperado,
+                EventRegister(RegisterType.ErrorInesperado,
                                    null, null, "gViewPrescPendientes_ShownEditor",
                                    "Error Inesperado en la Gestión del Evento que se Produce al Mostrar el Editor.",
                                    null,
@@ -852,7 +850,7 @@ namespace eRGenForms.Plantillas
             }
             catch (Exception ex)
             {
-                this.EventRegister(RegisterType.ErrorInesperado,
+                EventRegister(RegisterType.ErrorInesperado,
                                    null, null, "gridControlPendientes_EditorKeyDown",
                                    "Error al Gestionar la Tecla Pulsada en el Editor de Prescripciones Pendientes.",
                                    new string[] { "Columna:" + ColName, "Tecla Pulsada:" + e.KeyValue.ToString() },

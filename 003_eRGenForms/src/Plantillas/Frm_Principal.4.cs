@@ -4,17 +4,7 @@ using System.Drawing;
 using System.Data;
 
 using valsaVia;
-using valsaVia.Peticiones;
-using valsaVia.Clases.Receta;
-using valsaVia.Componentes.Usuarios;
 using eRGenFunctions;
-using DalleRixComponents;
-using DalleRixComponents.Modules.PrintUtils.Clases;
-using DalleRixComponents.DataManagement;
-using DalleRixComponents.Windows.Componentes;
-using DalleRixComponents.Windows.Containers;
-using DalleRixComponents.Utils;
-using DalleRixComponents.DalleRixButtons;
 
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
@@ -28,10 +18,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.Utils.Drawing;
 
 using eRGenForms.Clases;
-using eRGenPrinter;
 using DevExpress.XtraEditors;
-using valsaVia.Clases.Preferencias;
-using DalleRixComponents.Compatibilidad;
 using PrintUtilsNet;
 
 namespace eRGenForms.Plantillas

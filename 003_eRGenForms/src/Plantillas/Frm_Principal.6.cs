@@ -10,6 +10,7 @@ namespace eRGenForms.Plantillas
     using valsaVia;
     using eRGenComponents;
     using eRGenFunctions;
+    using PrintUtilsNet.winspool;
 
     public partial class Frm_Principal : Form
     {

@@ -167,7 +167,7 @@ namespace eRGenForms.Plantillas
                 CMessageFunctions.ShowErrorMessage("Ocurrió un error al Guardar la Venta para pasársela posteriormente a Farmatic Windows." +
                                                    "\n\nError Ocurrido: \n" + sError, GlobalProperties.STR_MESSAGEBOX_PRETITLE + "Error");
                 string[] sErrors = new string[] { "Prescripción:" + sIdPrescripcion, "Error:"+sError };
-                EventRegister(RegisterType.ErrorInesperado, null, null, "AddVentaToFarmaticWindows", "Error al Guardar la Venta para pasársela posteriormente a Farmatic Windows.", sErrors);
+                EventRegister(RegisterType.ErrorInesperado, null, null, "AddVentaToFarmaticWindows", "Error al Guardar la Venta para pasársela posteriormente a Farmatic Windows.", sErrors, null);
                 sErrors = null;
             }
         }
@@ -275,7 +275,7 @@ namespace eRGenForms.Plantillas
             listBoxPCodigos.Items.Add(sCodGrupo);
             txtBoxLector01.Text = "";
             txtBoxLector01.Focus();
-            EventRegister(RegisterType.Suceso, null, null, null, "Se ha Cargado el Código '" + sCodGrupo + "' en la Lista de Prescripciones.", null);
+            EventRegister(RegisterType.Suceso, null, null, null, "Se ha Cargado el Código '" + sCodGrupo + "' en la Lista de Prescripciones.", null, null);
 
             //Realiza la Solicitud para obtener las Prescripciones Pendientes
             int nRows = 0;
@@ -283,14 +283,14 @@ namespace eRGenForms.Plantillas
             if (bOK)
             {
                 string[] sLogInfo = new string[] { "Prescripciones Recibidas:" + nRows.ToString() };
-                EventRegister(RegisterType.Suceso, null, null, null, "Carga de Prescripciones Pendientes del Paciente Realizada con éxito.", sLogInfo);
+                EventRegister(RegisterType.Suceso, null, null, null, "Carga de Prescripciones Pendientes del Paciente Realizada con éxito.", sLogInfo, null);
                 sLogInfo = null;
                 // A successful request with zero rows offers to switch to the dispensations tab.
                 // The code is moved into both scanner boxes so it does not have to be scanned
                 // again.
                 if (nRows <= 0)
                 {
-                    EventRegister(RegisterType.ErrorGeneral, null, null, null, "No existen Prescripciones Pendientes del Paciente con el Código '" + sCodGrupo + "'.", null);
+                    EventRegister(RegisterType.ErrorGeneral, null, null, null, "No existen Prescripciones Pendientes del Paciente con el Código '" + sCodGrupo + "'.", null, null);
                     if (CMessageFunctions.ShowAskingMessage("No se Recibieron Prescripciones Pendientes del Paciente.\n\n¿Desea Realizar la Carga de Dispensaciones Realizadas?", GlobalProperties.STR_MESSAGEBOX_PRETITLE + "No hay Prescripciones Pendientes"))
                     {
                         //Eliminamos este código de la lista de Códigos de Prescripciones
@@ -314,7 +314,7 @@ namespace eRGenForms.Plantillas
             }
             else 
             {
-                EventRegister(RegisterType.ErrorGeneral, null, null, null, "Carga de Prescripciones Pendientes del Paciente NO Realizada.", null);
+                EventRegister(RegisterType.ErrorGeneral, null, null, null, "Carga de Prescripciones Pendientes del Paciente NO Realizada.", null, null);
                 
                 if (listBoxPCodigos.Items.IndexOf(sCodGrupo) >= 0)
                 {
@@ -399,7 +399,7 @@ namespace eRGenForms.Plantillas
                         LimpiarInformacionPrescripcion();
                     }
 
-                    EventRegister(RegisterType.Suceso, null, null, null, "Eliminado el Código '" + sItemRemove + "' de la Lista de Prescripciones.", null);
+                    EventRegister(RegisterType.Suceso, null, null, null, "Eliminado el Código '" + sItemRemove + "' de la Lista de Prescripciones.", null, null);
                     listBoxPCodigos.Items.Remove(listBoxPCodigos.SelectedItem);
                     txtBoxLector01.Focus();
                 }
@@ -539,7 +539,7 @@ namespace eRGenForms.Plantillas
             listBoxDCodigos.Items.Add(sCodGrupo);
             txtBoxLector02.Text = "";
             txtBoxLector02.Focus();
-            EventRegister(RegisterType.Suceso, null, null, null, "Se ha Cargado el Código '" + sCodGrupo + "' en la Lista de Dispensaciones Realizadas.", null);
+            EventRegister(RegisterType.Suceso, null, null, null, "Se ha Cargado el Código '" + sCodGrupo + "' en la Lista de Dispensaciones Realizadas.", null, null);
 
             //Realiza la Solicitud para obtener las Dispensaciones Realizadas
             int nRows = 0;
@@ -547,17 +547,17 @@ namespace eRGenForms.Plantillas
             if (bOK)
             {
                 string[] sLogInfo = new string[] { "Dispensaciones Recibidas:" + nRows.ToString() };
-                EventRegister(RegisterType.Suceso, null, null, null, "Carga de Dispensaciones Realizadas al Paciente Realizada con éxito.", sLogInfo);
+                EventRegister(RegisterType.Suceso, null, null, null, "Carga de Dispensaciones Realizadas al Paciente Realizada con éxito.", sLogInfo, null);
                 sLogInfo = null;
                 if (nRows <= 0)
                 {
-                    EventRegister(RegisterType.ErrorGeneral, null, null, null, "No existen Dispensaciones Realizadas al Paciente con el Código '" + sCodGrupo + "'.", null);
+                    EventRegister(RegisterType.ErrorGeneral, null, null, null, "No existen Dispensaciones Realizadas al Paciente con el Código '" + sCodGrupo + "'.", null, null);
                     CMessageFunctions.ShowInfoMessage("No Existe Ninguna Dispensación Realizada al Paciente con el Código dado.", GlobalProperties.STR_MESSAGEBOX_PRETITLE + "No hay Dispensaciones");
                 }
             }
             else
             {
-                EventRegister(RegisterType.ErrorGeneral, null, null, null, "Carga de Dispensaciones Realizadas al Paciente NO Realizada.", null);
+                EventRegister(RegisterType.ErrorGeneral, null, null, null, "Carga de Dispensaciones Realizadas al Paciente NO Realizada.", null, null);
                 
                 if (listBoxDCodigos.Items.IndexOf(sCodGrupo) >= 0)
                 {
@@ -629,7 +629,7 @@ namespace eRGenForms.Plantillas
                         LimpiarInformacionDispensacion();
                     }
 
-                    EventRegister(RegisterType.Suceso, null, null, null, "Eliminado el Código '" + sItemRemove + "' de la Lista de Dispensaciones.", null);
+                    EventRegister(RegisterType.Suceso, null, null, null, "Eliminado el Código '" + sItemRemove + "' de la Lista de Dispensaciones.", null, null);
                     listBoxDCodigos.Items.Remove(listBoxDCodigos.SelectedItem);
                     txtBoxLector02.Focus();
                 }

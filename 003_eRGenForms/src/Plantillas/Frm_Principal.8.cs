@@ -5,9 +5,6 @@ using System.Drawing.Printing;
 
 using valsaVia.Configuracion;
 using eRGenFunctions;
-using eRGenFunctions.InformationBox;
-using eRGenFunctions.ExceptionHandle;
-using eRGenFunctions.PrintBox;
 
 
 namespace eRGenForms.Plantillas

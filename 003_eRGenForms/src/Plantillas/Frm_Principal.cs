@@ -8,12 +8,10 @@ using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using valsaVia.Configuracion;
 using eRGenFunctions;
-using eRGenFunctions.Connection;
 
 using valsaVia;
 using eRGenComponents;
 using eRGenForms.Utilidades;
-using eRGenFunctions.Enums;
 using DevExpress.XtraEditors;
 using System.Web;
 
@@ -142,9 +140,9 @@ namespace eRGenForms.Plantillas
         private DevExpress.XtraEditors.SimpleButton sBtnRegLimpiar;
         private DevExpress.XtraEditors.SimpleButton sBtnRegGuardar;
         private DevExpress.XtraEditors.SimpleButton sBtnRegCopyAll;
-        private eRGenComponents.TextBoxLector txtBoxLector01;
-        private eRGenComponents.TextBoxLector txtBoxLectorCarga;
-        private eRGenComponents.TextBoxLector txtBoxLector02;
+        private eRGenComponents.DXTextBoxLector txtBoxLector01;
+        private eRGenComponents.DXTextBoxLector txtBoxLectorCarga;
+        private eRGenComponents.DXTextBoxLector txtBoxLector02;
         private System.Data.DataSet DSReceta;
         private System.Data.DataTable dTPrescripciones;
         private System.Data.DataColumn dColIdPrescripcion;
@@ -400,7 +398,7 @@ namespace eRGenForms.Plantillas
                 }
                 catch (Exception ex)
                 {
-                    this.EventRegister(RegisterType.ErrorInesperado, null, null, null,
+                    EventRegister(RegisterType.ErrorInesperado, null, null, null,
                                                     "Error al Tratar de Cargar la última Posición Guardada de la Ventana.", new string[] { "Ventana:" + this.Name }, ex);
                 }
 
@@ -425,7 +423,7 @@ namespace eRGenForms.Plantillas
                 }
                 catch (Exception ex)
                 {
-                    this.EventRegister(RegisterType.ErrorInesperado, null, null, null,
+                    EventRegister(RegisterType.ErrorInesperado, null, null, null,
                                                     "Error al Tratar de Cargar la última Configuración Guardada de la Ventana.", null, ex);
                 }
                 #endregion
@@ -442,7 +440,7 @@ namespace eRGenForms.Plantillas
                 // directly sets up menus and focus for whichever page is selected first, and the
                 // empty pages satisfy the event's constructor.
                 this.xTabControl_SelectedPageChanged(null, Params);
-                this.EventRegister(RegisterType.Suceso, null, null, null, "Ventana de Dispensación Cargada con éxito.", null, null);
+                EventRegister(RegisterType.Suceso, null, null, null, "Ventana de Dispensación Cargada con éxito.", null, null);
 
                 this.RegistrarDatosConfiguracion();
                 this.Activate();
@@ -471,7 +469,7 @@ namespace eRGenForms.Plantillas
         {
             // Cargar las impresoras existentes en el menú
             this.LoadPrintersInMenu();
-            this.EventRegister(RegisterType.Suceso, null, null, null, "Cargadas Impresoras Disponibles en el Menú.", null, null);
+            EventRegister(RegisterType.Suceso, null, null, null, "Cargadas Impresoras Disponibles en el Menú.", null, null);
 
             // Cargar el código de usuario si lo hubiera habido en el ínterin de la carga de la ventana y la última vez que se mostró.
             Application.DoEvents();
@@ -534,7 +532,7 @@ namespace eRGenForms.Plantillas
                     }
                     catch (Exception ex)
                     {
-                        this.EventRegister(RegisterType.ErrorInesperado, null, null, "xTabControl_SelectedPageChanged",
+                        EventRegister(RegisterType.ErrorInesperado, null, null, "xTabControl_SelectedPageChanged",
                                             "Error Inesperado al Gestionar Acciones a Realizar al Seleccionar la Pestaña de Prescripciones Pendientes.",
                                             new string[] { "SelectedTabPage:xTPagePendientes" }, ex);
                     }
@@ -549,7 +547,7 @@ namespace eRGenForms.Plantillas
                     }
                     catch (Exception ex)
                     {
-                        this.EventRegister(RegisterType.ErrorInesperado, null, null, "xTabControl_SelectedPageChanged",
+                        EventRegister(RegisterType.ErrorInesperado, null, null, "xTabControl_SelectedPageChanged",
                                             "Error Inesperado al Gestionar Acciones a Realizar al Seleccionar la Pestaña de Dispensaciones Realizadas.",
                                             new string[] { "SelectedTabPage:xTPageDispensadas" }, ex);
                     }
@@ -567,7 +565,7 @@ namespace eRGenForms.Plantillas
                     }
                     catch (Exception ex)
                     {
-                        this.EventRegister(RegisterType.ErrorInesperado, null, null, "xTabControl_SelectedPageChanged",
+                        EventRegister(RegisterType.ErrorInesperado, null, null, "xTabControl_SelectedPageChanged",
                                             "Error Inesperado al Gestionar Acciones a Realizar al Seleccionar la Pestaña de Registro.",
                                             new string[] { "SelectedTabPage:xTPageRegistro" }, ex);
                     }
@@ -616,12 +614,12 @@ namespace eRGenForms.Plantillas
 
                 // A receipt is considered only when the setting is not Nunca and at least one sale
                 // was recorded. An empty TVentasRealizadas never prompts.
-                if (Configuracion.Parametros.ImprimirResguardo != CConfigParametros.PrintTicketOptions.Nunca && this.DSReceta.Tables["TVentasRealizadas"].Rows.Count > 0)
+                if (Configuracion.Parametros.ImprimirResguardo != CConfigParametros.PrintTicketOptions.NUNCA && this.DSReceta.Tables["TVentasRealizadas"].Rows.Count > 0)
                 {
                     // Defaults to printing, so only the PreguntarResguardo option asks the user.
                     // Every other non-Nunca option prints directly.
                     bool IsPrintRequired = true;
-                    if (Configuracion.Parametros.ImprimirResguardo == CConfigParametros.PrintTicketOptions.PreguntarResguardo)
+                    if (Configuracion.Parametros.ImprimirResguardo == CConfigParametros.PrintTicketOptions.PREGUNTAR)
                     {
                         IsPrintRequired = CMessageFunctions.ShowAskingMessage("Hay Dispensaciones y/o Devoluciones Realizadas.\n\n" +
                                                                                 "¿Desea Imprimir un Resguardo de la Operación?",
@@ -677,7 +675,7 @@ namespace eRGenForms.Plantillas
         #region Todas
         private void MItemImprimirTodas_Click(object sender, EventArgs e)
         {
-            this.EventRegister(RegisterType.Suceso, null, null, null, "Se va a Imprimir Todas las Prescripciones de la Lista.", null, null);
+            EventRegister(RegisterType.Suceso, null, null, null, "Se va a Imprimir Todas las Prescripciones de la Lista.", null, null);
             // Each print entry logs first, so the log shows the request even if printing then
             // fails.
             this.ImprimirPrescripciones(Frm_Principal.ModoImpresionExt.Todas);
@@ -686,21 +684,21 @@ namespace eRGenForms.Plantillas
         #region Seleccionadas
         private void MItemImprimirSelecc_Click(object sender, EventArgs e)
         {
-            this.EventRegister(RegisterType.Suceso, null, null, null, "Se va a Imprimir las Prescripciones Seleccionadas de la Lista.", null, null);
+            EventRegister(RegisterType.Suceso, null, null, null, "Se va a Imprimir las Prescripciones Seleccionadas de la Lista.", null, null);
             this.ImprimirPrescripciones(Frm_Principal.ModoImpresionExt.Seleccionadas);
         }
         #endregion
         #region Preparadas
         private void MItemImprimirPreparadas_Click(object sender, EventArgs e)
         {
-            this.EventRegister(RegisterType.Suceso, null, null, null, "Se va a Imprimir las Prescripciones Preparadas para ser Dispensadas de la Lista.", null, null);
+            EventRegister(RegisterType.Suceso, null, null, null, "Se va a Imprimir las Prescripciones Preparadas para ser Dispensadas de la Lista.", null, null);
             this.ImprimirPrescripciones(Frm_Principal.ModoImpresionExt.Preparadas);
         }
         #endregion
         #region NO Preparadas
         private void MItemImprimirNOPreparadas_Click(object sender, EventArgs e)
         {
-            this.EventRegister(RegisterType.Suceso, null, null, null, "Se va a Imprimir las Prescripciones que NO estén preparadas para ser Dispensadas de la Lista.", null, null);
+            EventRegister(RegisterType.Suceso, null, null, null, "Se va a Imprimir las Prescripciones que NO estén preparadas para ser Dispensadas de la Lista.", null, null);
             this.ImprimirPrescripciones(Frm_Principal.ModoImpresionExt.NoPreparadas);
         }
         #endregion
@@ -745,7 +743,7 @@ SetAllRowsReady();
             {
                 CMessageFunctions.ShowErrorMessage("Ocurrió un Error al Tratar de Abrir la Ventana de Cotejo.\n\nError Ocurrido: \n" + ex.Message,
                                                         GlobalProperties.STR_MESSAGEBOX_PRETITLE + "Error");
-                this.EventRegister(RegisterType.ErrorInesperado, null, null, "MItemCotejo_Click", "Error al Abrir la Ventana de Cotejo.", null, ex);
+                EventRegister(RegisterType.ErrorInesperado, null, null, "MItemCotejo_Click", "Error al Abrir la Ventana de Cotejo.", null, ex);
             }
             finally
             {
@@ -778,14 +776,14 @@ SetAllRowsReady();
         #region Todas
         private void MItemDImprimirTodas_Click(object sender, EventArgs e)
         {
-            this.EventRegister(RegisterType.Suceso, null, null, null, "Se va a Imprimir Todas las Dispensaciones.", null, null);
+            EventRegister(RegisterType.Suceso, null, null, null, "Se va a Imprimir Todas las Dispensaciones.", null, null);
             this.ImprimirDispensaciones(Frm_Principal.ModoImpresionExt.Todas);
         }
         #endregion
         #region Selección
         private void MItemDImprimirSelecc_Click(object sender, EventArgs e)
         {
-            this.EventRegister(RegisterType.Suceso, null, null, null, "Se va a Imprimir las Dispensaciones Seleccionadas de la Lista.", null, null);
+            EventRegister(RegisterType.Suceso, null, null, null, "Se va a Imprimir las Dispensaciones Seleccionadas de la Lista.", null, null);
             this.ImprimirDispensaciones(Frm_Principal.ModoImpresionExt.Seleccionadas);
         }
         #endregion

@@ -1,7 +1,4 @@
 using System.Windows.Forms;
-using eRGenFunctions.Facade.Entidades;
-using eRGenForms.Recetas;
-using eRGenFunctions.Facade.Negocio.Consultas;
 
 namespace eRGenForms.Structures
 {

@@ -229,9 +229,9 @@ namespace eRGenForms.Utilidades
                 List<CObjetoTicket.Cabeceras> _cabeceras = NuevaCabeceraTicket();
                 List<CObjetoTicket.CabeceraDetalle> _cabDetalles = new List<CObjetoTicket.CabeceraDetalle>();
                 // Column widths are 6, 25 and 5 characters for code, description and quantity.
-                _cabDetalles.Add(new CObjetoTicket.CabeceraDetalle("Código", CObjetoTicket.AlignText.center, CObjetoTicket.FontSize.normal, CObjetoTicket.FontStyle.normal, 6, false, false, false));
-                _cabDetalles.Add(new CObjetoTicket.CabeceraDetalle("Descripción Artículo", CObjetoTicket.AlignText.center, CObjetoTicket.FontSize.normal, CObjetoTicket.FontStyle.normal, 25, false, false, false));
-                _cabDetalles.Add(new CObjetoTicket.CabeceraDetalle("Cant.", CObjetoTicket.AlignText.right, CObjetoTicket.FontSize.normal, CObjetoTicket.FontStyle.normal, 5, false, false, false));
+                _cabDetalles.Add(new CObjetoTicket.CabeceraDetalle("Código", CObjetoTicket.AlignText.C, CObjetoTicket.FontSize.Default, CObjetoTicket.FontStyle.Default, 6, false, false, false));
+                _cabDetalles.Add(new CObjetoTicket.CabeceraDetalle("Descripción Artículo", CObjetoTicket.AlignText.C, CObjetoTicket.FontSize.Default, CObjetoTicket.FontStyle.Default, 25, false, false, false));
+                _cabDetalles.Add(new CObjetoTicket.CabeceraDetalle("Cant.", CObjetoTicket.AlignText.R, CObjetoTicket.FontSize.Default, CObjetoTicket.FontStyle.Default, 5, false, false, false));
                 DataTable _dtProductos = new DataTable();
                 _dtProductos.Columns.Add(new DataColumn("codigo", Type.GetType("System.String")));
                 _dtProductos.Columns.Add(new DataColumn("descripcion", Type.GetType("System.String")));
@@ -255,29 +255,29 @@ namespace eRGenForms.Utilidades
                 List<CObjetoTicket.Pies> _pies = new List<CObjetoTicket.Pies>();
                 // For example, a deposit of 1234.5 prints as "1,234.50", using the current
                 // culture's separators.
-                _pies.Add(new CObjetoTicket.Pies(String.Format("Entrega a cuenta: {0} Euros", cantidad.ToString("#,##0.00")), CObjetoTicket.AlignText.left, CObjetoTicket.FontSize.normal, CObjetoTicket.FontStyle.normal, 1));
-                _pies.Add(new CObjetoTicket.Pies("", CObjetoTicket.AlignText.left, CObjetoTicket.FontSize.normal, CObjetoTicket.FontStyle.normal, 1));
+                _pies.Add(new CObjetoTicket.Pies(String.Format("Entrega a cuenta: {0} Euros", cantidad.ToString("#,##0.00")), CObjetoTicket.AlignText.L, CObjetoTicket.FontSize.Default, CObjetoTicket.FontStyle.Default, 1));
+                _pies.Add(new CObjetoTicket.Pies("", CObjetoTicket.AlignText.L, CObjetoTicket.FontSize.Default, CObjetoTicket.FontStyle.Default, 1));
                 string _linea;
                 // The footer lines Pie0 to Pie3 are optional; empty ones are skipped.
                 _linea = CBDFarmaticBase.GetFarmaticParam("Tickets", "Pie0", this.CadConexionBD).ToString();
                 if (!string.IsNullOrEmpty(_linea))
                 {
-                    _pies.Add(new CObjetoTicket.Pies(_linea, CObjetoTicket.AlignText.center, CObjetoTicket.FontSize.normal, CObjetoTicket.FontStyle.normal, 0));
+                    _pies.Add(new CObjetoTicket.Pies(_linea, CObjetoTicket.AlignText.C, CObjetoTicket.FontSize.Default, CObjetoTicket.FontStyle.Default, 0));
                 }
                 _linea = CBDFarmaticBase.GetFarmaticParam("Tickets", "Pie1", this.CadConexionBD).ToString();
                 if (!string.IsNullOrEmpty(_linea))
                 {
-                    _pies.Add(new CObjetoTicket.Pies(_linea, CObjetoTicket.AlignText.center, CObjetoTicket.FontSize.normal, CObjetoTicket.FontStyle.normal, 0));
+                    _pies.Add(new CObjetoTicket.Pies(_linea, CObjetoTicket.AlignText.C, CObjetoTicket.FontSize.Default, CObjetoTicket.FontStyle.Default, 0));
                 }
                 _linea = CBDFarmaticBase.GetFarmaticParam("Tickets", "Pie2", this.CadConexionBD).ToString();
                 if (!string.IsNullOrEmpty(_linea))
                 {
-                    _pies.Add(new CObjetoTicket.Pies(_linea, CObjetoTicket.AlignText.center, CObjetoTicket.FontSize.normal, CObjetoTicket.FontStyle.normal, 0));
+                    _pies.Add(new CObjetoTicket.Pies(_linea, CObjetoTicket.AlignText.C, CObjetoTicket.FontSize.Default, CObjetoTicket.FontStyle.Default, 0));
                 }
                 _linea = CBDFarmaticBase.GetFarmaticParam("Tickets", "Pie3", this.CadConexionBD).ToString();
                 if (!string.IsNullOrEmpty(_linea))
                 {
-                    _pies.Add(new CObjetoTicket.Pies(_linea, CObjetoTicket.AlignText.center, CObjetoTicket.FontSize.normal, CObjetoTicket.FontStyle.normal, 0));
+                    _pies.Add(new CObjetoTicket.Pies(_linea, CObjetoTicket.AlignText.C, CObjetoTicket.FontSize.Default, CObjetoTicket.FontStyle.Default, 0));
                 }
 
                 // Imprimir
@@ -303,28 +303,28 @@ namespace eRGenForms.Utilidades
             _linea = CBDFarmaticBase.GetFarmaticParam("Tickets", "Cabecera0", this.CadConexionBD).ToString();
             if (!string.IsNullOrEmpty(_linea))
             {
-                _cabeceras.Add(new CObjetoTicket.Cabeceras(_linea, CObjetoTicket.AlignText.center, CObjetoTicket.FontSize.big, CObjetoTicket.FontStyle.bold, 0));
+                _cabeceras.Add(new CObjetoTicket.Cabeceras(_linea, CObjetoTicket.AlignText.C, CObjetoTicket.FontSize.Expand, CObjetoTicket.FontStyle.Negrita, 0));
             }
             _linea = CBDFarmaticBase.GetFarmaticParam("Tickets", "Cabecera1", this.CadConexionBD).ToString();
             if (!string.IsNullOrEmpty(_linea))
             {
-                _cabeceras.Add(new CObjetoTicket.Cabeceras(_linea, CObjetoTicket.AlignText.center, CObjetoTicket.FontSize.normal, CObjetoTicket.FontStyle.bold, 0));
+                _cabeceras.Add(new CObjetoTicket.Cabeceras(_linea, CObjetoTicket.AlignText.C, CObjetoTicket.FontSize.Default, CObjetoTicket.FontStyle.Negrita, 0));
             }
             _linea = CBDFarmaticBase.GetFarmaticParam("Tickets", "Cabecera2", this.CadConexionBD).ToString();
             if (!string.IsNullOrEmpty(_linea))
             {
-                _cabeceras.Add(new CObjetoTicket.Cabeceras(_linea, CObjetoTicket.AlignText.center, CObjetoTicket.FontSize.normal, CObjetoTicket.FontStyle.bold, 0));
+                _cabeceras.Add(new CObjetoTicket.Cabeceras(_linea, CObjetoTicket.AlignText.C, CObjetoTicket.FontSize.Default, CObjetoTicket.FontStyle.Negrita, 0));
             }
             _linea = CBDFarmaticBase.GetFarmaticParam("Tickets", "Cabecera3", this.CadConexionBD).ToString();
             if (!string.IsNullOrEmpty(_linea))
             {
-                _cabeceras.Add(new CObjetoTicket.Cabeceras(_linea, CObjetoTicket.AlignText.center, CObjetoTicket.FontSize.normal, CObjetoTicket.FontStyle.bold, 1));
+                _cabeceras.Add(new CObjetoTicket.Cabeceras(_linea, CObjetoTicket.AlignText.C, CObjetoTicket.FontSize.Default, CObjetoTicket.FontStyle.Negrita, 1));
             }
 
-            _cabeceras.Add(new CObjetoTicket.Cabeceras(string.Format("Encargo Nro:{0}", numEncargo), CObjetoTicket.AlignText.center, CObjetoTicket.FontSize.big, CObjetoTicket.FontStyle.bold, 1));
+            _cabeceras.Add(new CObjetoTicket.Cabeceras(string.Format("Encargo Nro:{0}", numEncargo), CObjetoTicket.AlignText.C, CObjetoTicket.FontSize.Expand, CObjetoTicket.FontStyle.Negrita, 1));
             // The date is printed in "dd/MM/yy" format and the time in "HH:mm" format.
-            _cabeceras.Add(new CObjetoTicket.Cabeceras(string.Format("Fecha: {0}                  Hora...: {1}", DateTime.Now.ToString("dd/MM/yy"), DateTime.Now.ToString("HH:mm")), CObjetoTicket.AlignText.left, CObjetoTicket.FontSize.normal, CObjetoTicket.FontStyle.normal, 0, false));
-            _cabeceras.Add(new CObjetoTicket.Cabeceras(String.Format("Vendedor: {0}/{1}", Vendedor.IDVendedor, Vendedor.Nombre), CObjetoTicket.AlignText.left, CObjetoTicket.FontSize.normal, CObjetoTicket.FontStyle.normal, 1));
+            _cabeceras.Add(new CObjetoTicket.Cabeceras(string.Format("Fecha: {0}                  Hora...: {1}", DateTime.Now.ToString("dd/MM/yy"), DateTime.Now.ToString("HH:mm")), CObjetoTicket.AlignText.L, CObjetoTicket.FontSize.Default, CObjetoTicket.FontStyle.Default, 0, false));
+            _cabeceras.Add(new CObjetoTicket.Cabeceras(String.Format("Vendedor: {0}/{1}", Vendedor.IDVendedor, Vendedor.Nombre), CObjetoTicket.AlignText.L, CObjetoTicket.FontSize.Default, CObjetoTicket.FontStyle.Default, 1));
             bool mostrarCli = false;
             bool paciente = false;
             string codAlter = string.Empty;
@@ -388,18 +388,18 @@ namespace eRGenForms.Utilidades
                 // database.
                 if (paciente)
                 {
-                    _cabeceras.Add(new CObjetoTicket.Cabeceras(String.Format("Código.....: {0}", codAlter), CObjetoTicket.AlignText.left, CObjetoTicket.FontSize.normal, CObjetoTicket.FontStyle.normal, 0));
+                    _cabeceras.Add(new CObjetoTicket.Cabeceras(String.Format("Código.....: {0}", codAlter), CObjetoTicket.AlignText.L, CObjetoTicket.FontSize.Default, CObjetoTicket.FontStyle.Default, 0));
                 }
-                _cabeceras.Add(new CObjetoTicket.Cabeceras(String.Format("Nombre.....: {0}", nombre), CObjetoTicket.AlignText.left, CObjetoTicket.FontSize.normal, CObjetoTicket.FontStyle.normal, 0));
-                _cabeceras.Add(new CObjetoTicket.Cabeceras(String.Format("Dirección..: {0}", direccion), CObjetoTicket.AlignText.left, CObjetoTicket.FontSize.normal, CObjetoTicket.FontStyle.normal, 0));
-                _cabeceras.Add(new CObjetoTicket.Cabeceras(String.Format("Población..: {0}", poblacion), CObjetoTicket.AlignText.left, CObjetoTicket.FontSize.normal, CObjetoTicket.FontStyle.normal, 0));
+                _cabeceras.Add(new CObjetoTicket.Cabeceras(String.Format("Nombre.....: {0}", nombre), CObjetoTicket.AlignText.L, CObjetoTicket.FontSize.Default, CObjetoTicket.FontStyle.Default, 0));
+                _cabeceras.Add(new CObjetoTicket.Cabeceras(String.Format("Dirección..: {0}", direccion), CObjetoTicket.AlignText.L, CObjetoTicket.FontSize.Default, CObjetoTicket.FontStyle.Default, 0));
+                _cabeceras.Add(new CObjetoTicket.Cabeceras(String.Format("Población..: {0}", poblacion), CObjetoTicket.AlignText.L, CObjetoTicket.FontSize.Default, CObjetoTicket.FontStyle.Default, 0));
 
                 if (paciente)
                 {
-                    _cabeceras.Add(new CObjetoTicket.Cabeceras(String.Format("Teléfono...: {0}", telefono), CObjetoTicket.AlignText.left, CObjetoTicket.FontSize.normal, CObjetoTicket.FontStyle.normal, 0));
-                    _cabeceras.Add(new CObjetoTicket.Cabeceras(String.Format("Telf.Móvil.: {0}", movil), CObjetoTicket.AlignText.left, CObjetoTicket.FontSize.normal, CObjetoTicket.FontStyle.normal, 0));
+                    _cabeceras.Add(new CObjetoTicket.Cabeceras(String.Format("Teléfono...: {0}", telefono), CObjetoTicket.AlignText.L, CObjetoTicket.FontSize.Default, CObjetoTicket.FontStyle.Default, 0));
+                    _cabeceras.Add(new CObjetoTicket.Cabeceras(String.Format("Telf.Móvil.: {0}", movil), CObjetoTicket.AlignText.L, CObjetoTicket.FontSize.Default, CObjetoTicket.FontStyle.Default, 0));
                 }
-                _cabeceras.Add(new CObjetoTicket.Cabeceras(String.Format("CIF o DNI..: {0}", cif), CObjetoTicket.AlignText.left, CObjetoTicket.FontSize.normal, CObjetoTicket.FontStyle.normal, 1));
+                _cabeceras.Add(new CObjetoTicket.Cabeceras(String.Format("CIF o DNI..: {0}", cif), CObjetoTicket.AlignText.L, CObjetoTicket.FontSize.Default, CObjetoTicket.FontStyle.Default, 1));
             }
 
 
@@ -906,7 +906,7 @@ namespace eRGenForms.Utilidades
             // The ticket goes to the chosen printer without changing the system default printer.
             _compTicket.ManageDefaultPrinter = false;
             //Imprimir
-            _compTicket.TipoImpresion = PrintUtilsNet.ETipoImpresion.preview_printDocument;
+            _compTicket.TipoImpresion = PrintUtilsNet.ETipoImpresion.Graphic;
             _compTicket.PropiedadesDiseño.Fuente.Nombre = "Lucida Console";
             _compImpresion.AddToPool(_compTicket);
         }

@@ -419,10 +419,9 @@ namespace eRGenFunctions
         public static string SaveCertificate(byte[] Certificado)
         {
             string Huella = string.Empty;
-            X509Certificate2 cert = new X509Certificate2();
             // PersistKeySet keeps the private key after this object is released, so the stored
             // certificate can still be used for signing later.
-            cert.Import(Certificado,"CERT_PASSWORD_PLACEHOLDER",X509KeyStorageFlags.PersistKeySet);
+            X509Certificate2 cert = new X509Certificate2(Certificado,"CERT_PASSWORD_PLACEHOLDER",X509KeyStorageFlags.PersistKeySet);
             Huella = cert.Thumbprint;
             X509Store store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
             store.Open(OpenFlags.ReadWrite);

@@ -875,6 +875,8 @@ namespace eRGenFunctions
 		}
 	}
 
+	namespace GestionTSI
+	{
 	/// <summary>
 	/// Fixed positions for reading the TSI string. All offsets apply to the 76-character form
 	/// returned by LimpiarTSI.
@@ -1002,5 +1004,6 @@ namespace eRGenFunctions
 
 			return CadenaRetorno;
 		}
+	}
 	}
 }

@@ -91,7 +91,7 @@ namespace eRGenFunctions
             try
             {
                 // Limpiar cadena TSI
-                pCadenaTSI = CodeFunctions.CVarias.RemplazarFusionadosTSI(pCadenaTSI);
+                pCadenaTSI = CVarias.RemplazarFusionadosTSI(pCadenaTSI);
 
                 // A null or empty string counts as length 0. Unless it is an SNS band, it skips
                 // the position table and leaves the candidate empty.
@@ -222,7 +222,7 @@ namespace eRGenFunctions
             try
             {
                 // Limpiar cadena TSI
-                pCadenaTSI = CodeFunctions.CVarias.RemplazarFusionadosTSI(pCadenaTSI);
+                pCadenaTSI = CVarias.RemplazarFusionadosTSI(pCadenaTSI);
 
                 // An SNS band is read the national way whatever this region's Cite is. It is
                 // checked before the regional switch.

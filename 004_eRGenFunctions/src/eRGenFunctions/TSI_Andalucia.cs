@@ -1,6 +1,6 @@
 using System;
 
-namespace eRGenFunctions
+namespace eRGenFunctions.GestionTSI
 {
     /// <summary>
     /// Reads Andalusian health cards. Errors give an empty string instead of an exception.

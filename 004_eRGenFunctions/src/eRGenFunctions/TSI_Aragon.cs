@@ -1,6 +1,6 @@
 using System;
 
-namespace eRGenFunctions
+namespace eRGenFunctions.GestionTSI
 {
     public class TSI_Aragon
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace eRGenFunctions
+namespace eRGenFunctions.GestionTSI
 {
     /// <summary>
     /// Clase con los parametros correspondientes a la region de Baleares.

@@ -1,6 +1,6 @@
 using System;
 
-namespace eRGenFunctions
+namespace eRGenFunctions.GestionTSI
 {
     /// <summary>
     /// Parses the swipe text of a card with issuer code CITE_CANARIA; getters return "" or 'E'

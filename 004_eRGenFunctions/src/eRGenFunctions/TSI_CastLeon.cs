@@ -1,6 +1,6 @@
 using System;
 
-namespace eRGenFunctions
+namespace eRGenFunctions.GestionTSI
 {
     /// <summary>
     /// Funciones para el manejo y análisis de las Tarjetas TSI de Castilla y León

@@ -1,6 +1,6 @@
 using System;
 
-namespace eRGenFunctions
+namespace eRGenFunctions.GestionTSI
 {    
     /// <summary>
     /// Parses the swipe text of a card whose issuer code is CITE_CACERES; every getter returns an

@@ -4,7 +4,7 @@
 
 using System;
 
-namespace eRGenFunctions
+namespace eRGenFunctions.GestionTSI
 {
     /// <summary>
     /// Reads Madrid health cards: the issuer code (CITE) and the patient IDs (CIP and CIPA), taken

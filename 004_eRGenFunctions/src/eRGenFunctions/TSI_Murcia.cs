@@ -1,7 +1,7 @@
 using System;
 using System.Text.RegularExpressions;
 
-namespace eRGenFunctions
+namespace eRGenFunctions.GestionTSI
 {
     public class TSI_Murcia
     {

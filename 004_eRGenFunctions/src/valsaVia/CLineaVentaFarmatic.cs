@@ -8,7 +8,7 @@ namespace valsaVia
     /// One dispensed line of a sale. Every string field starts as an empty string, never null,
     /// until a caller assigns null.
     /// </summary>
-    public class CLineaVentaFarmatic : IClineaVentaFarmatic
+    public class CLineaVentaFarmatic : IClineaVentaGalleno
     {
         private string _idprescripcion = string.Empty;
         private string _idSpool = string.Empty;

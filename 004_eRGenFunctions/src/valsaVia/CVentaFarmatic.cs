@@ -9,14 +9,14 @@ namespace valsaVia
     /// A whole sale: identification, patient, doctor, auxiliary data, extra fields and lines. Each
     /// part is created empty, so a new instance has no null members until a setter assigns null.
     /// </summary>
-    public class CVentaFarmatic : ICVentaFarmatic
+    public class CVentaFarmatic : ICVentaGalleno
     {
         private ICVentaIdentificacion _identificacion = new CVentaIdentificacion();
         private ICVentaPaciente _paciente = new CVentaPaciente();
         private ICVentaMedico _medico = new CVentaMedico();
         private ICVentaAux _auxiliar = new CVentaAux();
         private List<ICVentaExtra> _extraFields = new List<ICVentaExtra>();
-        private List<IClineaVentaFarmatic> _lineasVenta = new List<IClineaVentaFarmatic>();
+        private List<IClineaVentaGalleno> _lineasVenta = new List<IClineaVentaGalleno>();
         private string _encargos = string.Empty;
 
         public CVentaFarmatic()
@@ -59,7 +59,7 @@ namespace valsaVia
         /// The setter swaps in the caller's list itself, so later changes to that list show here
         /// too.
         /// </summary>
-        public List<IClineaVentaFarmatic> LineasVenta
+        public List<IClineaVentaGalleno> LineasVenta
         {
             get
             {

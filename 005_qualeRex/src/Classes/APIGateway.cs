@@ -265,7 +265,7 @@ namespace qualeRex.Classes
             object output = null;
             object list = null;
             object total = null;
-            Beans.Ncd.API_NCD_C.tipoAviso aviso = null;
+            Beans.Ncd.API_NCD_ComunV3.tipoAviso aviso = null;
             object respuestaOperacion = null;
             string eName = string.Empty;
 
@@ -291,13 +291,13 @@ namespace qualeRex.Classes
                     try
                     {
                         //Leemos los avisos
-                        aviso = (Beans.Ncd.API_NCD_C.tipoAviso)output.GetType().InvokeMember("aviso", System.Reflection.BindingFlags.GetProperty, null, output, null);
+                        aviso = (Beans.Ncd.API_NCD_ComunV3.tipoAviso)output.GetType().InvokeMember("aviso", System.Reflection.BindingFlags.GetProperty, null, output, null);
                     }
                     catch { }
 
                     if (aviso != null)
                     {
-                        if (qualeRex.Beans.Ncd.API_NCD_C.tipoCategoriaAviso.ERROR == aviso.categoria)
+                        if (qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoCategoriaAviso.ERROR == aviso.categoria)
                         {
                             throw new qualeRex.Services.CustomException.ProcessingException(eRGenFunctions.Formularios.ExtMessageBox.MessageType.Error, eRGenForms.GlobalProperties.STR_MESSAGEBOX_PRETITLE + string.Format(qualeRex.Localization.StringResources.ErrorGenSoliticarTitle, eName),
 

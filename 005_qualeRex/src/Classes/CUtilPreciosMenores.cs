@@ -419,39 +419,39 @@ namespace qualeRex.Classes
 
                 switch (ptIn_icon1)
                 {
-                    case enIconoConjuntos1.CF:
+                    case enIconoConjuntos1.G_Green:
                         icons[icons.Length - 1] = Properties.Resources.G_Verde;
                         break;
 
-                    case enIconoConjuntos1.SF:
+                    case enIconoConjuntos1.G_White:
                         icons[icons.Length - 1] = Properties.Resources.G_Blanca;
                         break;
 
-                    case enIconoConjuntos1.NF:
+                    case enIconoConjuntos1.G_Red:
                         icons[icons.Length - 1] = Properties.Resources.G_Roja;
                         break;
 
-                    case enIconoConjuntos1.CN:
+                    case enIconoConjuntos1.N_Green:
                         icons[icons.Length - 1] = Properties.Resources.N_Verde;
                         break;
 
-                    case enIconoConjuntos1.SN:
+                    case enIconoConjuntos1.N_White:
                         icons[icons.Length - 1] = Properties.Resources.N_Blanca;
                         break;
 
-                    case enIconoConjuntos1.NN:
+                    case enIconoConjuntos1.N_Red:
                         icons[icons.Length - 1] = Properties.Resources.N_Roja;
                         break;
 
-                    case enIconoConjuntos1.CM:
+                    case enIconoConjuntos1.M_Green:
                         icons[icons.Length - 1] = Properties.Resources.M_Verde;
                         break;
 
-                    case enIconoConjuntos1.SM:
+                    case enIconoConjuntos1.M_White:
                         icons[icons.Length - 1] = Properties.Resources.M_Blanca;
                         break;
 
-                    case enIconoConjuntos1.NM:
+                    case enIconoConjuntos1.M_Red:
                         icons[icons.Length - 1] = Properties.Resources.M_Roja;
                         break;
                 }
@@ -463,15 +463,15 @@ namespace qualeRex.Classes
 
                 switch (ptIn_icon2)
                 {
-                    case enIconoConjuntos2.C:
+                    case enIconoConjuntos2.A_Green:
                         icons[icons.Length - 1] = Properties.Resources.A_Verde;
                         break;
 
-                    case enIconoConjuntos2.S:
+                    case enIconoConjuntos2.A_White:
                         icons[icons.Length - 1] = Properties.Resources.A_Blanca;
                         break;
 
-                    case enIconoConjuntos2.N:
+                    case enIconoConjuntos2.A_Red:
                         icons[icons.Length - 1] = Properties.Resources.A_Roja;
                         break;
                 }

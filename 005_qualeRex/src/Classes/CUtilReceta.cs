@@ -21,6 +21,7 @@ using Minetra.eRGenCommons;
 using qualeRex.Beans.Ncd;
 using qualeRex.Model;
 using qualeRex.View.Forms;
+using API_NCD_ComunV3 = qualeRex.Beans.Ncd.API_NCD_ComunV3;
 
 namespace qualeRex.Classes
 {
@@ -220,7 +221,7 @@ namespace qualeRex.Classes
         {
             // Traffic is always saved to the general log. The visual detail is written only with
             // detailed logging on.
-            Context.oGenLogger.Save(RequestObjets, Log.RegisterType.Request);
+            Context.oGenLogger.Save(RequestObjets, valsaVia.Log.RegisterType.Request);
             if (!Context.Configuracion.Parametros.RegistroDetallado)
                 return;
             try
@@ -275,7 +276,7 @@ namespace qualeRex.Classes
 
         internal static void RegisterWSResponse(SessionContext Context, string MethodName, object[] ResponseObjects, string[] ResponseParams)
         {
-            Context.oGenLogger.Save(ResponseObjects, Log.RegisterType.Response);
+            Context.oGenLogger.Save(ResponseObjects, valsaVia.Log.RegisterType.Response);
             if (!Context.Configuracion.Parametros.RegistroDetallado)
                 return;
             try
@@ -412,7 +413,7 @@ namespace qualeRex.Classes
         {
             try
             {
-                Context.Registro.EventRegister(Type, ClassName, FunctionName, Description, Parameters, except);
+                Context.Registro.EventRegister((valsaVia.Log.Registro.REGISTRYTYPE)Type, ClassName, FunctionName, Description, Parameters, except);
             }
             catch
             {
@@ -1602,7 +1603,7 @@ namespace qualeRex.Classes
         {
             try
             {
-                Context.Registro.DetailedRegister(Tipo, null, null, XMLData, Context.Configuracion.Parametros.RegistroDetallado);
+                Context.Registro.DetailedRegister((valsaVia.Log.Registro.REGISTRYTYPEDETAILED)Tipo, null, null, XMLData, Context.Configuracion.Parametros.RegistroDetallado);
             }
             catch
             {
@@ -1674,7 +1675,7 @@ namespace qualeRex.Classes
             bool res;
             try
             {
-                bool esCreditoBlanca = creditoPres != null && creditoPres.credito != null && API_NCD_C.tipoFinanciacionCredito.BLANCA.Equals(creditoPres.credito.tipoFinanciacion);
+                bool esCreditoBlanca = creditoPres != null && creditoPres.credito != null && API_NCD_ComunV3.tipoFinanciacionCredito.BLANCA.Equals(creditoPres.credito.tipoFinanciacion);
                 bool esPrescritoExcluido = creditoPres != null && creditoPres.credito != null && creditoPres.credito.elementoPrescrito != null && creditoPres.credito.elementoPrescrito.tipoElemento != null && creditoPres.credito.elementoPrescrito.tipoElemento.esProducto && creditoPres.MedicamentoPRESCRITO != null && creditoPres.MedicamentoPRESCRITO.ExtendedInfo != null && creditoPres.MedicamentoPRESCRITO.ExtendedInfo.ExisteEnBda && creditoPres.MedicamentoPRESCRITO.ExtendedInfo.ExcluidoSS;
                 bool esDispensadoExcluido = creditoPres != null && creditoPres.MedicamentoDISPENSADO != null && creditoPres.MedicamentoDISPENSADO.ExtendedInfo != null && creditoPres.MedicamentoDISPENSADO.ExtendedInfo.ExisteEnBda && creditoPres.MedicamentoDISPENSADO.ExtendedInfo.ExcluidoSS;
                 // Voluntary payment is recognised by reason "OTR" with the literal observation
@@ -1727,16 +1728,16 @@ namespace qualeRex.Classes
                 {
                     switch (pPres.credito.elementoPrescrito.tipo)
                     {
-                        case API_NCD_Comun_2.tipoClaseProducto.MEDICAMENTO:
+                        case API_NCD_ComunV3.tipoClaseProducto.MEDICAMENTO:
                             regimenProducto = "M";
                             break;
-                        case API_NCD_Comun_2.tipoClaseProducto.DIETOTERAPICO:
+                        case API_NCD_ComunV3.tipoClaseProducto.DIETOTERAPICO:
                             regimenProducto = "D";
                             break;
-                        case API_NCD_Comun_2.tipoClaseProducto.EFECTO_Y_ACCESORIOS:
+                        case API_NCD_ComunV3.tipoClaseProducto.EFECTO_Y_ACCESORIOS:
                             regimenProducto = "E";
                             break;
-                        case API_NCD_Comun_2.tipoClaseProducto.FORMULA:
+                        case API_NCD_ComunV3.tipoClaseProducto.FORMULA:
                             regimenProducto = "F";
                             break;
                     }
@@ -1810,10 +1811,10 @@ namespace qualeRex.Classes
                 {
                     switch (pPres.credito.tipoFinanciacion)
                     {
-                        case API_NCD_C.tipoFinanciacionCredito.VERDE:
+                        case API_NCD_ComunV3.tipoFinanciacionCredito.VERDE:
                             regimenFinanciacion = "V";
                             break;
-                        case API_NCD_C.tipoFinanciacionCredito.ROJA:
+                        case API_NCD_ComunV3.tipoFinanciacionCredito.ROJA:
                             regimenFinanciacion = "R";
                             break;
                         default:

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using qualeRex.Beans.Ncd.API_NCD_C;
+using qualeRex.Beans.Ncd.API_NCD_ComunV3;
 
 namespace qualeRex.Classes
 {

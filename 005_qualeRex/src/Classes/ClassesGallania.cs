@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using valsaVia;
-using valsaVia.Animacion;
+using static valsaVia.Animacion;
 
 namespace qualeRex.Classes
 {
@@ -284,7 +284,7 @@ namespace qualeRex.Classes
         /// Same as the overload above, for the API_NCD_Comun_2 prescription type, which is
         /// converted with the V2 converter.
         /// </summary>
-        public static List<qualeRex.Model.CreditoPrescripcion> TipoPrescripcionCollectionToCreditoPrescripcion(SessionContext context, List<qualeRex.Beans.Ncd.API_NCD_Comun_2.tipoPrescripcion> lista, ref eRGenComponents.Robot.FarmaRobot fRobot)
+        public static List<qualeRex.Model.CreditoPrescripcion> TipoPrescripcionCollectionToCreditoPrescripcion(SessionContext context, List<qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoPrescripcion> lista, ref eRGenComponents.Robot.FarmaRobot fRobot)
         {
             List<qualeRex.Model.CreditoPrescripcion> result = null;
 
@@ -303,7 +303,7 @@ namespace qualeRex.Classes
                 int i = 0;
                 int pct;
 
-                foreach (qualeRex.Beans.Ncd.API_NCD_Comun_2.tipoPrescripcion prescrip in lista)
+                foreach (qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoPrescripcion prescrip in lista)
                 {
                     i++;
 

@@ -2,7 +2,6 @@
 
 using System;
 
-using eRGenFunctions.Datos;
 
 #endregion
 
@@ -41,26 +40,26 @@ namespace qualeRex.Classes {
 			this.Errores = errores;
 		}
 
-		public ErrorDispensacion(qualeRex.Model.CreditoPrescripcion prescripcion, System.Collections.Generic.List<qualeRex.Beans.Ncd.API_NCD_Comun_2.tipoResultadoDispensacion> errores) {
+		public ErrorDispensacion(qualeRex.Model.CreditoPrescripcion prescripcion, System.Collections.Generic.List<qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoResultadoDispensacion> errores) {
 			this.PrescripcionADispensar = prescripcion;
 			System.Collections.Generic.List<qualeRex.Beans.Ncd.API_NCD_C.tipoResultadoDispensacion> lista_errores = new System.Collections.Generic.List<qualeRex.Beans.Ncd.API_NCD_C.tipoResultadoDispensacion>();
-			foreach (qualeRex.Beans.Ncd.API_NCD_Comun_2.tipoResultadoDispensacion error in errores) {
-				if ((error.aviso != null && error.aviso.categoria != qualeRex.Beans.Ncd.API_NCD_Comun_2.tipoCategoriaAviso.CORRECTO) || (error.mensajeValidacion != null && error.mensajeValidacion.Count > 0)) {
+			foreach (qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoResultadoDispensacion error in errores) {
+				if ((error.aviso != null && error.aviso.categoria != qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoCategoriaAviso.CORRECTO) || (error.mensajeValidacion != null && error.mensajeValidacion.Count > 0)) {
 					qualeRex.Beans.Ncd.API_NCD_C.tipoResultadoDispensacion acceso_aviso = new qualeRex.Beans.Ncd.API_NCD_C.tipoResultadoDispensacion();
 					// ERROR.
-					acceso_aviso.aviso = new qualeRex.Beans.Ncd.API_NCD_C.tipoAviso();
-					acceso_aviso.aviso.categoria = (qualeRex.Beans.Ncd.API_NCD_C.tipoCategoriaAviso)error.aviso.categoria;
+					acceso_aviso.aviso = new qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoAviso();
+					acceso_aviso.aviso.categoria = (qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoCategoriaAviso)error.aviso.categoria;
 					acceso_aviso.aviso.codigo = error.aviso.codigo;
 					acceso_aviso.aviso.descripcionCorta = error.aviso.descripcionCorta;
 					acceso_aviso.aviso.descripcionLarga = error.aviso.descripcionLarga;
 					acceso_aviso.idCredito = error.idCredito;
 					acceso_aviso.idDispensacion = error.idDispensacion;
-					acceso_aviso.mensajeValidacion = new System.Collections.Generic.List<qualeRex.Beans.Ncd.API_NCD_C.tipoMensajesValidacion>();
-					qualeRex.Beans.Ncd.API_NCD_C.tipoMensajesValidacion acceso_validacion;
-					foreach (qualeRex.Beans.Ncd.API_NCD_Comun_2.tipoMensajesValidacion mensaje_validacion in error.mensajeValidacion) {
-						acceso_validacion = new qualeRex.Beans.Ncd.API_NCD_C.tipoMensajesValidacion();
-						acceso_validacion.categoria = (qualeRex.Beans.Ncd.API_NCD_C.tipoCategoriaMensajeValidacion)mensaje_validacion.categoria;
-						acceso_validacion.motivo = new qualeRex.Beans.Ncd.API_NCD_C.tipoMotivo();
+					acceso_aviso.mensajeValidacion = new System.Collections.Generic.List<qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoMensajesValidacion>();
+					qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoMensajesValidacion acceso_validacion;
+					foreach (qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoMensajesValidacion mensaje_validacion in error.mensajeValidacion) {
+						acceso_validacion = new qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoMensajesValidacion();
+						acceso_validacion.categoria = (qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoCategoriaMensajeValidacion)mensaje_validacion.categoria;
+						acceso_validacion.motivo = new qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoMotivo();
 						acceso_validacion.motivo.codigo = mensaje_validacion.motivo.codigo;
 						acceso_validacion.motivo.descripcion = mensaje_validacion.motivo.descripcion;
 						acceso_validacion.observaciones = mensaje_validacion.observaciones;
@@ -86,18 +85,18 @@ namespace qualeRex.Beans.Ncd.RespuestaConsultaMensajesFarmacia {
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code", "3.4.0.38968")]
 	public partial class tipoRespuestaConsultaMensajesFarmacia {
 
-		private qualeRex.Beans.Ncd.API_C.tipoRespuestaOperacion respuestaOperacionField;
+		private qualeRex.Beans.Ncd.RespuestaAccion.tipoRespuestaOperacion respuestaOperacionField;
 
 		private System.Collections.Generic.List<tipoMensajeFarmacia> listaMensajesField;
 
 		public tipoRespuestaConsultaMensajesFarmacia() {
 			this.listaMensajesField = new System.Collections.Generic.List<tipoMensajeFarmacia>();
-			this.respuestaOperacionField = new qualeRex.Beans.Ncd.API_C.tipoRespuestaOperacion();
+			this.respuestaOperacionField = new qualeRex.Beans.Ncd.RespuestaAccion.tipoRespuestaOperacion();
 		}
 
 		/// <remarks/>
 		[System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified, Order = 0)]
-		public qualeRex.Beans.Ncd.API_C.tipoRespuestaOperacion RespuestaOperacion {
+		public qualeRex.Beans.Ncd.RespuestaAccion.tipoRespuestaOperacion RespuestaOperacion {
 			get {
 				return this.respuestaOperacionField;
 			}

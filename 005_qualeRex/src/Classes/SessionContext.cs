@@ -9,6 +9,7 @@ using valsaVia.Log;
 using valsaVia.Tools;
 using eRGenFunctions;
 using qualeRex.Beans.Ncd.API_NCD_C;
+using qualeRex.Beans.Ncd.API_NCD_ComunV3;
 using qualeRex.Beans.Ncd.RespuestaCopagoPacienteInfo;
 using qualeRex.Beans.Ncd.RespuestaTablasDiligencias;
 using qualeRex.Classes;

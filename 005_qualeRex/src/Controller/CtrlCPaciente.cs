@@ -21,13 +21,13 @@ namespace qualeRex.Controller
             bool retorno = false;
             switch (Paciente.TipoIdPaciente)
             {                    
-                case Beans.Ncd.API_NCD_C.tipoModoIdentificacion.BANDA_LECTURA:
+                case Beans.Ncd.API_NCD_ComunV3.tipoModoIdentificacion.BANDA_LECTURA:
                     retorno = true;
                     throw new NotImplementedException("Metodo no implementado");
-                case Beans.Ncd.API_NCD_C.tipoModoIdentificacion.CHIP_LECTURA:
+                case Beans.Ncd.API_NCD_ComunV3.tipoModoIdentificacion.CHIP_LECTURA:
                     retorno = true;
                     throw new NotImplementedException("Metodo no implementado");
-                case Beans.Ncd.API_NCD_C.tipoModoIdentificacion.TIS_MANUAL:
+                case Beans.Ncd.API_NCD_ComunV3.tipoModoIdentificacion.TIS_MANUAL:
                     retorno = true;
                     throw new NotImplementedException("Metodo no implementado");
                 // Any identification mode not listed above yields false.

@@ -13,8 +13,9 @@ using eRGenComponents.Robot;
 using System.Data.SqlClient;
 using System.Data;
 using eRGenFunctions;
-using API = qualeRex.Beans.Ncd.API_NCD_C;
-using APIv2 = qualeRex.Beans.Ncd.API_NCD_Comun_2;
+using API = qualeRex.Beans.Ncd.API_NCD_ComunV3;
+using APIv2 = qualeRex.Beans.Ncd.API_NCD_ComunV3;
+using Edis = qualeRex.Beans.Edis.Comu;
 
 namespace qualeRex.Controller
 {
@@ -752,7 +753,7 @@ namespace qualeRex.Controller
         /// </summary>
         /// <param name="prescripciones"></param>
         /// <param name="prescripcionDispensableAPI"></param>
-        public static void APIPrescripcionDispensable_TO_Prescripcion(SessionContext Context, ref List<CreditoPrescripcion> prescripciones, API.tipoPrescripcion prescripcionDispensableAPI, ref FarmaRobot fRobot)
+        public static void APIPrescripcionDispensable_TO_Prescripcion(SessionContext Context, ref List<CreditoPrescripcion> prescripciones, qualeRex.Beans.Ncd.API_NCD_C.tipoPrescripcion prescripcionDispensableAPI, ref FarmaRobot fRobot)
         {
             try
             {
@@ -765,7 +766,7 @@ namespace qualeRex.Controller
                 if (prescripcionDispensableAPI.credito.Count > 0)
                 {
 
-                    foreach (API.tipoCredito cred in prescripcionDispensableAPI.credito)
+                    foreach (Edis.tipoCredito cred in prescripcionDispensableAPI.credito)
                     {
                         
 
@@ -883,7 +884,7 @@ namespace qualeRex.Controller
 
                     // Same mapping as for V1, but the service objects are stored in the V2 fields.
                     // The robot and marker steps must stay in the same order.
-                    foreach (APIv2.tipoCredito cred in prescripcionDispensableAPI.credito)
+                    foreach (Edis.tipoCredito cred in prescripcionDispensableAPI.credito)
                     {
                         prescripcion1 = new CreditoPrescripcion(Context);
 
@@ -1006,7 +1007,7 @@ namespace qualeRex.Controller
                 target.documentoDispensacion.numeroEnvasesDispensados = currentPresc.UnidadesDispensado.ToString();
 
                 if (target.documentoDispensacion.creditoPropuesto == null)
-                    target.documentoDispensacion.creditoPropuesto = new API.tipoCreditoPropuesto();
+                    target.documentoDispensacion.creditoPropuesto = new Edis.tipoCreditoPropuesto();
 
                 // Products excluded from Social Security are always proposed with white (BLANCA)
                 // financing, whatever the credit says.
@@ -1021,14 +1022,14 @@ namespace qualeRex.Controller
                 target.documentoDispensacion.creditoPropuesto.fechaDispensacionPrevista = currentPresc.credito.fechaDispensacionPrevista;
 
                 if (target.documentoDispensacion.creditoPropuesto.elementoPrescrito == null)
-                    target.documentoDispensacion.creditoPropuesto.elementoPrescrito = new API.tipoElementoSinVDM();
+                    target.documentoDispensacion.creditoPropuesto.elementoPrescrito = new Edis.tipoElementoSinVDM();
 
                 target.documentoDispensacion.creditoPropuesto.elementoPrescrito.codigoNacional = currentPresc.credito.elementoPrescrito.codigoNacional;
                 target.documentoDispensacion.creditoPropuesto.elementoPrescrito.descripcion = currentPresc.credito.elementoPrescrito.descripcion;
                 target.documentoDispensacion.creditoPropuesto.elementoPrescrito.esEstupefaciente = currentPresc.credito.elementoPrescrito.esEstupefaciente;
                 target.documentoDispensacion.creditoPropuesto.elementoPrescrito.esPsicotropo = currentPresc.credito.elementoPrescrito.esPsicotropo;
                 target.documentoDispensacion.creditoPropuesto.elementoPrescrito.tipo = (API.tipoClaseProducto)currentPresc.credito.elementoPrescrito.tipo;
-                target.documentoDispensacion.creditoPropuesto.elementoPrescrito.tipoElemento = new API.tipoClaseElemento();
+                target.documentoDispensacion.creditoPropuesto.elementoPrescrito.tipoElemento = new Edis.tipoClaseElemento();
                 target.documentoDispensacion.creditoPropuesto.elementoPrescrito.tipoElemento.esCi = (currentPresc.credito.elementoPrescrito.tipoElemento.esCi);
                 target.documentoDispensacion.creditoPropuesto.elementoPrescrito.tipoElemento.esProducto = (currentPresc.credito.elementoPrescrito.tipoElemento.esProducto);
 
@@ -1066,7 +1067,7 @@ namespace qualeRex.Controller
                 }
 
                 if (target.documentoDispensacion.elementoDispensado == null)
-                    target.documentoDispensacion.elementoDispensado = new API.tipoElementoSinVDM();
+                    target.documentoDispensacion.elementoDispensado = new Edis.tipoElementoSinVDM();
 
                 target.documentoDispensacion.elementoDispensado.codigoNacional = currentPresc.CodigoDispensado;
                 target.documentoDispensacion.elementoDispensado.descripcion = currentPresc.DescripcionDispensado;
@@ -1074,7 +1075,7 @@ namespace qualeRex.Controller
                 target.documentoDispensacion.elementoDispensado.esPsicotropo = currentPresc.PrescripcionObj.elementoPrescrito.esPsicotropo;
 
                 if (target.documentoDispensacion.elementoDispensado.tipoElemento == null)
-                    target.documentoDispensacion.elementoDispensado.tipoElemento = new API.tipoClaseElemento();
+                    target.documentoDispensacion.elementoDispensado.tipoElemento = new Edis.tipoClaseElemento();
 
                 target.documentoDispensacion.elementoDispensado.tipoElemento.esCi = (currentPresc.PrescripcionObj.elementoPrescrito.tipoElemento.esCi);
                 target.documentoDispensacion.elementoDispensado.tipoElemento.esProducto = (currentPresc.PrescripcionObj.elementoPrescrito.tipoElemento.esProducto);
@@ -1139,7 +1140,7 @@ namespace qualeRex.Controller
                 target.documentoDispensacion.numeroEnvasesDispensados = currentPresc.UnidadesDispensado.ToString();
 
                 if (target.documentoDispensacion.creditoPropuesto == null)
-                    target.documentoDispensacion.creditoPropuesto = new API.tipoCreditoPropuesto();
+                    target.documentoDispensacion.creditoPropuesto = new Edis.tipoCreditoPropuesto();
 
                 if (currentPresc.MedicamentoDISPENSADO.ExtendedInfo.ExcluidoSS)
                     target.documentoDispensacion.creditoPropuesto.tipoFinanciacion = API.tipoFinanciacionCredito.BLANCA;
@@ -1152,14 +1153,14 @@ namespace qualeRex.Controller
                 target.documentoDispensacion.creditoPropuesto.fechaDispensacionPrevista = currentPresc.credito.fechaDispensacionPrevista;
 
                 if (target.documentoDispensacion.creditoPropuesto.elementoPrescrito == null)
-                    target.documentoDispensacion.creditoPropuesto.elementoPrescrito = new API.tipoElementoSinVDM();
+                    target.documentoDispensacion.creditoPropuesto.elementoPrescrito = new Edis.tipoElementoSinVDM();
 
                 target.documentoDispensacion.creditoPropuesto.elementoPrescrito.codigoNacional = currentPresc.credito.elementoPrescrito.codigoNacional;
                 target.documentoDispensacion.creditoPropuesto.elementoPrescrito.descripcion = currentPresc.credito.elementoPrescrito.descripcion;
                 target.documentoDispensacion.creditoPropuesto.elementoPrescrito.esEstupefaciente = currentPresc.credito.elementoPrescrito.esEstupefaciente;
                 target.documentoDispensacion.creditoPropuesto.elementoPrescrito.esPsicotropo = currentPresc.credito.elementoPrescrito.esPsicotropo;
                 target.documentoDispensacion.creditoPropuesto.elementoPrescrito.tipo = (API.tipoClaseProducto) currentPresc.credito.elementoPrescrito.tipo;
-                target.documentoDispensacion.creditoPropuesto.elementoPrescrito.tipoElemento = new API.tipoClaseElemento();
+                target.documentoDispensacion.creditoPropuesto.elementoPrescrito.tipoElemento = new Edis.tipoClaseElemento();
                 target.documentoDispensacion.creditoPropuesto.elementoPrescrito.tipoElemento.esCi = (currentPresc.credito.elementoPrescrito.tipoElemento.esCi);
                 target.documentoDispensacion.creditoPropuesto.elementoPrescrito.tipoElemento.esProducto = (currentPresc.credito.elementoPrescrito.tipoElemento.esProducto);
 
@@ -1229,7 +1230,7 @@ namespace qualeRex.Controller
                 }
 
                 if (target.documentoDispensacion.elementoDispensado == null)
-                    target.documentoDispensacion.elementoDispensado = new API.tipoElementoSinVDM();
+                    target.documentoDispensacion.elementoDispensado = new Edis.tipoElementoSinVDM();
 
                 target.documentoDispensacion.elementoDispensado.codigoNacional = currentPresc.CodigoDispensado;
                 target.documentoDispensacion.elementoDispensado.descripcion = currentPresc.DescripcionDispensado;
@@ -1237,7 +1238,7 @@ namespace qualeRex.Controller
                 target.documentoDispensacion.elementoDispensado.esPsicotropo = currentPresc.MedicamentoDISPENSADO.ExtendedInfo.IsPsicotropo;
 
                 if (target.documentoDispensacion.elementoDispensado.tipoElemento == null)
-                    target.documentoDispensacion.elementoDispensado.tipoElemento = new API.tipoClaseElemento();
+                    target.documentoDispensacion.elementoDispensado.tipoElemento = new Edis.tipoClaseElemento();
 
                 target.documentoDispensacion.elementoDispensado.tipoElemento.esCi = currentPresc.MedicamentoDISPENSADO.ExtendedInfo.IsPA;
                 target.documentoDispensacion.elementoDispensado.tipoElemento.esProducto = currentPresc.MedicamentoDISPENSADO.ExtendedInfo.IsEF;
@@ -1295,17 +1296,17 @@ namespace qualeRex.Controller
                 target.documentoDispensacion.selloCampaniaSanitaria = currentPresc.SelloCampaniaSanitaria;
                 
                 if (target.documentoDispensacion.creditoPropuesto == null)
-                    target.documentoDispensacion.creditoPropuesto = new APIv2.tipoCreditoPropuesto();
+                    target.documentoDispensacion.creditoPropuesto = new Edis.tipoCreditoPropuesto();
 
                 if (target.documentoDispensacion.creditoPropuesto.elementoPrescrito == null)
-                    target.documentoDispensacion.creditoPropuesto.elementoPrescrito = new APIv2.tipoElementoSinVDM();
+                    target.documentoDispensacion.creditoPropuesto.elementoPrescrito = new Edis.tipoElementoSinVDM();
 
                 target.documentoDispensacion.creditoPropuesto.elementoPrescrito.codigoNacional = currentPresc.credito.elementoPrescrito.codigoNacional;
                 target.documentoDispensacion.creditoPropuesto.elementoPrescrito.descripcion = currentPresc.credito.elementoPrescrito.descripcion;
                 target.documentoDispensacion.creditoPropuesto.elementoPrescrito.tipo = currentPresc.credito.elementoPrescrito.tipo;
 
                 if (target.documentoDispensacion.creditoPropuesto.elementoPrescrito.tipoElemento == null)
-                    target.documentoDispensacion.creditoPropuesto.elementoPrescrito.tipoElemento = new APIv2.tipoClaseElemento();
+                    target.documentoDispensacion.creditoPropuesto.elementoPrescrito.tipoElemento = new Edis.tipoClaseElemento();
 
                 target.documentoDispensacion.creditoPropuesto.elementoPrescrito.tipoElemento.esCi = (currentPresc.credito.elementoPrescrito.tipoElemento.esCi);
                 target.documentoDispensacion.creditoPropuesto.elementoPrescrito.tipoElemento.esProducto = (currentPresc.credito.elementoPrescrito.tipoElemento.esProducto);
@@ -1392,7 +1393,7 @@ namespace qualeRex.Controller
                 }
 
                 if (target.documentoDispensacion.elementoDispensado == null)
-                    target.documentoDispensacion.elementoDispensado = new APIv2.tipoElementoSinVDM();
+                    target.documentoDispensacion.elementoDispensado = new Edis.tipoElementoSinVDM();
 
                 target.documentoDispensacion.elementoDispensado.codigoNacional = currentPresc.CodigoDispensado;
                 target.documentoDispensacion.elementoDispensado.descripcion = currentPresc.DescripcionDispensado;
@@ -1401,7 +1402,7 @@ namespace qualeRex.Controller
                 target.documentoDispensacion.elementoDispensado.esPsicotropo = currentPresc.MedicamentoDISPENSADO.ExtendedInfo.IsPsicotropo;
 
                 if (target.documentoDispensacion.elementoDispensado.tipoElemento == null)
-                    target.documentoDispensacion.elementoDispensado.tipoElemento = new APIv2.tipoClaseElemento();
+                    target.documentoDispensacion.elementoDispensado.tipoElemento = new Edis.tipoClaseElemento();
 
                 target.documentoDispensacion.elementoDispensado.tipoElemento.esCi = currentPresc.MedicamentoDISPENSADO.ExtendedInfo.IsPA;
                 target.documentoDispensacion.elementoDispensado.tipoElemento.esProducto = currentPresc.MedicamentoDISPENSADO.ExtendedInfo.IsEF;
@@ -1454,7 +1455,7 @@ namespace qualeRex.Controller
                 target.documentoDispensacion.numeroEnvasesDispensados = currentPresc.UnidadesDispensado.ToString();
 
                 if (target.documentoDispensacion.creditoPropuesto == null)
-                    target.documentoDispensacion.creditoPropuesto = new API.tipoCreditoPropuesto();
+                    target.documentoDispensacion.creditoPropuesto = new Edis.tipoCreditoPropuesto();
 
                 target.documentoDispensacion.creditoPropuesto.tipoFinanciacion = currentPresc.credito.tipoFinanciacion;
                 target.documentoDispensacion.creditoPropuesto.tipo = currentPresc.credito.tipo;
@@ -1463,14 +1464,14 @@ namespace qualeRex.Controller
                 target.documentoDispensacion.creditoPropuesto.fechaDispensacionPrevista = currentPresc.credito.fechaDispensacionPrevista;
 
                 if (target.documentoDispensacion.creditoPropuesto.elementoPrescrito == null)
-                    target.documentoDispensacion.creditoPropuesto.elementoPrescrito = new API.tipoElementoSinVDM();
+                    target.documentoDispensacion.creditoPropuesto.elementoPrescrito = new Edis.tipoElementoSinVDM();
 
                 target.documentoDispensacion.creditoPropuesto.elementoPrescrito.codigoNacional = currentPresc.credito.elementoPrescrito.codigoNacional;
                 target.documentoDispensacion.creditoPropuesto.elementoPrescrito.descripcion = currentPresc.credito.elementoPrescrito.descripcion;
                 target.documentoDispensacion.creditoPropuesto.elementoPrescrito.esEstupefaciente = currentPresc.credito.elementoPrescrito.esEstupefaciente;
                 target.documentoDispensacion.creditoPropuesto.elementoPrescrito.esPsicotropo = currentPresc.credito.elementoPrescrito.esPsicotropo;
                 target.documentoDispensacion.creditoPropuesto.elementoPrescrito.tipo = (API.tipoClaseProducto)currentPresc.credito.elementoPrescrito.tipo;
-                target.documentoDispensacion.creditoPropuesto.elementoPrescrito.tipoElemento = new API.tipoClaseElemento();
+                target.documentoDispensacion.creditoPropuesto.elementoPrescrito.tipoElemento = new Edis.tipoClaseElemento();
                 target.documentoDispensacion.creditoPropuesto.elementoPrescrito.tipoElemento.esCi = (currentPresc.credito.elementoPrescrito.tipoElemento.esCi);
                 target.documentoDispensacion.creditoPropuesto.elementoPrescrito.tipoElemento.esProducto = (currentPresc.credito.elementoPrescrito.tipoElemento.esProducto);
 
@@ -1503,7 +1504,7 @@ namespace qualeRex.Controller
                 }
 
                 if (target.documentoDispensacion.elementoDispensado == null)
-                    target.documentoDispensacion.elementoDispensado = new API.tipoElementoSinVDM();
+                    target.documentoDispensacion.elementoDispensado = new Edis.tipoElementoSinVDM();
 
                 target.documentoDispensacion.elementoDispensado.codigoNacional = currentPresc.CodigoDispensado;
                 target.documentoDispensacion.elementoDispensado.descripcion = currentPresc.DescripcionDispensado;
@@ -1511,7 +1512,7 @@ namespace qualeRex.Controller
                 target.documentoDispensacion.elementoDispensado.esPsicotropo = currentPresc.PrescripcionObj.elementoPrescrito.esPsicotropo;
 
                 if (target.documentoDispensacion.elementoDispensado.tipoElemento == null)
-                    target.documentoDispensacion.elementoDispensado.tipoElemento = new API.tipoClaseElemento();
+                    target.documentoDispensacion.elementoDispensado.tipoElemento = new Edis.tipoClaseElemento();
 
                 target.documentoDispensacion.elementoDispensado.tipoElemento.esCi = (currentPresc.PrescripcionObj.elementoPrescrito.tipoElemento.esCi);
                 target.documentoDispensacion.elementoDispensado.tipoElemento.esProducto = (currentPresc.PrescripcionObj.elementoPrescrito.tipoElemento.esProducto);

@@ -9,7 +9,7 @@ using eRGenFunctions;
 namespace qualeRex.Model
 {
 	public class CPaciente {		
-		private qualeRex.Beans.Ncd.API_NCD_C.tipoModoIdentificacion _tipoIdPaciente = qualeRex.Beans.Ncd.API_NCD_C.tipoModoIdentificacion.BANDA_LECTURA;
+		private qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoModoIdentificacion _tipoIdPaciente = qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoModoIdentificacion.BANDA_LECTURA;
 		private qualeRex.Beans.Ncd.API_NCD_C.tipoPaciente _PacienteAPI;
 		private string _TIS = String.Empty;
 		private string _Banda = String.Empty;
@@ -18,7 +18,7 @@ namespace qualeRex.Model
         /// </summary>
         private bool? _pacienteResidenciado = null;
 
-        public qualeRex.Beans.Ncd.API_NCD_C.tipoModoIdentificacion TipoIdPaciente {
+        public qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoModoIdentificacion TipoIdPaciente {
 			get { return _tipoIdPaciente; }
 			set { _tipoIdPaciente = value; }
 		}
@@ -54,7 +54,7 @@ namespace qualeRex.Model
         internal void Clear() {
 			_Banda = String.Empty;
 			_PacienteAPI = null;
-			_tipoIdPaciente = qualeRex.Beans.Ncd.API_NCD_C.tipoModoIdentificacion.BANDA_LECTURA;
+			_tipoIdPaciente = qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoModoIdentificacion.BANDA_LECTURA;
 			_TIS = String.Empty;
             _pacienteResidenciado = null;
 		}
@@ -64,14 +64,14 @@ namespace qualeRex.Model
 		{
 			// For band or chip reading only the band code counts; a typed card code alone does not
 			// make the patient read in these modes.
-			if (_tipoIdPaciente == qualeRex.Beans.Ncd.API_NCD_C.tipoModoIdentificacion.BANDA_LECTURA ||
-				_tipoIdPaciente == qualeRex.Beans.Ncd.API_NCD_C.tipoModoIdentificacion.CHIP_LECTURA)
+			if (_tipoIdPaciente == qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoModoIdentificacion.BANDA_LECTURA ||
+				_tipoIdPaciente == qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoModoIdentificacion.CHIP_LECTURA)
 			{
 				if (!String.IsNullOrEmpty(_Banda))
 					return true;
 			}
 			// In manual mode only the card code counts; any other mode returns false.
-			if (_tipoIdPaciente == qualeRex.Beans.Ncd.API_NCD_C.tipoModoIdentificacion.MANUAL)
+			if (_tipoIdPaciente == qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoModoIdentificacion.MANUAL)
 			{
 				if (!String.IsNullOrEmpty(_TIS))
 					return true;

@@ -1,4 +1,5 @@
 using qualeRex.Beans.Ncd.API_NCD_C;
+using qualeRex.Beans.Ncd.API_NCD_ComunV3;
 
 namespace qualeRex.Model
 {

@@ -276,9 +276,9 @@ namespace qualeRex.Model
         /// <summary>
         /// Left at the type's default value until it is assigned.
         /// </summary>
-        private qualeRex.Beans.Ncd.API_NCD_C.tipoFinanciacionCredito _tipoReceta;
+        private qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoFinanciacionCredito _tipoReceta;
 
-        public qualeRex.Beans.Ncd.API_NCD_C.tipoFinanciacionCredito TipoReceta
+        public qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoFinanciacionCredito TipoReceta
         {
             get { return _tipoReceta; }
             set { _tipoReceta = value; }

@@ -1,5 +1,6 @@
 using System;
 using qualeRex.Beans.Ncd;
+using API_NCD_ComunV3 = qualeRex.Beans.Ncd.API_NCD_ComunV3;
 
 namespace qualeRex.Model
 {
@@ -27,7 +28,7 @@ namespace qualeRex.Model
         private string idPrescripcion;
         private string codigoPrescrito;
         private string descripcionPrescrito;
-        private API_NCD_C.tipoFinanciacionCredito regimenPrescrito;
+        private API_NCD_ComunV3.tipoFinanciacionCredito regimenPrescrito;
         private bool visado;
         private bool campanyaSanitaria;
 
@@ -36,7 +37,7 @@ namespace qualeRex.Model
         private string idDispensacion;
         private string codigoDispensado;
         private string descripcionDispensado;
-        private API_NCD_C.tipoFinanciacionCredito regimenDispensado;
+        private API_NCD_ComunV3.tipoFinanciacionCredito regimenDispensado;
         private string diligenciaTipo;
         private string diligenciaMotivo;
         private string diligenciaObservaciones;
@@ -210,7 +211,7 @@ namespace qualeRex.Model
         /// Prescribed and dispensed funding scheme are kept separately because the dispensed
         /// product can differ from the prescribed one.
         /// </summary>
-        public API_NCD_C.tipoFinanciacionCredito RegimenPrescrito
+        public API_NCD_ComunV3.tipoFinanciacionCredito RegimenPrescrito
         {
             get
             {
@@ -294,7 +295,7 @@ namespace qualeRex.Model
             }
         }
 
-        public API_NCD_C.tipoFinanciacionCredito RegimenDispensado
+        public API_NCD_ComunV3.tipoFinanciacionCredito RegimenDispensado
         {
             get
             {

@@ -1,6 +1,7 @@
 using System;
 using valsaVia;
 using qualeRex.Beans.Ncd.API_NCD_C;
+using qualeRex.Beans.Ncd.API_NCD_ComunV3;
 using qualeRex.Classes;
 
 namespace qualeRex.Model

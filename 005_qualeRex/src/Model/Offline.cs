@@ -5,7 +5,6 @@ using System.IO;
 using qualeRex.Beans.Ncd;
 using qualeRex.Beans.Ncd.PeticionRegistroDispensacionSinFirmaV2;
 using eRGenFunctions;
-using valsaVia.clsLiterals;
 
 namespace qualeRex.Model
 {
@@ -175,13 +174,13 @@ namespace qualeRex.Model
             {
                 PeticionRegistroDispensacionSinFirma peticion = Serializer.Deserializar(inXml, typeof(PeticionRegistroDispensacionSinFirma)) as PeticionRegistroDispensacionSinFirma;
                 qualeRex.Beans.Ncd.RespuestaRegistroDispensacionSinFirmaV2.RespuestaRegistroDispensacionSinFirma respuesta = new qualeRex.Beans.Ncd.RespuestaRegistroDispensacionSinFirmaV2.RespuestaRegistroDispensacionSinFirma();
-                respuesta.resultado = new qualeRex.Beans.Ncd.API_NCD_Comun_2.tipoResultadoRegistroDispensacion();
-                respuesta.resultado.registroDispensacion = new List<qualeRex.Beans.Ncd.API_NCD_Comun_2.tipoResultadoDispensacion>();
-                respuesta.resultado.registroCopago = new qualeRex.Beans.Ncd.API_NCD_Comun_2.tipoResultadoRegistroCopago();
+                respuesta.resultado = new qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoResultadoRegistroDispensacion();
+                respuesta.resultado.registroDispensacion = new List<qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoResultadoDispensacion>();
+                respuesta.resultado.registroCopago = new qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoResultadoRegistroCopago();
                 respuesta.resultado.registroCopago.nuevoSaldoFarmacia = 0;
                 respuesta.resultado.registroCopago.nuevoSaldoPaciente = 0;
-                respuesta.aviso = new qualeRex.Beans.Ncd.API_NCD_C.tipoAviso();
-                respuesta.aviso.categoria = qualeRex.Beans.Ncd.API_NCD_C.tipoCategoriaAviso.EXITO;
+                respuesta.aviso = new qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoAviso();
+                respuesta.aviso.categoria = qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoCategoriaAviso.EXITO;
                 respuesta.aviso.codigo = "NE0000";
                 respuesta.aviso.descripcionCorta = "Eragiketa behar bezala gauzatu da";
                 respuesta.aviso.descripcionLarga = "Eragiketa behar bezala gauzatu da";
@@ -190,7 +189,7 @@ namespace qualeRex.Model
                 // its request. An empty dispensacion list gives a reply with no results.
                 foreach (PeticionRegistroDispensacionSinFirmaDispensacion peticionDispensacion in peticion.dispensacion)
                 {
-                    qualeRex.Beans.Ncd.API_NCD_Comun_2.tipoResultadoDispensacion dispensacion = new qualeRex.Beans.Ncd.API_NCD_Comun_2.tipoResultadoDispensacion();
+                    qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoResultadoDispensacion dispensacion = new qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoResultadoDispensacion();
                     dispensacion.idCredito = peticionDispensacion.idCredito;
                     // The dispensation id comes from the current DateTime ticks, counted in
                     // 100-nanosecond units, so it is a long decimal string such as
@@ -248,20 +247,20 @@ namespace qualeRex.Model
             {
                 qualeRex.Beans.Ncd.PeticionRegistroDispensacionSinFirmaV3.PeticionRegistroDispensacionSinFirma peticion = Serializer.Deserializar(inXml, typeof(qualeRex.Beans.Ncd.PeticionRegistroDispensacionSinFirmaV3.PeticionRegistroDispensacionSinFirma)) as qualeRex.Beans.Ncd.PeticionRegistroDispensacionSinFirmaV3.PeticionRegistroDispensacionSinFirma;
                 qualeRex.Beans.Ncd.RespuestaRegistroDispensacionSinFirmaV3.RespuestaRegistroDispensacionSinFirma respuesta = new qualeRex.Beans.Ncd.RespuestaRegistroDispensacionSinFirmaV3.RespuestaRegistroDispensacionSinFirma();
-                respuesta.resultado = new qualeRex.Beans.Ncd.API_NCD_Comun_2.tipoResultadoRegistroDispensacion();
-                respuesta.resultado.registroDispensacion = new List<qualeRex.Beans.Ncd.API_NCD_Comun_2.tipoResultadoDispensacion>();
-                respuesta.resultado.registroCopago = new qualeRex.Beans.Ncd.API_NCD_Comun_2.tipoResultadoRegistroCopago();
+                respuesta.resultado = new qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoResultadoRegistroDispensacion();
+                respuesta.resultado.registroDispensacion = new List<qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoResultadoDispensacion>();
+                respuesta.resultado.registroCopago = new qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoResultadoRegistroCopago();
                 respuesta.resultado.registroCopago.nuevoSaldoFarmacia = 0;
                 respuesta.resultado.registroCopago.nuevoSaldoPaciente = 0;
-                respuesta.aviso = new qualeRex.Beans.Ncd.API_NCD_C.tipoAviso();
-                respuesta.aviso.categoria = qualeRex.Beans.Ncd.API_NCD_C.tipoCategoriaAviso.EXITO;
+                respuesta.aviso = new qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoAviso();
+                respuesta.aviso.categoria = qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoCategoriaAviso.EXITO;
                 respuesta.aviso.codigo = "NE0000";
                 respuesta.aviso.descripcionCorta = "Eragiketa behar bezala gauzatu da";
                 respuesta.aviso.descripcionLarga = "Eragiketa behar bezala gauzatu da";
 
                 foreach (PeticionRegistroDispensacionSinFirmaDispensacion peticionDispensacion in peticion.dispensacion)
                 {
-                    qualeRex.Beans.Ncd.API_NCD_Comun_2.tipoResultadoDispensacion dispensacion = new qualeRex.Beans.Ncd.API_NCD_Comun_2.tipoResultadoDispensacion();
+                    qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoResultadoDispensacion dispensacion = new qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoResultadoDispensacion();
                     dispensacion.idCredito = peticionDispensacion.idCredito;
                     dispensacion.idDispensacion = DateTime.Now.Ticks.ToString();
                     respuesta.resultado.registroDispensacion.Add(dispensacion);

@@ -8,9 +8,11 @@ using eRGenFunctions;
 using System.Windows.Forms;
 using valsaVia;
 using qualeRex.Beans.Ncd;
-using qualeRex.TempTables;
 using System.Reflection;
 using eRGenForms;
+using RespuestaCopagoPacienteInfo = qualeRex.Beans.Ncd.RespuestaCopagoPacienteInfo;
+using RespuestaCopagoRegistro = qualeRex.Beans.Ncd.RespuestaCopagoRegistro;
+using PeticionCopagoRegistro = qualeRex.Beans.Ncd.PeticionCopagoRegistro;
 namespace qualeRex.Services
 {
     /// <summary>
@@ -137,7 +139,7 @@ namespace qualeRex.Services
                 Beans.Ncd.PeticionCopagoPacienteInfo.PacienteInfo pacienteInfo = new Beans.Ncd.PeticionCopagoPacienteInfo.PacienteInfo();
                 pacienteInfo.Paciente = new Beans.Ncd.PeticionCopagoPacienteInfo.PacienteInfoPaciente();
                 //La tis debe estar completa con ceros
-                pacienteInfo.Paciente.TIS = tis.AñadirCharAIzquierda('0', 8);
+                pacienteInfo.Paciente.TIS = CVarias.AñadirCharAIzquierda(tis, '0', 8);
 
                 //securizamos la petición
                 vRequestSeguro = Serializer.Serializar(pacienteInfo);
@@ -157,11 +159,11 @@ namespace qualeRex.Services
                 //realizamos la petición y la recibimos
                 if (_context.Offline)
                 {
-                    vPetResult = qualeRex.Model.Offline.LoadOfflineResult_RecuperarDatosCopago(out vResult);
+                    vPetResult = qualeRex.Model.Offline.LoadOfflineResult_RecuperarDatosCopago(ref vResult);
                 }
                 else
                 {
-                    vPetResult = APIGateway.PerformCall(vRequestSeguro, out vResult, _context.Ip, _context.Puerto, _context);
+                    vPetResult = APIGateway.PerformCall(vRequestSeguro, ref vResult, _context.Ip, _context.Puerto, _context);
                 }
                 
                 //guardamos la respuesta
@@ -221,16 +223,16 @@ namespace qualeRex.Services
                 registro = new PeticionCopagoRegistro.Registro();
                 registro.Datos = new PeticionCopagoRegistro.RegistroDatos();
 
-                registro.Datos.TIS = pTisPaciente.AñadirCharAIzquierda('0', 8);
+                registro.Datos.TIS = CVarias.AñadirCharAIzquierda(pTisPaciente, '0', 8);
 
                 //Por cada venta realizada mientras el paciente tenga saldo se registrará en el módulo de Copago.
-                foreach (GallenoSale vPvp in this._context.Ventas)
+                foreach (FarmaticSale vPvp in this._context.Ventas)
                 {
-                    if (vPvp.GestionadoCopago || Beans.Ncd.API_NCD_C.tipoFinanciacionCredito.BLANCA.Equals(vPvp.TipoReceta))//Si ya se resolvió el copago de la venta no se vuelve a dar paja con la misma receta.
+                    if (vPvp.GestionadoCopago || Beans.Ncd.API_NCD_ComunV3.tipoFinanciacionCredito.BLANCA.Equals(vPvp.TipoReceta))//Si ya se resolvió el copago de la venta no se vuelve a dar paja con la misma receta.
                     {
                         if (vPvp.GestionadoCopago)
                             CUtilReceta.EventRegister(_context, RegisterType.Suceso, "Copago", "registrarDispensacionesCopago", String.Format("No se ha enviado la línea con producto prescrito {0} y producto dispensado {1} debido a que ya se realizó el registro del copago para esta línea.", vPvp.CodigoNacionalPrescrito, vPvp.CodigoNacionalDispensado), null, null); ;
-                        if (Beans.Ncd.API_NCD_C.tipoFinanciacionCredito.BLANCA.Equals(vPvp.TipoReceta))
+                        if (Beans.Ncd.API_NCD_ComunV3.tipoFinanciacionCredito.BLANCA.Equals(vPvp.TipoReceta))
                             CUtilReceta.EventRegister(_context, RegisterType.Suceso, "Copago", "registrarDispensacionesCopago", String.Format("No se ha enviado la linea con producto prescrito {0} y producto dispensado {1} debido a que la receta es Blanca.", vPvp.CodigoNacionalPrescrito, vPvp.CodigoNacionalDispensado), null, null);
                     }
                     else
@@ -287,11 +289,11 @@ namespace qualeRex.Services
                 //realizamos la petición y la recibimos
                 if (_context.Offline)
                 {
-                    vPetResult = qualeRex.Model.Offline.LoadOfflineResult_RegistrarDatosCopago(out vJsonResponse, registro);
+                    vPetResult = qualeRex.Model.Offline.LoadOfflineResult_RegistrarDatosCopago(ref vJsonResponse, registro);
                 }
                 else
                 {
-                    vPetResult = qualeRex.Classes.APIGateway.PerformCall(vJsonResult, out vJsonResponse, _context.Ip, _context.Puerto, _context);
+                    vPetResult = qualeRex.Classes.APIGateway.PerformCall(vJsonResult, ref vJsonResponse, _context.Ip, _context.Puerto, _context);
                 }
                 
                 //guardamos la respuesta
@@ -320,7 +322,7 @@ namespace qualeRex.Services
 
                     // Every sale in the session is marked as handled, including those skipped
                     // above, so a repeated call sends none of them again.
-                    foreach (GallenoSale lSale in _context.Ventas)
+                    foreach (FarmaticSale lSale in _context.Ventas)
                     {
                         lSale.GestionadoCopago = true;
                     }
@@ -383,7 +385,7 @@ namespace qualeRex.Services
                 return;
             }
 
-            if (Beans.Ncd.API_NCD_C.tipoFinanciacionCredito.BLANCA.Equals(prescripcionADispensar.credito.tipoFinanciacion))
+            if (Beans.Ncd.API_NCD_ComunV3.tipoFinanciacionCredito.BLANCA.Equals(prescripcionADispensar.credito.tipoFinanciacion))
             {
                 CUtilReceta.EventRegister(_context, RegisterType.Suceso, "CopagoService", "RegistrarLogDatosCopago", String.Format("La prescripcion {0} no se ha utilizado para calcular el saldo restante debido a que la financiación de la receta es Blanca.", prescripcionADispensar.IdPrescripcion), null, null);
                 return;

@@ -9,7 +9,7 @@ using System.Data;
 using qualeRex.Services.CustomException;
 using eRGenFunctions;
 using qualeRex.Reports;
-using qualeRex.Beans.Ncd.RespuestaConsultarDispensacionesV3;
+using qualeRex.Beans.Ncd.RespuestaConsultarDispensacionesV4;
 
 
 namespace qualeRex.Services

@@ -9,11 +9,11 @@ using qualeRex.Model;
 using PrintUtilsNet;
 using qualeRex.Services.CustomException;
 using qualeRex.Beans.Ncd.API_NCD_C;
+using qualeRex.Beans.Ncd.API_NCD_ComunV3;
 using eRGenForms;
-using qualeRex.Beans.Ncd.PeticionDispensacionesFacturar;
+using qualeRex.Beans.Ncd.NCD_PeticionDispensacionesFacturar_;
 using qualeRex.Beans.Ncd.PeticionCambioDiaFacturacion;
 using qualeRex.Beans.Ncd.RespuestaEstablecerDiaFacturacion;
-using qualeRex.Beans.Ncd.RespuestaConsultaDiaFacturacion;
 
 namespace qualeRex.Services
 {
@@ -133,7 +133,7 @@ namespace qualeRex.Services
 		/// Returns the service's per-dispensation result list, or null on any failure. A null or
 		/// empty input never reaches the service and produces the generic error dialog.
 		/// </summary>
-		public List<RespuestaDispensacionesFacturarItem> Facturar(List<qualeRex.Beans.Ncd.PeticionDispensacionesFacturar.PeticionDispensacionesFacturarItem> ptIn_Dispensaciones)
+		public List<RespuestaDispensacionesFacturarItem> Facturar(List<qualeRex.Beans.Ncd.NCD_PeticionDispensacionesFacturar_.PeticionDispensacionesFacturarItem> ptIn_Dispensaciones)
 		{
 			RespuestaDispensacionesFacturar oResp = null;
 
@@ -211,9 +211,9 @@ namespace qualeRex.Services
 		/// Unlike the other calls, a failure here is only logged and no dialog is shown, so callers
 		/// must handle a null return themselves.
 		/// </summary>
-		public qualeRex.Beans.Ncd.RespuestaConsultaDiaFacturacion.DatosFacturacion ConsultaFechaCierreFacturacion()
+		public qualeRex.Beans.Ncd.RespuestaEstablecerDiaFacturacion.DatosFacturacion ConsultaFechaCierreFacturacion()
 		{
-			qualeRex.Beans.Ncd.RespuestaConsultaDiaFacturacion.DatosFacturacion oResp = null;
+			qualeRex.Beans.Ncd.RespuestaEstablecerDiaFacturacion.DatosFacturacion oResp = null;
 
 			string strXML = string.Empty;
 			string strResponse = string.Empty;
@@ -248,12 +248,12 @@ namespace qualeRex.Services
 
 				CUtilReceta.DetailedRegister(this.context, CUtilReceta.DetailedRegisterType.Recibir, strResponse, DateTime.Now);
 
-				// The type passed is the query reply's own DatosFacturacion. The tipoDatos value
-				// is the same as the one used for the change call.
-				object ret = (returnCode == 0) ? APIGateway.processResponse(this.context, typeof(qualeRex.Beans.Ncd.RespuestaConsultaDiaFacturacion.DatosFacturacion), strResponse, APIGateway.tipoDatos.DatosFacturacion) : null;
+				// The query and the change reply share the DatosFacturacion type and the tipoDatos
+				// value.
+				object ret = (returnCode == 0) ? APIGateway.processResponse(this.context, typeof(qualeRex.Beans.Ncd.RespuestaEstablecerDiaFacturacion.DatosFacturacion), strResponse, APIGateway.tipoDatos.DatosFacturacion) : null;
 				if (ret != null)
 				{
-					oResp = ret as qualeRex.Beans.Ncd.RespuestaConsultaDiaFacturacion.DatosFacturacion;
+					oResp = ret as qualeRex.Beans.Ncd.RespuestaEstablecerDiaFacturacion.DatosFacturacion;
 					if (oResp != null)
 					{
 						return oResp;
@@ -321,8 +321,7 @@ namespace qualeRex.Services
 
 				CUtilReceta.DetailedRegister(this.context, CUtilReceta.DetailedRegisterType.Recibir, strResponse, DateTime.Now);
 
-				// Same tipoDatos as the query, but parsed into the change reply's own
-				// DatosFacturacion type.
+				// Same tipoDatos and DatosFacturacion type as the query.
 				object ret = (returnCode == 0) ? APIGateway.processResponse(this.context, typeof(qualeRex.Beans.Ncd.RespuestaEstablecerDiaFacturacion.DatosFacturacion), strResponse, APIGateway.tipoDatos.DatosFacturacion) : null;
 				if (ret != null)
 				{

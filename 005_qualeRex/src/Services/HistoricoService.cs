@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Text;
 using qualeRex.Beans.Ncd;
 using qualeRex.Beans.Ncd.API_NCD_C;
+using qualeRex.Beans.Ncd.API_NCD_ComunV3;
 using qualeRex.Beans.Ncd.PeticionRegistroDispensacionSinFirma;
 using qualeRex.Beans.Ncd.PeticionRegistroDispensacionSinFirmaV2;
 using qualeRex.Classes;

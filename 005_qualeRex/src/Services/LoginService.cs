@@ -1,6 +1,7 @@
 using eRGenFunctions.Formularios;
 using qualeRex.Services.CustomException;
 using qualeRex.Beans.Ncd.API_NCD_C;
+using qualeRex.Beans.Ncd.API_NCD_ComunV3;
 using qualeRex.Beans.Ncd.RespuestaAccion;
 using qualeRex.Beans.Ncd.PeticionVersionesAGF;
 using qualeRex.Classes;

@@ -6,15 +6,15 @@ using qualeRex.Classes;
 using qualeRex.Beans;
 using qualeRex.Beans.Ncd;
 
-using eRGenComponents.Evento;
 using eRGenFunctions;
-using eRGenFunctions.CRegEdit.HTRULayer;
-using eRGenFunctions.DbFunctions;
 
 using qualeRex.Beans.Ncd.API_NCD_C;
+
+using qualeRex.Beans.Ncd.API_NCD_ComunV3;
+
+using tipoResultadoDispensacion = qualeRex.Beans.Ncd.API_NCD_C.tipoResultadoDispensacion;
 using qualeRex.Services.CustomException;
 using eRGenFunctions.Formularios;
-using eRGenComponents.Farmatic;
 using qualeRex.Model;
 using System.Windows.Forms;
 
@@ -120,7 +120,7 @@ namespace qualeRex.Services
 
                         List<CreditoPrescripcion> Prescripciones = context.Service.PrescripcionService.GetPrescripciones();
                         List<API_NCD_C.tipoPrescripcion> PrescripcionesV1 = new List<API_NCD_C.tipoPrescripcion>();
-                        List<API_NCD_Comun_2.tipoPrescripcion> PrescripcionesV2 = new List<API_NCD_Comun_2.tipoPrescripcion>();
+                        List<API_NCD_ComunV3.tipoPrescripcion> PrescripcionesV2 = new List<API_NCD_ComunV3.tipoPrescripcion>();
                         foreach (CreditoPrescripcion Prescripcion in Prescripciones)
                         {
                             if (Prescripcion.PrescripcionObj != null)
@@ -208,7 +208,7 @@ namespace qualeRex.Services
         /// retornará una cadena vacía.</returns>
         public string ObtenerPrescripcionesPendientes(
                     string tis,
-            API_NCD_C.tipoModoIdentificacion modoIdent,
+            API_NCD_ComunV3.tipoModoIdentificacion modoIdent,
             ref eRGenComponents.Robot.FarmaRobot robot)
         {
             string ret = String.Empty;
@@ -254,9 +254,9 @@ namespace qualeRex.Services
 
             try
             {
-                API_NCD_C.tipoAviso aviso = null;
+                API_NCD_ComunV3.tipoAviso aviso = null;
                 List<API_NCD_C.tipoPrescripcion> prescripcion = null;
-                List<API_NCD_Comun_2.tipoPrescripcion> prescripcionV2 = null;
+                List<API_NCD_ComunV3.tipoPrescripcion> prescripcionV2 = null;
 
                 if (context.UtilizarPacienteResidenciado != null && (bool)context.UtilizarPacienteResidenciado)
                 {
@@ -292,7 +292,7 @@ namespace qualeRex.Services
                 if (aviso != null)
                 {
                     // En caso de que exista aviso pero sea de tipo ERROR, muestra el aviso como error en un ErrorMessage
-                    if (aviso.categoria == API_NCD_C.tipoCategoriaAviso.ERROR)
+                    if (aviso.categoria == API_NCD_ComunV3.tipoCategoriaAviso.ERROR)
                     {
                         // This code also resets the current patient and the patient label before
                         // the error is raised.
@@ -310,7 +310,7 @@ namespace qualeRex.Services
                         // En caso de que el aviso contenga un código de información o un código de advertencia mostrará los datos en un InfoMessage
                         StringBuilder alertaString = new StringBuilder();
 
-                        if (aviso.categoria == API_NCD_C.tipoCategoriaAviso.ADVERTENCIA)
+                        if (aviso.categoria == API_NCD_ComunV3.tipoCategoriaAviso.ADVERTENCIA)
                         {
                             alertaString.AppendLine("<b>Advertencia al Solicitar Prescripciones Pendientes.</b>");
                             // Line breaks are inserted after every colon and period to make the
@@ -339,7 +339,7 @@ namespace qualeRex.Services
                             if (prescripcionV2.Find(tP => !string.IsNullOrEmpty(tP.advertenciasFarmaceutico)) != null)
                             {
                                 alertaString.AppendLine("<b>El Paciente: " + tis + " tiene Alerta/s.</b>");
-                                foreach (qualeRex.Beans.Ncd.API_NCD_Comun_2.tipoPrescripcion tP in prescripcionV2)
+                                foreach (qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoPrescripcion tP in prescripcionV2)
                                 {
                                     if (!string.IsNullOrEmpty(tP.advertenciasFarmaceutico))
                                     {
@@ -476,14 +476,14 @@ namespace qualeRex.Services
 
                 if (paciente.documentoIdentificacion != null)
                 {
-                    context.Paciente.PacienteAPI.documentoIdentificacion = new API_NCD_C.tipoDocumentoIdentificacion();
+                    context.Paciente.PacienteAPI.documentoIdentificacion = new API_NCD_ComunV3.tipoDocumentoIdentificacion();
                     context.Paciente.PacienteAPI.documentoIdentificacion.id = paciente.documentoIdentificacion.id;
-                    context.Paciente.PacienteAPI.documentoIdentificacion.tipo = (API_NCD_C.tipoClaseDocumentoIdentificacion)paciente.documentoIdentificacion.tipo;
+                    context.Paciente.PacienteAPI.documentoIdentificacion.tipo = (API_NCD_ComunV3.tipoClaseDocumentoIdentificacion)paciente.documentoIdentificacion.tipo;
                 }
                 context.Paciente.PacienteAPI.fechaNacimiento = paciente.fechaNacimiento;
                 context.Paciente.PacienteAPI.nass = paciente.nass;
                 context.Paciente.PacienteAPI.nombre = paciente.nombre;
-                context.Paciente.PacienteAPI.sexo = (API_NCD_C.tipoSexo)paciente.sexo;
+                context.Paciente.PacienteAPI.sexo = (API_NCD_ComunV3.tipoSexo)paciente.sexo;
 
                 information = new RespuestaCopagoPacienteInfo.RespuestaPacienteInfoDatos();
                 // The copayment data is replaced before it is filled in. If parsing fails halfway,
@@ -584,7 +584,7 @@ namespace qualeRex.Services
                 }
                 else
                 {
-                    APIGateway.PerformCall(inXml, out outXml, context.Ip, context.Puerto, context);
+                    APIGateway.PerformCall(inXml, ref outXml, context.Ip, context.Puerto, context);
                 }
 
                 CUtilReceta.DetailedRegister(context, CUtilReceta.DetailedRegisterType.Recibir, outXml, DateTime.Now);
@@ -659,7 +659,7 @@ namespace qualeRex.Services
                     inXml = Serializer.Serializar(peticion);
 
                     CUtilReceta.DetailedRegister(context, CUtilReceta.DetailedRegisterType.Enviar, inXml, DateTime.Now);
-                    rc = APIGateway.PerformCall(inXml, out outXml, context.Ip, context.Puerto, context);
+                    rc = APIGateway.PerformCall(inXml, ref outXml, context.Ip, context.Puerto, context);
                 }
 
                 // Registramos la respuesta, y la deserializamos
@@ -711,7 +711,7 @@ namespace qualeRex.Services
         /// <param name="modoIdent">Tipo de modo de identificación, puede ser B o C</param>
         /// <param name="idPrescripcion">Id de la prescripción seleccionada por el usuario para obtener la información adicional.</param>
         /// <returns></returns>
-        public API_NCD_C.tipoPrescripcionInfoAdicional ObtenerInformacionAdicional(string tis, API_NCD_C.tipoModoIdentificacion modoIdent, string idPrescripcion)
+        public API_NCD_ComunV3.tipoPrescripcionInfoAdicional ObtenerInformacionAdicional(string tis, API_NCD_ComunV3.tipoModoIdentificacion modoIdent, string idPrescripcion)
         {
             string inXml = string.Empty;
             string outXml = string.Empty;
@@ -739,11 +739,11 @@ namespace qualeRex.Services
                 // Offline mode skips authentication entirely.
                 if (context.Offline)
                 {
-                    rc = Offline.LoadOfflineResult_RecuperarDetallePrescripcion(out outXml);
+                    rc = Offline.LoadOfflineResult_RecuperarDetallePrescripcion(ref outXml);
                 }
                 else if (context.RealizarPeticiones && context.AGFAutentificado || context.Service.LogInService.AutentificacionAGFProcess())
                 {
-                    rc = APIGateway.PerformCall(inXml, out outXml, context.Ip, context.Puerto, context);
+                    rc = APIGateway.PerformCall(inXml, ref outXml, context.Ip, context.Puerto, context);
                 }
 
                 // Registramos la respuesta, y la deserializamos
@@ -787,7 +787,7 @@ namespace qualeRex.Services
         /// <param name="modoIdent">Modo de identificación del TIS, puede ser B o C</param>
         /// <param name="tipoIdioma">El idioma con el que será obtenido el documento de HTA</param>
         /// <returns></returns>
-        public byte[] ConsultarHTA(string tis, API_NCD_C.tipoModoIdentificacion modoIdent, API_NCD_C.tipoIdioma tipoIdioma)
+        public byte[] ConsultarHTA(string tis, API_NCD_ComunV3.tipoModoIdentificacion modoIdent, API_NCD_ComunV3.tipoIdioma tipoIdioma)
         {
             string inXml = string.Empty;
             string outXml = string.Empty;
@@ -815,11 +815,11 @@ namespace qualeRex.Services
 
                 if (context.Offline)
                 {
-                    rc = Offline.LoadOfflineResult_ConsultaHojaTratamientoActivo(out outXml);
+                    rc = Offline.LoadOfflineResult_ConsultaHojaTratamientoActivo(ref outXml);
                 }
                 else if (context.RealizarPeticiones && context.AGFAutentificado || context.Service.LogInService.AutentificacionAGFProcess())
                 {
-                    rc = APIGateway.PerformCall(inXml, out outXml, context.Ip, context.Puerto, context);
+                    rc = APIGateway.PerformCall(inXml, ref outXml, context.Ip, context.Puerto, context);
                 }
 
                 // Registramos la respuesta, y la deserializamos
@@ -1140,18 +1140,18 @@ namespace qualeRex.Services
                 {
                     if (context.UtilizarPacienteResidenciado != null && (bool)context.UtilizarPacienteResidenciado)
                     {
-                        rc = Offline.LoadOfflineResult_RegistroDispensacionesV3(inXml, out outXml);
+                        rc = Offline.LoadOfflineResult_RegistroDispensacionesV3(inXml, ref outXml);
                     }
                     else
                     {
-                        rc = Offline.LoadOfflineResult_RegistroDispensacionesV2(inXml, out outXml);
+                        rc = Offline.LoadOfflineResult_RegistroDispensacionesV2(inXml, ref outXml);
                     }
                 }
                 else
                 {
                     if (context.RealizarPeticiones && context.AGFAutentificado || context.Service.LogInService.AutentificacionAGFProcess())
                     {
-                        rc = APIGateway.PerformCall(inXml, out outXml, context.Ip, context.Puerto, context);
+                        rc = APIGateway.PerformCall(inXml, ref outXml, context.Ip, context.Puerto, context);
                     }
                 }
 
@@ -1266,13 +1266,13 @@ namespace qualeRex.Services
             {
                 // Offline mode builds its answer from the prescription itself rather than from
                 // inXml.
-                rc = Offline.LoadOfflineResult_RegistroDispensaciones(prescripcionADispensar, out outXml);
+                rc = Offline.LoadOfflineResult_RegistroDispensaciones(prescripcionADispensar, ref outXml);
             }
             else
             {
                 if (context.RealizarPeticiones && context.AGFAutentificado || context.Service.LogInService.AutentificacionAGFProcess())
                 {
-                    rc = APIGateway.PerformCall(inXml, out outXml, context.Ip, context.Puerto, context);
+                    rc = APIGateway.PerformCall(inXml, ref outXml, context.Ip, context.Puerto, context);
                 }
             }
 
@@ -1511,7 +1511,7 @@ namespace qualeRex.Services
         private int ManageResultDispensacion(CreditoPrescripcion prescripcionADispensar, RespuestaRegistroDispensacionSinFirma.RespuestaRegistroDispensacionSinFirma respuestaDispensacion)
         {
             // CASO DE ERROR EN LA DISPENSACIÓN
-            if (respuestaDispensacion.aviso.categoria != API_NCD_C.tipoCategoriaAviso.EXITO)
+            if (respuestaDispensacion.aviso.categoria != API_NCD_ComunV3.tipoCategoriaAviso.EXITO)
             {
                 this.listaErroresDispensacion.Add(new ErrorDispensacion(prescripcionADispensar, respuestaDispensacion.resultado));
 
@@ -1539,26 +1539,26 @@ namespace qualeRex.Services
         /// Processes a block response. The request's dispensation list and copayment are passed in
         /// so that each history row can be matched by idCredito.
         /// </summary>
-        private int ManageResultDispensacionVX(List<CreditoPrescripcion> prescripciones, API_NCD_C.tipoAviso pAviso,
-                                    qualeRex.Beans.Ncd.API_NCD_Comun_2.tipoResultadoRegistroDispensacion pResultadoRegistro,
+        private int ManageResultDispensacionVX(List<CreditoPrescripcion> prescripciones, API_NCD_ComunV3.tipoAviso pAviso,
+                                    qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoResultadoRegistroDispensacion pResultadoRegistro,
                                     List<PeticionRegistroDispensacionSinFirmaV2.PeticionRegistroDispensacionSinFirmaDispensacion> pListaDispensacion,
                                     PeticionRegistroDispensacionSinFirmaV2.PeticionRegistroDispensacionSinFirmaCopago pDatosCopago)
         {
             int ret = 0;
-            List<API_NCD_Comun_2.tipoResultadoDispensacion> listaError = null;
-            List<API_NCD_Comun_2.tipoResultadoDispensacion> listaErrorAux = null;
+            List<API_NCD_ComunV3.tipoResultadoDispensacion> listaError = null;
+            List<API_NCD_ComunV3.tipoResultadoDispensacion> listaErrorAux = null;
             try
             {
 
                 foreach (CreditoPrescripcion prescripcionADispensar in prescripciones)
                 {
                     // CASO DE ERROR EN LA DISPENSACIÓN
-                    if (pAviso.categoria != API_NCD_C.tipoCategoriaAviso.EXITO)
+                    if (pAviso.categoria != API_NCD_ComunV3.tipoCategoriaAviso.EXITO)
                     {
                         listaError = pResultadoRegistro.registroDispensacion.FindAll(rDisp => rDisp.idCredito == prescripcionADispensar.IdCredito &&
                                                                                      string.IsNullOrEmpty(rDisp.idDispensacion));
-                        listaErrorAux = new List<API_NCD_Comun_2.tipoResultadoDispensacion>();
-                        foreach (API_NCD_Comun_2.tipoResultadoDispensacion errorFinal in listaError)
+                        listaErrorAux = new List<API_NCD_ComunV3.tipoResultadoDispensacion>();
+                        foreach (API_NCD_ComunV3.tipoResultadoDispensacion errorFinal in listaError)
                         {
                             // An entry counts as an error if it carries validation messages or a
                             // non-success aviso. Otherwise the prescription's previous alerts are
@@ -1567,7 +1567,7 @@ namespace qualeRex.Services
                             {
                                 listaErrorAux.Add(errorFinal);
                             }
-                            else if (errorFinal.aviso != null && errorFinal.aviso.categoria != API_NCD_Comun_2.tipoCategoriaAviso.EXITO)
+                            else if (errorFinal.aviso != null && errorFinal.aviso.categoria != API_NCD_ComunV3.tipoCategoriaAviso.EXITO)
                             {
                                 listaErrorAux.Add(errorFinal);
                             }
@@ -1720,7 +1720,7 @@ namespace qualeRex.Services
         /// <returns></returns>
         private int ManageVentasFarmaticV2(
                 List<CreditoPrescripcion> prescripciones,
-                List<API_NCD_Comun_2.tipoResultadoDispensacion> resultadoDispensaciones)
+                List<API_NCD_ComunV3.tipoResultadoDispensacion> resultadoDispensaciones)
         {
             int numPrescripcionesDispensadas = 0;
             try
@@ -1731,7 +1731,7 @@ namespace qualeRex.Services
                 if (resultadoDispensaciones != null && resultadoDispensaciones.Count > 0 && peticionDispensar != null)
                 {
                     CreditoPrescripcion prescripcion = null;
-                    foreach (API_NCD_Comun_2.tipoResultadoDispensacion resultadoDispensacion in resultadoDispensaciones)
+                    foreach (API_NCD_ComunV3.tipoResultadoDispensacion resultadoDispensacion in resultadoDispensaciones)
                     {
                         // Entries without an idDispensacion are rejections and produce no sale.
                         if (resultadoDispensacion.idDispensacion != null)
@@ -1786,7 +1786,7 @@ namespace qualeRex.Services
         /// </summary>
         private int ManageVentasFarmaticVX(
                 List<CreditoPrescripcion> prescripciones,
-                List<API_NCD_Comun_2.tipoResultadoDispensacion> resultadoDispensaciones,
+                List<API_NCD_ComunV3.tipoResultadoDispensacion> resultadoDispensaciones,
                 List<PeticionRegistroDispensacionSinFirmaV2.PeticionRegistroDispensacionSinFirmaDispensacion> pListaDispensacion,
                 PeticionRegistroDispensacionSinFirmaV2.PeticionRegistroDispensacionSinFirmaCopago pDatosCopago)
         {
@@ -1796,7 +1796,7 @@ namespace qualeRex.Services
                 if (resultadoDispensaciones != null && resultadoDispensaciones.Count > 0)
                 {
                     CreditoPrescripcion prescripcion = null;
-                    foreach (API_NCD_Comun_2.tipoResultadoDispensacion resultadoDispensacion in resultadoDispensaciones)
+                    foreach (API_NCD_ComunV3.tipoResultadoDispensacion resultadoDispensacion in resultadoDispensaciones)
                     {
                         if (resultadoDispensacion.idDispensacion != null)
                         {
@@ -1962,7 +1962,7 @@ namespace qualeRex.Services
             // product, by both code and description, from the one dispensed now.
             if (prescripcionADispensar.PrescripcionObj != null)
             {
-                qualeRex.Beans.Ncd.API_NCD_C.tipoElementoPrescrito elementoDispensado = (prescripcionADispensar.PrescripcionObj.ultimaDispensacion != null ? prescripcionADispensar.PrescripcionObj.ultimaDispensacion.elementoDispensado : null);
+                qualeRex.Beans.Edis.Comu.tipoElementoPrescrito elementoDispensado = (prescripcionADispensar.PrescripcionObj.ultimaDispensacion != null ? prescripcionADispensar.PrescripcionObj.ultimaDispensacion.elementoDispensado : null);
                 // 3.3. Comprobamos que el medicamento prescrito y el dispensado sean los mismos...
                 if (elementoDispensado != null && !string.IsNullOrEmpty(elementoDispensado.codigoNacional) && elementoDispensado.codigoNacional != prescripcionADispensar.MedicamentoDISPENSADO.Codigo)
                 {
@@ -1974,7 +1974,7 @@ namespace qualeRex.Services
             }
             else if (prescripcionADispensar.PrescripcionObjV2 != null)
             {
-                qualeRex.Beans.Ncd.API_NCD_Comun_2.tipoElementoPrescrito elementoDispensado = (prescripcionADispensar.PrescripcionObjV2.ultimaDispensacion != null ? prescripcionADispensar.PrescripcionObjV2.ultimaDispensacion.elementoDispensado : null);
+                qualeRex.Beans.Edis.Comu.tipoElementoPrescrito elementoDispensado = (prescripcionADispensar.PrescripcionObjV2.ultimaDispensacion != null ? prescripcionADispensar.PrescripcionObjV2.ultimaDispensacion.elementoDispensado : null);
                 // 3.3. Comprobamos que el medicamento prescrito y el dispensado sean los mismos...
                 if (elementoDispensado != null && !string.IsNullOrEmpty(elementoDispensado.codigoNacional) && elementoDispensado.codigoNacional != prescripcionADispensar.MedicamentoDISPENSADO.Codigo)
                 {
@@ -2200,7 +2200,7 @@ namespace qualeRex.Services
                     this.AddAlertaToPrescripcion(prescripcionConError, texto + Environment.NewLine, true, Color.Blue);
                     foreach (API_NCD_C.tipoResultadoDispensacion resultado in error.Errores)
                     {
-                        foreach (API_NCD_C.tipoMensajesValidacion mensajeValidacion in resultado.mensajeValidacion)
+                        foreach (API_NCD_ComunV3.tipoMensajesValidacion mensajeValidacion in resultado.mensajeValidacion)
                         {
                             // Severity only rises: INFORMACION can become ADVERTENCIA, anything
                             // can become ERROR, and nothing goes back down.
@@ -2351,8 +2351,8 @@ namespace qualeRex.Services
             // errors. idDispensacion is left unset, so no sale is made.
             tipoResultadoDispensacion resultado = new tipoResultadoDispensacion();
             tipoMensajesValidacion mensaje = new tipoMensajesValidacion();
-            mensaje.categoria = API_NCD_C.tipoCategoriaMensajeValidacion.ERROR;
-            mensaje.motivo = new API_NCD_C.tipoMotivo();
+            mensaje.categoria = API_NCD_ComunV3.tipoCategoriaMensajeValidacion.ERROR;
+            mensaje.motivo = new API_NCD_ComunV3.tipoMotivo();
             mensaje.motivo.codigo = codigo;
             mensaje.motivo.descripcion = mensajeCorto;
             mensaje.observaciones = mensajeLargo;
@@ -2384,7 +2384,7 @@ namespace qualeRex.Services
         /// <param name="tis">TSI del paciente sobre el que se irá a obtener las prescripciones.</param>
         /// <param name="modoIdent">Tipo de modo de identificación, puede ser B o C</param>
         /// <returns></returns>
-        private string GetPeticionConsulaTratamientoActivo(string tis, API_NCD_C.tipoModoIdentificacion modoIdent)
+        private string GetPeticionConsulaTratamientoActivo(string tis, API_NCD_ComunV3.tipoModoIdentificacion modoIdent)
         {
             if (context.UtilizarPacienteResidenciado != null && (bool)context.UtilizarPacienteResidenciado)
             {
@@ -2424,7 +2424,7 @@ namespace qualeRex.Services
         /// <param name="tis">TSI del paciente sobre el que se irá a obtener las prescripciones.</param>
         /// <param name="modoIdent">Tipo de modo de identificación, puede ser B o C</param>
         /// <returns></returns>
-        private RespuestaConsultaTratamientoActivoV2.RespuestaConsultaTratamientoActivo ObtenerTratamientoActivoPaciente_2(string tis, API_NCD_C.tipoModoIdentificacion modoIdent)
+        private RespuestaConsultaTratamientoActivoV2.RespuestaConsultaTratamientoActivo ObtenerTratamientoActivoPaciente_2(string tis, API_NCD_ComunV3.tipoModoIdentificacion modoIdent)
         {
             try
             {
@@ -2437,7 +2437,7 @@ namespace qualeRex.Services
                 {
                     if (context.Offline)
                     {
-                        rc = Offline.LoadOfflineResult_RecuperarPrescripciones_v2(out outXml);
+                        rc = Offline.LoadOfflineResult_RecuperarPrescripciones_v2(ref outXml);
                     }
                     else
                     {
@@ -2445,7 +2445,7 @@ namespace qualeRex.Services
                         this.Log(RegisterType.Informacion, "ObtenerPrescripcionesPendientes_2", "Se va a realizar la llamada para obtener las Prescripciones.");
 
                         CUtilReceta.DetailedRegister(context, CUtilReceta.DetailedRegisterType.Enviar, inXml, DateTime.Now);
-                        rc = APIGateway.PerformCall(inXml, out outXml, context.Ip, context.Puerto, context);
+                        rc = APIGateway.PerformCall(inXml, ref outXml, context.Ip, context.Puerto, context);
                         CUtilReceta.DetailedRegister(context, CUtilReceta.DetailedRegisterType.Recibir, outXml, DateTime.Now);
                     }
                 }
@@ -2490,7 +2490,7 @@ namespace qualeRex.Services
         /// <param name="tis">TSI del paciente sobre el que se irá a obtener las prescripciones.</param>
         /// <param name="modoIdent">Tipo de modo de identificación, puede ser B o C</param>
         /// <returns></returns>
-        private RespuestaConsultaTratamientoActivoV3.RespuestaConsultaTratamientoActivo ObtenerTratamientoActivoPaciente_3(string tis, API_NCD_C.tipoModoIdentificacion modoIdent)
+        private RespuestaConsultaTratamientoActivoV3.RespuestaConsultaTratamientoActivo ObtenerTratamientoActivoPaciente_3(string tis, API_NCD_ComunV3.tipoModoIdentificacion modoIdent)
         {
             try
             {
@@ -2501,7 +2501,7 @@ namespace qualeRex.Services
                 {
                     if (context.Offline)
                     {
-                        rc = Offline.LoadOfflineResult_RecuperarPrescripciones_vX(out outXml);
+                        rc = Offline.LoadOfflineResult_RecuperarPrescripciones_vX(ref outXml);
                     }
                     else
                     {
@@ -2509,7 +2509,7 @@ namespace qualeRex.Services
                         this.Log(RegisterType.Informacion, "ObtenerPrescripcionesPendientes_3", "Se va a realizar la llamada para obtener las Prescripciones.");
 
                         CUtilReceta.DetailedRegister(context, CUtilReceta.DetailedRegisterType.Enviar, inXml, DateTime.Now);
-                        rc = APIGateway.PerformCall(inXml, out outXml, context.Ip, context.Puerto, context);
+                        rc = APIGateway.PerformCall(inXml, ref outXml, context.Ip, context.Puerto, context);
                         CUtilReceta.DetailedRegister(context, CUtilReceta.DetailedRegisterType.Recibir, outXml, DateTime.Now);
                     }
                 }
@@ -2553,7 +2553,7 @@ namespace qualeRex.Services
         /// <param name="tis">TSI del paciente sobre el que se irá a obtener las prescripciones.</param>
         /// <param name="modoIdent">Tipo de modo de identificación, puede ser B o C</param>
         /// <returns></returns>
-        private RespuestaConsultaTratamientoActivo.RespuestaConsultaTratamientoActivo ObtenerTratamientoActivoPaciente(string tis, API_NCD_C.tipoModoIdentificacion modoIdent)
+        private RespuestaConsultaTratamientoActivo.RespuestaConsultaTratamientoActivo ObtenerTratamientoActivoPaciente(string tis, API_NCD_ComunV3.tipoModoIdentificacion modoIdent)
         {
             try
             {
@@ -2564,7 +2564,7 @@ namespace qualeRex.Services
                 {
                     if (context.Offline)
                     {
-                        rc = Offline.LoadOfflineResult_RecuperarPrescripciones(out outXml);
+                        rc = Offline.LoadOfflineResult_RecuperarPrescripciones(ref outXml);
                     }
                     else
                     {
@@ -2572,7 +2572,7 @@ namespace qualeRex.Services
                         this.Log(RegisterType.Informacion, "ObtenerPrescripcionesPendientes", "Se va a realizar la llamada para obtener las Prescripciones.");
 
                         CUtilReceta.DetailedRegister(context, CUtilReceta.DetailedRegisterType.Enviar, inXml, DateTime.Now);
-                        rc = APIGateway.PerformCall(inXml, out outXml, context.Ip, context.Puerto, context);
+                        rc = APIGateway.PerformCall(inXml, ref outXml, context.Ip, context.Puerto, context);
                         CUtilReceta.DetailedRegister(context, CUtilReceta.DetailedRegisterType.Recibir, outXml, DateTime.Now);
                     }
                 }
@@ -2615,7 +2615,7 @@ namespace qualeRex.Services
         /// es error lo muestra en un mensaje de error.
         /// </summary>
         /// <param name="tipoAviso"></param>
-        private void ShowAlertHTA(API_NCD_C.tipoAviso tipoAviso)
+        private void ShowAlertHTA(API_NCD_ComunV3.tipoAviso tipoAviso)
         {
             if (tipoAviso == null)
             {
@@ -2661,11 +2661,11 @@ namespace qualeRex.Services
 
                 if (context.Offline)
                 {
-                    rc = Offline.LoadOfflineResult_RecuperarDiligencias(out outXml);
+                    rc = Offline.LoadOfflineResult_RecuperarDiligencias(ref outXml);
                 }
                 else if (context.RealizarPeticiones && context.AGFAutentificado || context.Service.LogInService.AutentificacionAGFProcess())
                 {
-                    rc = APIGateway.PerformCall(inXml, out outXml, context.Ip, context.Puerto, context);
+                    rc = APIGateway.PerformCall(inXml, ref outXml, context.Ip, context.Puerto, context);
                 }
 
                 CUtilReceta.DetailedRegister(context, CUtilReceta.DetailedRegisterType.Recibir, outXml, DateTime.Now);

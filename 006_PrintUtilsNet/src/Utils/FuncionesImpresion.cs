@@ -73,6 +73,54 @@ namespace PrintUtilsNet.Utils
             return ReturnCode;
         }
 
+        /// <summary>
+        /// Imprime el archivo de texto tal cual, línea a línea y en tantas páginas como haga falta,
+        /// con la fuente y los márgenes (en milímetros) de las propiedades de diseño. Devuelve 0 si
+        /// se imprimió y 4 si falló.
+        /// </summary>
+        public static int TextPrinter(OpImpresion MyOperation)
+        {
+            int ReturnCode = 0;
+            try
+            {
+                string[] Lineas = File.ReadAllLines(MyOperation.FileName, System.Text.Encoding.Default);
+                int LineaActual = 0;
+                Fuente MiFuente = MyOperation.PropiedadesDiseño.Fuente;
+                Margenes MisMargenes = MyOperation.PropiedadesDiseño.Margenes;
+                System.Drawing.FontStyle Estilo = (MiFuente.Negrita ? System.Drawing.FontStyle.Bold : System.Drawing.FontStyle.Regular)
+                    | (MiFuente.Cursiva ? System.Drawing.FontStyle.Italic : System.Drawing.FontStyle.Regular);
+                using (System.Drawing.Font Letra = new System.Drawing.Font(MiFuente.Nombre, MiFuente.Tamaño, Estilo))
+                using (PrintDocument Documento = new PrintDocument())
+                {
+                    Documento.PrintController = new StandardPrintController();
+                    Documento.PrinterSettings.PrinterName = String.IsNullOrEmpty(MyOperation.PrinterName) == true ? PrinterTools.GetDefaultPrinter() : MyOperation.PrinterName;
+                    // El documento mide en centésimas de pulgada.
+                    Documento.DefaultPageSettings.Margins = new Margins((int)(MisMargenes.Izquierda / 0.254), (int)(MisMargenes.Derecha / 0.254),
+                        (int)(MisMargenes.Superior / 0.254), (int)(MisMargenes.Inferior / 0.254));
+                    Documento.PrintPage += delegate (object sender, PrintPageEventArgs e)
+                    {
+                        float Alto = Letra.GetHeight(e.Graphics);
+                        float Y = e.MarginBounds.Top;
+                        // Al menos una línea por página, aunque no quepa entera.
+                        do
+                        {
+                            if (LineaActual < Lineas.Length)
+                                e.Graphics.DrawString(Lineas[LineaActual], Letra, System.Drawing.Brushes.Black, e.MarginBounds.Left, Y);
+                            LineaActual++;
+                            Y += Alto;
+                        } while (LineaActual < Lineas.Length && Y + Alto <= e.MarginBounds.Bottom);
+                        e.HasMorePages = LineaActual < Lineas.Length;
+                    };
+                    Documento.Print();
+                }
+            }
+            catch (Exception)
+            {
+                ReturnCode = 4;
+            }
+            return ReturnCode;
+        }
+
         public static int WindowsApi(OpImpresion MyOperation, FileInfo InformacionArchivo)
         {
             //Pre-personalizacion del programa
@@ -87,6 +135,7 @@ namespace PrintUtilsNet.Utils
             MyProcess.StartInfo.Arguments = String.IsNullOrEmpty(MyOperation.PrinterName) == true ? "" : "\"" + MyOperation.PrinterName + "\"";
             MyProcess.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
             MyProcess.StartInfo.CreateNoWindow = true;
+            PrintTools.ResolverVerbo(MyProcess.StartInfo, InformacionArchivo.Extension);
             MyProcess.Start();
             //esperar por la impresion
             try

@@ -2,7 +2,7 @@ using FileAssociation;
 using System;
 using System.Drawing.Printing;
 
-namespace PrintUtilsNet.Utils
+namespace PrintUtilsNet
 {
     /// <summary>
     /// Encapsula la función de impresión.
@@ -65,6 +65,10 @@ namespace PrintUtilsNet.Utils
                     case ETipoImpresion.Graphic:
                         this._directToPrinter = false;
                         this.LaunchCustomizeProgram = false;
+                        break;
+                    case ETipoImpresion.Texto:
+                        this._directToPrinter = false;
+                        this._launchCustomizeProgram = false;
                         break;
                 }
             }

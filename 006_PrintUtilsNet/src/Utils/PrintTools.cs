@@ -137,6 +137,35 @@ namespace PrintUtilsNet.Utils
         }
 
 
+        /// <summary>
+        /// Cambia el verbo del proceso por la orden que la asociación del tipo le da, con %1 el
+        /// archivo y %2 la impresora de los argumentos, para lanzarlo sin pasar por el shell. Si el
+        /// verbo no tiene orden, el proceso queda como estaba.
+        /// </summary>
+        static public void ResolverVerbo(ProcessStartInfo Info, string Extension)
+        {
+            NormalizeExtension(ref Extension);
+            FileAssociationInfo fai = new FileAssociationInfo(Extension);
+            if (!fai.Exists)
+                return;
+            foreach (ProgramVerb pv in new ProgramAssociationInfo(fai.ProgID).Verbs)
+            {
+                if (pv.Name.ToUpper().Equals(Info.Verb.ToUpper()))
+                {
+                    string Orden = pv.Command.Replace("%1", Info.FileName).Replace("%2", Info.Arguments.Trim('"')).Trim();
+                    // El programa va entre comillas o hasta el primer espacio.
+                    int Corte = Orden.StartsWith("\"") ? Orden.IndexOf('"', 1) + 1 : Orden.IndexOf(' ');
+                    if (Corte <= 0)
+                        Corte = Orden.Length;
+                    Info.FileName = Orden.Substring(0, Corte).Trim('"');
+                    Info.Arguments = Orden.Substring(Corte).Trim();
+                    Info.Verb = "";
+                    Info.UseShellExecute = false;
+                    return;
+                }
+            }
+        }
+
         static public void KillProcess(Process ProcessToKill)
         {
             // Kill exceptions are ignored, since the process may exit between the check and the

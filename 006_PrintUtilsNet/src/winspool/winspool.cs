@@ -79,4 +79,20 @@ namespace PrintUtilsNet.winspool
         public Int32 PagesPrinted;
         public SYSTEMTIME Submited;
     }
+
+    /// <summary>
+    /// Fecha y hora con la disposición de la estructura nativa: ocho enteros de 16 bits.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    internal struct SYSTEMTIME
+    {
+        public short wYear;
+        public short wMonth;
+        public short wDayOfWeek;
+        public short wDay;
+        public short wHour;
+        public short wMinute;
+        public short wSecond;
+        public short wMilliseconds;
+    }
 }

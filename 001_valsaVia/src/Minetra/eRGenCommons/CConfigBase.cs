@@ -10,6 +10,18 @@ namespace Minetra.eRGenCommons
         /// </summary>
         const string CONST_DEFAULT_RUTAXML = @".\eRConfig.xml";
 
+        #region ENUMERADOS
+        /// <summary>
+        /// Tipo de dato de un parámetro guardado en Varios (columna Entero), el que la pantalla de
+        /// parámetros usa para elegir su editor.
+        /// </summary>
+        public enum enDataTypeParam
+        {
+            /* VALOR LOGICO: SI / NO */
+            TParamTipoBooleano = 4
+        }
+        #endregion
+
         #region VARIABLES
         string vRutaXML = @".\eRConfig.xml";
         public CConfigParametrosBase Parametros = new CConfigParametrosBase();

@@ -374,12 +374,12 @@ namespace valsaVia.CInformeReport
         }
 
         /// <summary>
-        /// Builds all 18 report parameters. Both the regime flag and the beneficiary flag follow
+        /// Builds all 19 report parameters. Both the regime flag and the beneficiary flag follow
         /// ShowBeneficiario.
         /// </summary>
         private void CargarParametros(ref ReportParameter[] pParametros, Boolean pMostrarPie)
         {
-            pParametros = new ReportParameter[18];
+            pParametros = new ReportParameter[19];
             pParametros[0] = new ReportParameter("pPreimpreso", _preImpreso ? "true" : "false");
             
             pParametros[1] = new ReportParameter("pFecha", _cabecera.Fecha);
@@ -442,7 +442,7 @@ namespace valsaVia.CInformeReport
                 pParametros[16] = new ReportParameter("pTextoCodigoBarras", "");
                 pParametros[17] = new ReportParameter("pCodigoPie", "");
             }
-            pParametros[15] = new ReportParameter("pMostrarSubvencionado", (_cabecera.EsSubvencionado) ? "true" : "false");
+            pParametros[18] = new ReportParameter("pMostrarSubvencionado", (_cabecera.EsSubvencionado) ? "true" : "false");
 
         }
 

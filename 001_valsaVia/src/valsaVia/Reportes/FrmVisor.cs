@@ -30,7 +30,8 @@ namespace valsaVia.Reportes
             // Fills the printer list from the installed printers, in the order the system reports
             // them.
             String[] Arr = new String[PrinterSettings.InstalledPrinters.Count];
-            PrinterSettings.InstalledPrinters.CopyTo(Arr, 0);
+            // Through ICollection: Mono does not implement the typed StringCollection.CopyTo.
+            ((System.Collections.ICollection)PrinterSettings.InstalledPrinters).CopyTo(Arr, 0);
             cmbBoxImpresora.Items.AddRange(Arr);
 
             // Sample rows, added in report order: nine rows under "CON FINANCIACIÓN", then five

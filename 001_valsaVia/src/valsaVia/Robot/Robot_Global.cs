@@ -1,4 +1,4 @@
-using selreTecFunctions;
+using eRGenFunctions;
 using Microsoft.Win32;
 
 namespace valsaVia.Robot {

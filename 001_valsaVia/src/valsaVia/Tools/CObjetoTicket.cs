@@ -153,6 +153,16 @@ namespace valsaVia.Tools
             {
             }
 
+            public CabeceraDetalle(string texto, AlignText align, FontSize fontSize, FontStyle fontStyle, int columnWidth)
+                : this(texto, align, fontSize, fontStyle, columnWidth, false, false, false, false, false, false, align, true)
+            {
+            }
+
+            public CabeceraDetalle(string texto, AlignText align, FontSize fontSize, FontStyle fontStyle, int columnWidth, bool multiline)
+                : this(texto, align, fontSize, fontStyle, columnWidth, multiline, false, false, false, false, false, align, true)
+            {
+            }
+
             public CabeceraDetalle(string texto, AlignText align, FontSize fontSize, FontStyle fontStyle, int columnWidth, bool multiline, bool innewline, bool agrupacion)
                 : this(texto, align, fontSize, fontStyle, columnWidth, multiline, innewline, agrupacion, false, false, false, align, true)
             {
@@ -1003,7 +1013,7 @@ namespace valsaVia.Tools
             /// Reads the printer for this terminal from configuration. Any failure is rethrown with
             /// the original as the inner exception.
             /// </summary>
-            private void SetAppropiatePrinter(eRGenFunctions.CImpresion.PrinterFormat p_PrinterFormat, bool p_ForceChange)
+            private void SetAppropiatePrinter(valsaVia.CImpresion.PrinterFormat p_PrinterFormat, bool p_ForceChange)
             {
                 try
                 {
@@ -1159,6 +1169,9 @@ namespace valsaVia.Tools
                         break;
                     case FontSize.Small:
                         incremento = DECREMENTO_SMALL;
+                        break;
+                    case FontSize.Medium:
+                        incremento = INCREMENTO_EXPAND / 2;
                         break;
                 }
 
@@ -1352,13 +1365,21 @@ namespace valsaVia.Tools
         {
             Default,
             Expand,
-            Small
+            Small,
+            /// <summary>
+            /// Entre Default y Expand: suma a la fuente la mitad que Expand.
+            /// </summary>
+            Medium
         }
 
         public enum FontStyle
         {
             Default,
-            Negrita
+            Negrita,
+            /// <summary>
+            /// Resalte intermedio; en la marca de fuente se escribe como negrita, el único formato resaltado que admite.
+            /// </summary>
+            InBetween
         }
 
         #endregion

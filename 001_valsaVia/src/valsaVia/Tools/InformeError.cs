@@ -278,11 +278,12 @@ namespace valsaVia.Tools
                 StreamReader SR = new StreamReader(RutaFichero);
                 string Message = SR.ReadToEnd();
 
-                // Port 587 with EnableSsl uses STARTTLS, which this server requires before it
-                // accepts credentials.
-                smtpClient = new SmtpClient("smtp.gmail.com");
-                smtpClient.EnableSsl = true;
-                smtpClient.Port = 587;
+                // The server comes from the program settings. By default it is port 587 with
+                // EnableSsl, which uses STARTTLS, required by that server before it accepts
+                // credentials.
+                smtpClient = new SmtpClient(valsaVia.Properties.Settings.Default.ServidorSmtp);
+                smtpClient.EnableSsl = valsaVia.Properties.Settings.Default.SmtpSsl;
+                smtpClient.Port = valsaVia.Properties.Settings.Default.PuertoSmtp;
                 smtpClient.UseDefaultCredentials = false;
                 smtpClient.Credentials = (ICredentialsByHost)new NetworkCredential("notificaciones@avisos.example", "<SMTP_PASSWORD>");
 

@@ -1,4 +1,4 @@
-namespace lantaTec.Properties {
+namespace eRGenForms.Properties {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>

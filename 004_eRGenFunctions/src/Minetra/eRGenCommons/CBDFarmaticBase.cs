@@ -11,6 +11,15 @@ namespace Minetra.eRGenCommons
     public class CBDFarmaticBase
     {        
         /// <summary>
+        /// Estado del medicamento para la AEMPS (columna EstadoAEM de Consejo..EspeciAux; un nulo es NoAEM).
+        /// </summary>
+        public enum EstadoAEM
+        {
+            NoAEM = 0,
+            MediamentosAEMHospitalarios = 1
+        }
+
+        /// <summary>
         /// Retorna el valor del parámetro indicado en la tabla de parametros de la base Farmatic asociado al equipo que hace la consulta.
         /// </summary>
         /// <param name="IdEntorno">Valor del campo IdEntorno de la tabla parámetro.</param>
@@ -149,10 +158,10 @@ namespace Minetra.eRGenCommons
             }
 
             // Values are joined as they are. A ';' inside any of them would break the connection
-            // string.
-            sConnectionString = "Network Library=dbnmpntw;Persist Security Info=False;Integrated Security=false;" +
+            // string. The server is reached over TCP.
+            sConnectionString = "Persist Security Info=False;Integrated Security=false;" +
                                  "User ID=" + strUser + ";Pwd=" + strPassword + ";" +
-                                 "Database=" + strDataBase + ";Server=" + strSeverInstancia + ";";
+                                 "Database=" + strDataBase + ";Server=tcp:" + strSeverInstancia + ";";
 
             return sConnectionString;
         }

@@ -171,6 +171,7 @@ namespace eRGenFunctions.Formularios
 			Warning,
 			Error,
 			ErrorNotification,
+			Asterisk,
 		}
 
 		#endregion

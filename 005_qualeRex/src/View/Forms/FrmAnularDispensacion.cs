@@ -782,14 +782,14 @@ namespace qualeRex.View.Forms
         /// Gives "id - descripcion", e.g. id "123" and descripcion "Central" give "123 - Central".
         /// A null argument throws.
         /// </summary>
-        private string obtenerFarmacia(qualeRex.Beans.Ncd.API_NCD_C.tipoFarmaciaBase farmacia)
+        private string obtenerFarmacia(qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoFarmaciaBase farmacia)
         {
             string result = string.Empty;
             result = farmacia.id + " - " + farmacia.descripcion;
             return result;
         }
 
-        private string obtenerProfesional(qualeRex.Beans.Ncd.API_NCD_C.tipoProfesionalFarmacia profesional)
+        private string obtenerProfesional(qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoProfesionalFarmacia profesional)
         {
             string result = string.Empty;
             // A null name part concatenates as empty, so "P1", "Ana", "Ruiz", null give "P1 - Ana
@@ -798,7 +798,7 @@ namespace qualeRex.View.Forms
             return result;
         }
 
-        private string obtenerMedicamento(qualeRex.Beans.Ncd.API_NCD_C.tipoElementoSinVDM medicamento)
+        private string obtenerMedicamento(qualeRex.Beans.Edis.Comu.tipoElementoSinVDM medicamento)
         {
             string result = string.Empty;
             // Gives "codigoNacional - descripcion".

@@ -14,7 +14,6 @@ namespace qualeRex.View.Forms
     using DevExpress.XtraGrid.Views.Grid;
     using DevExpress.XtraGrid.Views.BandedGrid;
     using DevExpress.XtraGrid.Columns;
-    using DevExpress.XtraPrinting;
     using System.Collections.Generic;
 
 

@@ -13,7 +13,7 @@ namespace qualeRex.View.Forms
     public partial class FrmExtendedReport : Form
     {
         private SessionContext Context;
-        private Beans.Ncd.API_NCD_C.tipoPrescripcionInfoAdicional InfoAdicional;
+        private Beans.Ncd.API_NCD_ComunV3.tipoPrescripcionInfoAdicional InfoAdicional;
         private valsaVia.Configuracion.CPosition formPosition;
 
         #region CONSTRUCTOR
@@ -24,7 +24,7 @@ namespace qualeRex.View.Forms
         /// <param name="sessionContext"> Variable de contexto de la sesión actual.</param>
         /// <param name="prescripcion"> Objeto de tipo tipoPrescripcionInfoAdicional con la información de la prescripción.</param>
         public FrmExtendedReport(SessionContext sessionContext,
-            Beans.Ncd.API_NCD_C.tipoPrescripcionInfoAdicional prescripcion)
+            Beans.Ncd.API_NCD_ComunV3.tipoPrescripcionInfoAdicional prescripcion)
         {
             InitializeComponent();
             Context = sessionContext;
@@ -101,22 +101,22 @@ namespace qualeRex.View.Forms
             }
             // The designer caption is "Dosis Por Toma Variable:". The fixed branch overwrites it,
             // and the variable branch sets it again explicitly.
-            if (InfoAdicional.posologia.dosisToma.Item is Beans.Ncd.API_NCD_C.tipoDosisTomaFija)
+            if (InfoAdicional.posologia.dosisToma.Item is Beans.Ncd.API_NCD_ComunV3.tipoDosisTomaFija)
             {
-                var dosisTomaFija = (Beans.Ncd.API_NCD_C.tipoDosisTomaFija)InfoAdicional.posologia.dosisToma.Item;
+                var dosisTomaFija = (Beans.Ncd.API_NCD_ComunV3.tipoDosisTomaFija)InfoAdicional.posologia.dosisToma.Item;
                 lalelDosisXToma.Text = "Dosis Por Toma:";
                 // This marks which dose is bold. The posology and solution labels stay hidden
                 // unless their strings are non-empty, so the bolding only shows when that dose is
                 // present.
                 switch (dosisTomaFija.imprimiblePaciente)
                 {
-                    case Beans.Ncd.API_NCD_C.tipoImprimiblePaciente.POSOLOGICA:
+                    case Beans.Ncd.API_NCD_ComunV3.tipoImprimiblePaciente.POSOLOGICA:
                         lblxPosologia.Font = new System.Drawing.Font(lblxPosologia.Font.FontFamily, lblxPosologia.Font.Size, System.Drawing.FontStyle.Bold);
                         break;
-                    case Beans.Ncd.API_NCD_C.tipoImprimiblePaciente.PRINCIPAL:
+                    case Beans.Ncd.API_NCD_ComunV3.tipoImprimiblePaciente.PRINCIPAL:
                         lblxDosisXToma.Font = new System.Drawing.Font(lblxDosisXToma.Font.FontFamily, lblxDosisXToma.Font.Size, System.Drawing.FontStyle.Bold);
                         break;
-                    case Beans.Ncd.API_NCD_C.tipoImprimiblePaciente.SOLUCION:
+                    case Beans.Ncd.API_NCD_ComunV3.tipoImprimiblePaciente.SOLUCION:
                         lblxSolucion.Font = new System.Drawing.Font(lblxSolucion.Font.FontFamily, lblxSolucion.Font.Size, System.Drawing.FontStyle.Bold);
                         break;
                 }
@@ -134,10 +134,10 @@ namespace qualeRex.View.Forms
                     CUtilFormularioGallania.SetTextInLabel(ref toolTip, ref lblxSolucion, dosisTomaFija.dosisSolucion);
                 }
             }
-            else if (InfoAdicional.posologia.dosisToma.Item is Beans.Ncd.API_NCD_C.tipoDosisTomaVariable)
+            else if (InfoAdicional.posologia.dosisToma.Item is Beans.Ncd.API_NCD_ComunV3.tipoDosisTomaVariable)
             {
                 // The variable is named dosisTomaFija but holds a tipoDosisTomaVariable.
-                var dosisTomaFija = (Beans.Ncd.API_NCD_C.tipoDosisTomaVariable)InfoAdicional.posologia.dosisToma.Item;
+                var dosisTomaFija = (Beans.Ncd.API_NCD_ComunV3.tipoDosisTomaVariable)InfoAdicional.posologia.dosisToma.Item;
                 lalelDosisXToma.Text = "Dosis Por Toma Variable:";
                 CUtilFormularioGallania.SetTextInLabel(ref toolTip, ref lblxDosisXToma,
                     dosisTomaFija.unidadDosis);
@@ -150,62 +150,62 @@ namespace qualeRex.View.Forms
                 // Each grid binds to a one-element list, which gives one row. Column FieldNames
                 // (lunes…domingo, desayuno…acostarse, h1…h24) must match the property names of the
                 // bound type, or the cells stay empty.
-                var posologiaSemanal = new System.Collections.Generic.List<Beans.Ncd.API_NCD_C.tipoDistribucionSemanal>();
+                var posologiaSemanal = new System.Collections.Generic.List<Beans.Ncd.API_NCD_ComunV3.tipoDistribucionSemanal>();
                 posologiaSemanal.Add(InfoAdicional.posologia.pauta.distribucionSemana);
                 gControlSemanal.DataSource = posologiaSemanal;
             }
             // The fixed and variable branches fill the same grids with different item types. Both
             // types must expose the same property names for the shared columns to bind.
             if (InfoAdicional.posologia.pauta.Item != null &&
-                InfoAdicional.posologia.pauta.Item is Beans.Ncd.API_NCD_C.tipoDistribucionFija)
+                InfoAdicional.posologia.pauta.Item is Beans.Ncd.API_NCD_ComunV3.tipoDistribucionFija)
             {
-                if (((Beans.Ncd.API_NCD_C.tipoDistribucionFija)InfoAdicional.posologia.pauta.Item).Item is Beans.Ncd.API_NCD_C.tipoIngestaFija)
+                if (((Beans.Ncd.API_NCD_ComunV3.tipoDistribucionFija)InfoAdicional.posologia.pauta.Item).Item is Beans.Ncd.API_NCD_ComunV3.tipoIngestaFija)
                 {
-                    var posologiaIngestaFija = (Beans.Ncd.API_NCD_C.tipoIngestaFija)((Beans.Ncd.API_NCD_C.tipoDistribucionFija)InfoAdicional.posologia.pauta.Item).Item;
+                    var posologiaIngestaFija = (Beans.Ncd.API_NCD_ComunV3.tipoIngestaFija)((Beans.Ncd.API_NCD_ComunV3.tipoDistribucionFija)InfoAdicional.posologia.pauta.Item).Item;
                     if (posologiaIngestaFija.tomas != null)
                     {
                         xtraPosologiaIngestas.PageVisible = true;
                         var posologiaIngestaFijaList =
-                            new System.Collections.Generic.List<Beans.Ncd.API_NCD_C.tipoIngestasFijas>();
+                            new System.Collections.Generic.List<Beans.Ncd.API_NCD_ComunV3.tipoIngestasFijas>();
                         posologiaIngestaFijaList.Add(posologiaIngestaFija.tomas);
                         gControlIngestas.DataSource = posologiaIngestaFijaList;
                     }
                 }
-                if (((Beans.Ncd.API_NCD_C.tipoDistribucionFija)InfoAdicional.posologia.pauta.Item).Item is Beans.Ncd.API_NCD_C.tipoHorariaFija)
+                if (((Beans.Ncd.API_NCD_ComunV3.tipoDistribucionFija)InfoAdicional.posologia.pauta.Item).Item is Beans.Ncd.API_NCD_ComunV3.tipoHorariaFija)
                 {
-                    var posologiaHorariaFija = (Beans.Ncd.API_NCD_C.tipoHorariaFija)((Beans.Ncd.API_NCD_C.tipoDistribucionFija)InfoAdicional.posologia.pauta.Item).Item;
+                    var posologiaHorariaFija = (Beans.Ncd.API_NCD_ComunV3.tipoHorariaFija)((Beans.Ncd.API_NCD_ComunV3.tipoDistribucionFija)InfoAdicional.posologia.pauta.Item).Item;
                     // Unlike the meal branch, the hourly page is shown without checking any inner
                     // member for null.
                     xtraPosologiaHoraria.PageVisible = true;
                     var posologiaHorariaFijaList =
-                        new System.Collections.Generic.List<Beans.Ncd.API_NCD_C.tipoHorariaFija>();
+                        new System.Collections.Generic.List<Beans.Ncd.API_NCD_ComunV3.tipoHorariaFija>();
                     posologiaHorariaFijaList.Add(posologiaHorariaFija);
                     gControlHoraria.DataSource = posologiaHorariaFijaList;
                 }
             }
             if (InfoAdicional.posologia.pauta.Item != null &&
-                InfoAdicional.posologia.pauta.Item is Beans.Ncd.API_NCD_C.tipoDistribucionVariable)
+                InfoAdicional.posologia.pauta.Item is Beans.Ncd.API_NCD_ComunV3.tipoDistribucionVariable)
             {
-                if (((Beans.Ncd.API_NCD_C.tipoDistribucionVariable)InfoAdicional.posologia.pauta.Item).Item is
-                    Beans.Ncd.API_NCD_C.tipoIngestaVariable)
+                if (((Beans.Ncd.API_NCD_ComunV3.tipoDistribucionVariable)InfoAdicional.posologia.pauta.Item).Item is
+                    Beans.Ncd.API_NCD_ComunV3.tipoIngestaVariable)
                 {
-                    var posologiaIngestaFija = (Beans.Ncd.API_NCD_C.tipoIngestaVariable)((Beans.Ncd.API_NCD_C.tipoDistribucionVariable)InfoAdicional.posologia.pauta.Item).Item;
+                    var posologiaIngestaFija = (Beans.Ncd.API_NCD_ComunV3.tipoIngestaVariable)((Beans.Ncd.API_NCD_ComunV3.tipoDistribucionVariable)InfoAdicional.posologia.pauta.Item).Item;
                     if (posologiaIngestaFija.tomas != null)
                     {
                         xtraPosologiaIngestas.PageVisible = true;
                         var posologiaIngestaFijaList =
                             new System.Collections.Generic.List
-                                <Beans.Ncd.API_NCD_C.tipoIngestasVariables>();
+                                <Beans.Ncd.API_NCD_ComunV3.tipoIngestasVariables>();
                         posologiaIngestaFijaList.Add(posologiaIngestaFija.tomas);
                         gControlIngestas.DataSource = posologiaIngestaFijaList;
                     }
                 }
-                if (((Beans.Ncd.API_NCD_C.tipoDistribucionVariable)InfoAdicional.posologia.pauta.Item).Item is Beans.Ncd.API_NCD_C.tipoHorariaVariable)
+                if (((Beans.Ncd.API_NCD_ComunV3.tipoDistribucionVariable)InfoAdicional.posologia.pauta.Item).Item is Beans.Ncd.API_NCD_ComunV3.tipoHorariaVariable)
                 {
-                    var posologiaHorariaFija = (Beans.Ncd.API_NCD_C.tipoHorariaVariable)((Beans.Ncd.API_NCD_C.tipoDistribucionVariable)InfoAdicional.posologia.pauta.Item).Item;
+                    var posologiaHorariaFija = (Beans.Ncd.API_NCD_ComunV3.tipoHorariaVariable)((Beans.Ncd.API_NCD_ComunV3.tipoDistribucionVariable)InfoAdicional.posologia.pauta.Item).Item;
                     xtraPosologiaHoraria.PageVisible = true;
                     var posologiaHorariaFijaList =
-                        new System.Collections.Generic.List<Beans.Ncd.API_NCD_C.tipoHorariaVariable>();
+                        new System.Collections.Generic.List<Beans.Ncd.API_NCD_ComunV3.tipoHorariaVariable>();
                     posologiaHorariaFijaList.Add(posologiaHorariaFija);
                     gControlHoraria.DataSource = posologiaHorariaFijaList;
                 }

@@ -9,16 +9,10 @@ using valsaVia;
 using eRGenForms;
 
 using qualeRex.Beans.Ncd;
-using qualeRex.Beans.Ncd.PeticionBorradoUS;
-using qualeRex.Beans.Ncd.RespuestaBorradoUS;
-using qualeRex.Beans.Ncd.PeticionEnvioUS;
-using qualeRex.Beans.Ncd.RespuestaEnvioUS;
 using qualeRex.Beans.Ncd.PeticionDispensacionesOffLine;
 using qualeRex.Beans.Ncd.RespuestaPeticionDispensacionesOffLine;
-using qualeRex.Beans.Ncd.PeticionDetallePVP;
-using qualeRex.Beans.Ncd.RespuestaDetallePVP;
 using qualeRex.Beans.Ncd.PeticionImpresionPlantillaCupones;
-using qualeRex.Beans.Ncd.RespuestaImpresionPlantillaCupones;
+using qualeRex.Beans.Ncd.RespuestaImpresionPlantillaCuponesNumHojas;
 
 using qualeRex.View.Modules;
 using qualeRex.View.Forms;
@@ -1298,7 +1292,7 @@ namespace qualeRex.View.Modules
                 // Registramos la respuesta recibida por parte del servicio de prescripción
                 CUtilReceta.DetailedRegister(this.Context, CUtilReceta.DetailedRegisterType.Recibir, XMLResultado, DateTime.Now);
 
-                qualeRex.Beans.Ncd.RespuestaImpresionPlantillaCupones.RespuestaImpresionPlantillaCupones RespuestaImpresionPlantillaCupones;
+                qualeRex.Beans.Ncd.RespuestaImpresionPlantillaCuponesNumHojas.RespuestaImpresionPlantillaCupones RespuestaImpresionPlantillaCupones;
                 object respuesta = null;
 
                 // Realizamos la importación de los datos del XML de respuesta
@@ -1306,7 +1300,7 @@ namespace qualeRex.View.Modules
                 {
                     respuesta = (ret == 0) ? APIGateway.processResponse(
                                                                     Context,                                                                                    // evento
-                                                                    typeof(qualeRex.Beans.Ncd.RespuestaImpresionPlantillaCupones.RespuestaImpresionPlantillaCupones),   // tipo de retorno
+                                                                    typeof(qualeRex.Beans.Ncd.RespuestaImpresionPlantillaCuponesNumHojas.RespuestaImpresionPlantillaCupones),   // tipo de retorno
                                                                     XMLResultado,                                                                               // XML con la respuesta a tratar
                                                                     APIGateway.tipoDatos.ImpresionPlantillaCupones) : null;                                              // tipo de los datos recibidos
                 }
@@ -1317,7 +1311,7 @@ namespace qualeRex.View.Modules
 
                 if (respuesta != null)
                 {
-                    RespuestaImpresionPlantillaCupones = (qualeRex.Beans.Ncd.RespuestaImpresionPlantillaCupones.RespuestaImpresionPlantillaCupones)respuesta;                    
+                    RespuestaImpresionPlantillaCupones = (qualeRex.Beans.Ncd.RespuestaImpresionPlantillaCuponesNumHojas.RespuestaImpresionPlantillaCupones)respuesta;                    
                 }
             }
             catch (Exception E)

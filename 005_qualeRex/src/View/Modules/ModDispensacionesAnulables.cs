@@ -988,7 +988,7 @@ namespace qualeRex.View.Modules
         /// <summary>
         /// Id 12 and descripcion "Centro" give "12 - Centro". A null argument throws.
         /// </summary>
-        private string obtenerFarmacia(Beans.Ncd.API_NCD_C.tipoFarmaciaBase farmacia)
+        private string obtenerFarmacia(Beans.Ncd.API_NCD_ComunV3.tipoFarmaciaBase farmacia)
         {
             string retVal = string.Empty;
             retVal = farmacia.id + " - " + farmacia.descripcion;
@@ -999,14 +999,14 @@ namespace qualeRex.View.Modules
         /// With idProfesional 7, nombre "Ana", apellido1 "Ruiz" and an empty apellido2, the result
         /// is "7 - Ana Ruiz " with a trailing space. A null argument throws.
         /// </summary>
-        private string obtenerProfesional(Beans.Ncd.API_NCD_C.tipoProfesionalFarmacia profesional)
+        private string obtenerProfesional(Beans.Ncd.API_NCD_ComunV3.tipoProfesionalFarmacia profesional)
         {
             string retVal = string.Empty;
             retVal = profesional.idProfesional + " - " + profesional.nombre + " " + profesional.apellido1 + " " + profesional.apellido2;
             return retVal;
         }
 
-        private string obtenerMedicamento(Beans.Ncd.API_NCD_C.tipoElementoSinVDM medicamento)
+        private string obtenerMedicamento(Beans.Edis.Comu.tipoElementoSinVDM medicamento)
         {
             string retVal = string.Empty;
             retVal = medicamento.codigoNacional + " - " + medicamento.descripcion;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using qualeRex.Beans.Ncd.PeticionDispensacionesFacturar;
+using qualeRex.Beans.Ncd.NCD_PeticionDispensacionesFacturar_;
 using qualeRex.Beans.Ncd.RespuestaDispensacionesFacturables;
 using qualeRex.Beans.Ncd.RespuestaDispensacionesFacturar;
 using eRGenFunctions;

@@ -1,5 +1,4 @@
 using DevExpress.XtraEditors;
-using eRGenComponents8.Componentes;
 using qualeRex.Classes;
 using eRGenFunctions;
 using eRGenForms;
@@ -11,10 +10,12 @@ using System.Windows.Forms;
 using System.Drawing;
 using qualeRex.Controller;
 using qualeRex.Beans.Ncd.API_NCD_C;
+using qualeRex.Beans.Ncd.API_NCD_ComunV3;
 using qualeRex.Beans.Ncd.PeticionConsultaDispensacionesPendientesDeFirma;
 using qualeRex.Beans.Ncd.RespuestaConsultaDispensacionesPendientesDeFirma;
 using qualeRex.Beans.Ncd.PeticionRegistroFirmaDispensacionBloque;
 using qualeRex.Beans.Ncd.RespuestaRegistroFirmaDispensacionBloque;
+using tipoElementoSinVDM = qualeRex.Beans.Edis.Comu.tipoElementoSinVDM;
 
 
 namespace qualeRex.View.Modules {
@@ -734,7 +735,7 @@ namespace qualeRex.View.Modules {
             // 
             // bsDispensacionesPF
             // 
-            this.bsDispensacionesPF.DataSource = typeof(qualeRex.Beans.Ncd.API_NCD_C.tipoDispensacionFirmable);
+            this.bsDispensacionesPF.DataSource = typeof(qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoDispensacionFirmable);
             // 
             // ModPendientesFirma
             // 

@@ -1,18 +1,11 @@
 namespace qualeRex.View.Modules
 {
-    using DevExpress.XtraReports.UI;
-    using eagefilmNet;
     using valsaVia.Tools;
-    using valsaVia.View;
-    using valsaVia.View.Interface;
     using eRGenComponents;
     using eRGenFunctions;
     using qualeRex.Classes;
-    using qualeRex.Classes.Printer;
+    using static qualeRex.Classes.Printer;
     using qualeRex.Model;
-    using qualeRex.View.Controls;
-    using qualeRex.View.Reports;
-    using Farmatic.MunicipalNet;
     using PrintUtilsNet;
     using System;
     using System.Collections.Generic;

@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Data.Common;
 using System.Data;
-using qualeRex.Gateways;
 using qualeRex.Classes;
 using qualeRex.Model;
 using eRGenForms;
@@ -17,7 +16,6 @@ using qualeRex.Controller;
 using qualeRex.Services.CustomException;
 using eRGenForms.Clases;
 using eRGenForms.Busquedas;
-using qualeRex.Security.Session;
 
 // Librerias DevExpress
 using DevExpress.XtraEditors;

@@ -13,18 +13,14 @@ namespace qualeRex.View.Modules {
 	using DevExpress.Data;
 	using valsaVia;
 
-	using eRGenXMLApp;
 
-	using eRemediLib;
-	using eRemediLib.Certs;
-	using eRemediLib.XAdES;
 	using DevExpress.XtraEditors;
 	using DevExpress.XtraEditors.Controls;
 	using DevExpress.Utils;
 
 	#endregion
 
-	public partial class ModPrescripcionesPendientes : eRGenForms.BasePanel {
+	public partial class ModPrescripcionesPendientes : BasePanel {
 		/// <summary>
 		/// Rows whose unbound Boolean column EsUltimoCreditoCronico is true are shaded SeaShell to
 		/// Bisque; setup continues in InitializeComponentPart2 through Part5.

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace qualeRex.View.Modules
 {
-    public partial class ModPrescripcionesPendientes : qualeRex.View.BasePanel
+    public partial class ModPrescripcionesPendientes : BasePanel
     {
         #region Metodos
 
@@ -52,7 +52,7 @@ namespace qualeRex.View.Modules
             }
             catch ( Exception ex )
             {
-                Classes.CUtilReceta.EventRegister( this.Context, Classes.RegisterType.ErrorInesperado, "ModPrescripcionesPendientes", "LoadInPrescription", $"Ha ocurrido un error inesperado al tratar de cargar el producto {( String.IsNullOrEmpty( codigoSinonimo ) ? codigoMedicamento : codigoSinonimo )} en la prescripción {sIdCredito}.", ex: ex );
+                Classes.CUtilReceta.EventRegister( this.Context, Classes.RegisterType.ErrorInesperado, "ModPrescripcionesPendientes", "LoadInPrescription", $"Ha ocurrido un error inesperado al tratar de cargar el producto {( String.IsNullOrEmpty( codigoSinonimo ) ? codigoMedicamento : codigoSinonimo )} en la prescripción {sIdCredito}.", except: ex );
                 return false;
             }
         }
@@ -139,7 +139,7 @@ namespace qualeRex.View.Modules
             }
             catch ( Exception ex )
             {
-                Classes.CUtilReceta.EventRegister( this.Context, Classes.RegisterType.ErrorInesperado, null, "ActualizarFocoRobot", "Error inesperado al tratar de actualizar los valores de la fila en el Robot al perder el Foco.", ex: ex );
+                Classes.CUtilReceta.EventRegister( this.Context, Classes.RegisterType.ErrorInesperado, null, "ActualizarFocoRobot", "Error inesperado al tratar de actualizar los valores de la fila en el Robot al perder el Foco.", except: ex );
             }
         }
         #endregion
@@ -166,7 +166,7 @@ namespace qualeRex.View.Modules
             }
             catch ( Exception ex )
             {
-                Classes.CUtilReceta.EventRegister( this.Context, Classes.RegisterType.ErrorInesperado, String.Empty, "gViewPrescPendientes_SelectionChanged", "Error al tratar la Prescripción seleccionada en el Grid.", ex: ex );
+                Classes.CUtilReceta.EventRegister( this.Context, Classes.RegisterType.ErrorInesperado, String.Empty, "gViewPrescPendientes_SelectionChanged", "Error al tratar la Prescripción seleccionada en el Grid.", except: ex );
             }
 
         }
@@ -192,11 +192,11 @@ namespace qualeRex.View.Modules
                     {
                         tip += "Blanca" + Environment.NewLine;
                     }
-                    else if ( item != null && item.credito != null && Beans.Ncd.API_NCD_C.tipoFinanciacionCredito.ROJA.Equals( item.credito.tipoFinanciacion ) )
+                    else if ( item != null && item.credito != null && Beans.Ncd.API_NCD_ComunV3.tipoFinanciacionCredito.ROJA.Equals( item.credito.tipoFinanciacion ) )
                     {
                         tip += "Roja" + Environment.NewLine;
                     }
-                    else if ( item != null && item.credito != null && Beans.Ncd.API_NCD_C.tipoFinanciacionCredito.VERDE.Equals( item.credito.tipoFinanciacion ) )
+                    else if ( item != null && item.credito != null && Beans.Ncd.API_NCD_ComunV3.tipoFinanciacionCredito.VERDE.Equals( item.credito.tipoFinanciacion ) )
                     {
                         tip += "Verde" + Environment.NewLine;
                     }
@@ -212,15 +212,15 @@ namespace qualeRex.View.Modules
                     {
                         if ( item.PrescripcionObj.estadoVisadoSpecified )
                         {
-                            if ( item.PrescripcionObj.estadoVisado == Beans.Ncd.API_NCD_C.tipoEstadoVisado.AUTORIZADO )
+                            if ( item.PrescripcionObj.estadoVisado == Beans.Ncd.API_NCD_ComunV3.tipoEstadoVisado.AUTORIZADO )
                             {
                                 tip += "Visado Autorizado" + Environment.NewLine;
                             }
-                            else if ( item.PrescripcionObj.estadoVisado == Beans.Ncd.API_NCD_C.tipoEstadoVisado.DENEGADO )
+                            else if ( item.PrescripcionObj.estadoVisado == Beans.Ncd.API_NCD_ComunV3.tipoEstadoVisado.DENEGADO )
                             {
                                 tip += "Visado Denegado" + Environment.NewLine;
                             }
-                            else if ( item.PrescripcionObj.estadoVisado == Beans.Ncd.API_NCD_C.tipoEstadoVisado.PENDIENTE )
+                            else if ( item.PrescripcionObj.estadoVisado == Beans.Ncd.API_NCD_ComunV3.tipoEstadoVisado.PENDIENTE )
                             {
                                 tip += "Visado Pendiente" + Environment.NewLine;
                             }
@@ -231,15 +231,15 @@ namespace qualeRex.View.Modules
                     {
                         if ( item.PrescripcionObjV2.estadoVisadoSpecified )
                         {
-                            if ( item.PrescripcionObjV2.estadoVisado == Beans.Ncd.API_NCD_Comun_2.tipoEstadoVisado.AUTORIZADO )
+                            if ( item.PrescripcionObjV2.estadoVisado == Beans.Ncd.API_NCD_ComunV3.tipoEstadoVisado.AUTORIZADO )
                             {
                                 tip += "Visado Autorizado" + Environment.NewLine;
                             }
-                            else if ( item.PrescripcionObjV2.estadoVisado == Beans.Ncd.API_NCD_Comun_2.tipoEstadoVisado.DENEGADO )
+                            else if ( item.PrescripcionObjV2.estadoVisado == Beans.Ncd.API_NCD_ComunV3.tipoEstadoVisado.DENEGADO )
                             {
                                 tip += "Visado Denegado" + Environment.NewLine;
                             }
-                            else if ( item.PrescripcionObjV2.estadoVisado == Beans.Ncd.API_NCD_Comun_2.tipoEstadoVisado.PENDIENTE )
+                            else if ( item.PrescripcionObjV2.estadoVisado == Beans.Ncd.API_NCD_ComunV3.tipoEstadoVisado.PENDIENTE )
                             {
                                 tip += "Visado Pendiente" + Environment.NewLine;
                             }
@@ -386,7 +386,7 @@ namespace qualeRex.View.Modules
             }
             catch ( Exception ex )
             {
-                Classes.CUtilReceta.EventRegister( this.Context, Classes.RegisterType.ErrorInesperado, string.Empty, "GetCellHintText", "Error inesperado al intentar cargar los hints de las parrillas.", ex: ex );
+                Classes.CUtilReceta.EventRegister( this.Context, Classes.RegisterType.ErrorInesperado, string.Empty, "GetCellHintText", "Error inesperado al intentar cargar los hints de las parrillas.", except: ex );
             }
 
             return tip;
@@ -455,7 +455,7 @@ namespace qualeRex.View.Modules
                     }
                     catch ( Exception ex )
                     {
-                        Classes.CUtilReceta.EventRegister( prescriptionSelected.Context, Classes.RegisterType.ErrorInesperado, "ModPrescripcionesPendientes", "xTabInfoPrescripcion_SelectedPageChanged", "Se ha producido un error al intentar obtener el Regímen de la Prescripción de la Receta.", ex: ex );
+                        Classes.CUtilReceta.EventRegister( prescriptionSelected.Context, Classes.RegisterType.ErrorInesperado, "ModPrescripcionesPendientes", "xTabInfoPrescripcion_SelectedPageChanged", "Se ha producido un error al intentar obtener el Regímen de la Prescripción de la Receta.", except: ex );
                         eRGenFunctions.CMessageFunctions.ShowErrorMessage( "Se ha producido un error al intentar obtener el Regímen de la Prescripción de la Receta.", "Regimen Receta" );
                         return;
                     }
@@ -573,7 +573,7 @@ namespace qualeRex.View.Modules
             this.comboBoxMotivo.Enabled = true;
 
             if ( focusedPrescripcion.Diligencia == null )
-                focusedPrescripcion.Diligencia = new Beans.Ncd.API_NCD_C.tipoDiligencia();
+                focusedPrescripcion.Diligencia = new Beans.Ncd.API_NCD_ComunV3.tipoDiligencia();
 
             focusedPrescripcion.Diligencia.tipo.id = ( (Beans.Ncd.RespuestaTablasDiligencias.tipoTablaTipos)this.comboBoxTipo.SelectedItem ).idTipo.ToString();
             focusedPrescripcion.Diligencia.tipo.descripcion = ( (Beans.Ncd.RespuestaTablasDiligencias.tipoTablaTipos)this.comboBoxTipo.SelectedItem ).descTipo;

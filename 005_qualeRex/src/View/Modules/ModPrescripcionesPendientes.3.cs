@@ -1,4 +1,3 @@
-using eRGenForms.FormVision;
 using eRGenFunctions;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
@@ -8,9 +7,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Schema;
-using eRFarm.BL;
-using valsaVia.Proxy;
-using eRFarm.Reports;
 using PrintUtilsNet;
 
 namespace qualeRex.View.Modules {

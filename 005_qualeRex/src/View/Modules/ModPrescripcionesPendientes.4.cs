@@ -19,13 +19,9 @@ using qualeRex.Model;
 using qualeRex.Services.CustomException;
 using qualeRex.Localization;
 using qualeRex.View.Forms;
-using qualeRex.Classes.eRCode;
-using qualeRex.Services.Ncd;
 using qualeRex.Beans.Ncd;
 using qualeRex.Beans.Ncd.API_NCD_C;
-using InvestigacionService;
-using eRGenFunctions.Files;
-using valsaVia.Theme;
+using qualeRex.Beans.Ncd.API_NCD_ComunV3;
 
 namespace qualeRex.View.Modules
 {

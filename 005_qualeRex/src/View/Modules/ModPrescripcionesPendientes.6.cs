@@ -7,19 +7,15 @@ using eRGenFunctions;
 using eRGenForms.Clases;
 using eRGenForms;
 using valsaVia;
-using qualeRex.Controller.Manager;
 using qualeRex.Model;
 using qualeRex.Classes;
-using qualeRex.View.Modules.Sub;
-using qualeRex.Beans.Echo;
-using qualeRex.Biz.IService;
-using NCM = qualeRex.Beans.Ncd.API_NCD_Comun_2;
-using NCC = qualeRex.Beans.Ncd.API_NCD_C;
+using NCM = qualeRex.Beans.Ncd.API_NCD_ComunV3;
+using NCC = qualeRex.Beans.Ncd.API_NCD_ComunV3;
 using eRGenForms.Utilidades;
 
 namespace qualeRex.View.Modules
 {
-    public partial class ModPrescripcionesPendientes : eRGenForms.BasePanel
+    public partial class ModPrescripcionesPendientes : BasePanel
     {
         private void LoadMedicineToList(string codigoMedicamento, string codigoSinonimo)
         {

@@ -14,11 +14,6 @@ using eRGenForms.Clases;
 
 using qualeRex;
 using qualeRex.Classes;
-using qualeRex.Classes.eRConnect;
-using qualeRex.Classes.Jobs;
-using eRGenForms.DxUserControls.UserControls;
-using EasyWinApp.Clases;
-using qualeRex.Classes.FormuacionMagistral;
 
 
 

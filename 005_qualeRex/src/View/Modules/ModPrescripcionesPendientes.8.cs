@@ -4,32 +4,13 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraPrinting;
 using eRGenFunctions;
-using eRGenFunctions.ConversionTypes;
-using eRGenFunctions.Integrator;
-using eRGenFunctions.StaticData;
 using eRGenForms;
-using eRGenForms.DataMatrixPDF417;
-using eRGenForms.Forms.Input;
-using eRGenForms.Forms.Message;
-using eRGenForms.Forms.Print;
 using System.Xml.Serialization;
-using eRGenForms.Forms.StaticData;
 using qualeRex.Beans;
-using qualeRex.Beans.AutorizacionExcepciones;
-using qualeRex.Beans.BDUAPaciente;
 using qualeRex.Beans.Ncd;
-using qualeRex.Beans.Pendientes.Datos;
 using qualeRex.Classes;
-using qualeRex.Classes.BusinessRules;
 using qualeRex.Model;
-using qualeRex.Model.Beans;
-using qualeRex.Model.XmlBeans;
-using qualeRex.View.Modules.AutorizacionExcepciones;
-using qualeRex.View.Modules.PrescripcionesRegimenFoffMasivo;
-using qualeRex.View.Modules.ReimpresionPrescripciones;
-using qualeRex.View.Modules.Urgent;
 
 namespace qualeRex.View.Modules
 {
@@ -332,7 +313,7 @@ namespace qualeRex.View.Modules
                 // Grupo 7
                 if (focusedPrescripcion.PrescripcionObj != null)
                 {
-                    API_NCD_C.tipoElementoPrescrito infoUltimaDispensacion =  null;
+                    qualeRex.Beans.Edis.Comu.tipoElementoPrescrito infoUltimaDispensacion =  null;
                     string infoUD = null;
 
                     // The last dispensation is shown only when it has a dispensed element with a
@@ -367,7 +348,7 @@ namespace qualeRex.View.Modules
                 {
                     // This mirrors the branch above for the V2 types. Keep the two branches in
                     // step.
-                    API_NCD_Comun_2.tipoElementoPrescrito infoUltimaDispensacion = null;
+                    qualeRex.Beans.Edis.Comu.tipoElementoPrescrito infoUltimaDispensacion = null;
                     string infoUD = null;
 
                     if (focusedPrescripcion.PrescripcionObjV2.ultimaDispensacion != null &&

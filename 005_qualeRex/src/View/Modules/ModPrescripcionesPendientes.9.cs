@@ -16,21 +16,22 @@ using eRGenForms;
 using qualeRex.Classes;
 using qualeRex.Beans.Ncd;
 using qualeRex.Model;
-using qualeRex.Classes.Printer;
+using static qualeRex.Classes.Printer;
 
 // DevExpress
 using DevExpress.XtraGrid.Views.BandedGrid;
+using API_NCD_ComunV3 = qualeRex.Beans.Ncd.API_NCD_ComunV3;
 
 namespace qualeRex.View.Modules
 {
     public partial class ModPrescripcionesPendientes : BasePanel
     {
-        private string GetLabelGender(API_NCD_C.tipoSexo enSexo)
+        private string GetLabelGender(API_NCD_ComunV3.tipoSexo enSexo)
         {
             string s = string.Empty;
 
             // Only HEMBRA is translated; any other value is shown as its enum name.
-            if (enSexo == API_NCD_C.tipoSexo.HEMBRA)
+            if (enSexo == API_NCD_ComunV3.tipoSexo.HEMBRA)
                 s = "MUJER";
             else
                 s = enSexo.ToString();

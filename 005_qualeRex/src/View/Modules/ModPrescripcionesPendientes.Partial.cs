@@ -3,20 +3,13 @@ using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.XtraEditors;
 using valsaVia;
-using valsaVia.BBDD;
-using valsaVia.Component;
-using valsaVia.Dictionaries;
-using valsaVia.Security;
 
 using eRGenComponents;
 using eRGenFunctions;
 
-using qualeRex.Common;
-using qualeRex.Common.Collections;
 using qualeRex.Controller;
 
 using qualeRex.Model;
-using qualeRex.Repository;
 
 namespace qualeRex.View.Modules
 {
@@ -43,7 +36,7 @@ namespace qualeRex.View.Modules
                 return;
             }
             // The annotation is created lazily, so it exists only once a reason or note is set.
-            if (cp.Diligencia == null) cp.Diligencia = new qualeRex.Beans.Ncd.API_NCD_C.tipoDiligencia();
+            if (cp.Diligencia == null) cp.Diligencia = new qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoDiligencia();
             cp.Diligencia.motivo.codigo = ((qualeRex.Beans.Ncd.RespuestaTablasDiligencias.tipoTablaMotivos)comboBoxMotivo.SelectedItem).idMotivo;
             cp.Diligencia.motivo.descripcion = ((qualeRex.Beans.Ncd.RespuestaTablasDiligencias.tipoTablaMotivos)comboBoxMotivo.SelectedItem).descMotivo;
             cp.Diligencia.observaciones = memoEditObservaciones.Text;
@@ -70,7 +63,7 @@ namespace qualeRex.View.Modules
 
             var cp = gViewPrescPendientes.GetRow(gViewPrescPendientes.FocusedRowHandle) as CreditoPrescripcion;
 
-            if (cp.Diligencia == null) cp.Diligencia = new qualeRex.Beans.Ncd.API_NCD_C.tipoDiligencia();
+            if (cp.Diligencia == null) cp.Diligencia = new qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoDiligencia();
             cp.Diligencia.observaciones = memoEditObservaciones.Text;
         }
 

@@ -6,29 +6,10 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraReports.UI;
-
-using Cylador.Base.UI.View.Modules;
-using Cylador.Base.Classes;
-using Cylador.Common.PrintUtils;
-using Cylador.Common.Controls.Controls.Masked;
-using Cylador.Common.Controls.Controls.Error;
 
 
-using Hospital.Base.Classes;
-using Hospital.Base.ConfigPers;
-using Hospital.Base.Functions;
-using Hospital.Base.Functions.String;
-using Hospital.Common.AT900.View.AT900Service;
-using Hospital.Common.AT900.ModelExt;
-using Hospital.Common.Controls.Controls.Text.Procesos;
-using Hospital.Common.Controls.Controls.Error;
-using Hospital.Common.Controls.Controls.Grid;
-using Hospital.Common.Controls.Controls.Complementary;
-using GenFun = Hospital.Base.Functions.General.GenFunctions;
 
-using pcWebRecVastermal;
-using Hospital.Base.Functions.Xml;
+
 
 namespace qualeRex.View.Modules
 {

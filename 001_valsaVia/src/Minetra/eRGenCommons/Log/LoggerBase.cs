@@ -201,6 +201,14 @@ namespace Minetra.eRGenCommons.Log
                         sFolderType = "AppLogs";
                         sExtension = "rtf";
                         break;                    
+                    case RegisterType.Manual:
+                        sFolderType = "AppLogs";
+                        sExtension = "rtf";
+                        break;
+                    case RegisterType.Automatica:
+                        sFolderType = "Ventas";
+                        sExtension = this.IsValidXML(sText) ? "xml" : "txt";
+                        break;
                 }
 
                 //*** Obtenemos hora y fecha
@@ -487,8 +495,9 @@ namespace Minetra.eRGenCommons.Log
         }
 
         /// <summary>
-        /// Sends the zip by SMTP with STARTTLS on port 587 and a two-minute timeout. Any failure is
-        /// rethrown to Send, which reports it as -1 or -2.
+        /// Sends the zip by SMTP, to the server in the program settings (by default with STARTTLS on
+        /// port 587), with a two-minute timeout. Any failure is rethrown to Send, which reports it
+        /// as -1 or -2.
         /// </summary>
         private static bool SendEmailGmail(string sFolder, string sFileName, string sReceta, string sVersion, string sBody)
         {
@@ -518,9 +527,10 @@ namespace Minetra.eRGenCommons.Log
                                    "</html>";
 
 
-                sc = new SmtpClient("smtp.gmail.com");
-                sc.EnableSsl = true;
-                sc.Port = 587;
+                // El servidor sale de la configuración del programa (por defecto smtp.gmail.com:587 con STARTTLS).
+                sc = new SmtpClient(valsaVia.Properties.Settings.Default.ServidorSmtp);
+                sc.EnableSsl = valsaVia.Properties.Settings.Default.SmtpSsl;
+                sc.Port = valsaVia.Properties.Settings.Default.PuertoSmtp;
                 sc.Timeout = 120000;
 
                 sc.DeliveryMethod = SmtpDeliveryMethod.Network;

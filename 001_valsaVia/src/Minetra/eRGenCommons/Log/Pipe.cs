@@ -11,7 +11,15 @@ namespace Minetra.eRGenCommons.Log
         Response,
         Farmatic,
         AppLogs,
-        Robot
+        Robot,
+        /// <summary>
+        /// Registro en pantalla que se guarda al cerrar (RTF).
+        /// </summary>
+        Manual,
+        /// <summary>
+        /// Documento que el programa escribe por sí solo, como el XML de ventas devuelto al anfitrión.
+        /// </summary>
+        Automatica
     }
 }
 
@@ -28,6 +36,14 @@ namespace valsaVia.Log
         Response,
         Farmatic,
         AppLogs,
-        Robot
+        Robot,
+        /// <summary>
+        /// Registro en pantalla que se guarda al cerrar (RTF).
+        /// </summary>
+        Manual,
+        /// <summary>
+        /// Documento que el programa escribe por sí solo, como el XML de ventas devuelto al anfitrión.
+        /// </summary>
+        Automatica
     }
 }

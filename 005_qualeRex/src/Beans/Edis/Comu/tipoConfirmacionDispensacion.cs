@@ -1,4 +1,5 @@
 namespace qualeRex.Beans.Edis.Comu {
+    using qualeRex.Beans.Ncd.API_NCD_ComunV3;
     using System.Xml.Serialization;
     
     

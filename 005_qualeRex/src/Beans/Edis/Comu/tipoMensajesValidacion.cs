@@ -1,5 +1,6 @@
 namespace qualeRex.Beans.Edis.Comu
 {
+    using qualeRex.Beans.Ncd.API_NCD_ComunV3;
     using System.Xml.Serialization;
     using System;
     using System.CodeDom.Compiler;

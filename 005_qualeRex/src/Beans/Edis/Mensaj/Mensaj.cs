@@ -3,6 +3,7 @@ using System.Xml.Serialization;
 using System.Xml.Schema;
 using System.ComponentModel;
 namespace qualeRex.Beans.Edis.Mensaj {
+    using qualeRex.Beans.Ncd.API_NCD_ComunV3;
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code", "3.4.0.38968")]
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://EDIS/esquemas/1.0", IsNullable=true)]

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 
 namespace qualeRex.Beans.Ncd.API_NCD_ComunV3 {
+    using qualeRex.Beans.Edis.Comu;
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code", "3.4.0.37595")]
 	[Serializable()]
 	[DesignerCategory("code")]

@@ -5,6 +5,7 @@ using System.Xml.Serialization;
 
 namespace qualeRex.Beans.Ncd.API_NCD_ComunV3
 {
+    using qualeRex.Beans.Edis.Comu;
     [XmlRoot(Namespace="http://NCD/eRezeta/request/API_NCD_Comun_3.0", IsNullable=true)]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code", "3.4.0.37595")]
     [Serializable]

@@ -1,4 +1,5 @@
 namespace qualeRex.Beans.Ncd.API_NCD_ComunV3 {
+    using qualeRex.Beans.Edis.Comu;
     using System;
     using System.Xml.Serialization;
     

@@ -1,10 +1,11 @@
 namespace qualeRex.Beans.Ncd.API_NCD_Comun_2 {
+    using qualeRex.Beans.Ncd.API_NCD_ComunV3;
     using System;
     using System.Xml.Serialization;
     
     
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://NCD/eRezeta/request/API_NCD_Comun_2.0")]
-    [System.Xml.Serialization.XmlRootAttribute("tipoPaciente", Namespace="http://NCD/eRezeta/request/API_NCD_Comun_2.0", IsNullable=true)]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://NCD/eRezeta/request/API_NCD_ComunV3.0")]
+    [System.Xml.Serialization.XmlRootAttribute("tipoPaciente", Namespace="http://NCD/eRezeta/request/API_NCD_ComunV3.0", IsNullable=true)]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code", "3.4.0.38968")]
     [Serializable()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]

@@ -10,15 +10,15 @@ namespace qualeRex.Beans.Ncd.PeticionConsultaDiaFacturacion
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://NCD/eRezeta/request/PeticionConsultaDiaFacturacion/v1_0", IsNullable=false)]
     public class PeticionConsultaDiaFacturacion {
 
-        private qualeRex.Beans.Ncd.API_NCD_C.tipoCabeceraAgf agfField;
+        private qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoCabeceraAgf agfField;
 
         public PeticionConsultaDiaFacturacion() {
-            this.agfField = new qualeRex.Beans.Ncd.API_NCD_C.tipoCabeceraAgf();
+            this.agfField = new qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoCabeceraAgf();
         }
 
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=0)]
-        public qualeRex.Beans.Ncd.API_NCD_C.tipoCabeceraAgf agf {
+        public qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoCabeceraAgf agf {
             get {
                 return this.agfField;
             }

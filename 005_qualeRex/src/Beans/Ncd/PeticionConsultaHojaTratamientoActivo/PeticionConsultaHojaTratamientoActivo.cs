@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using System;
 using qualeRex.Beans.Ncd.API_NCD_C;
+using qualeRex.Beans.Ncd.API_NCD_ComunV3;
 
 
 namespace qualeRex.Beans.Ncd.PeticionConsultaHojaTratamientoActivo

@@ -8,17 +8,17 @@ namespace qualeRex.Beans.Ncd.PeticionConsultaInformacionAdicionalPrescripcion {
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://NCD/eRezeta/request/PeticionConsultaInformacionAdicionalPrescripcion/v1_0", IsNullable=false)]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class PeticionConsultaInformacionAdicionalPrescripcion {
-        private Ncd.API_NCD_C.tipoCabeceraAgf agfField;
+        private Ncd.API_NCD_ComunV3.tipoCabeceraAgf agfField;
         private string tisField;
-        private Ncd.API_NCD_C.tipoModoIdentificacion modoIdentificacionField;
+        private Ncd.API_NCD_ComunV3.tipoModoIdentificacion modoIdentificacionField;
         private string idPrescripcionField;
         
         public PeticionConsultaInformacionAdicionalPrescripcion() {
-            this.agfField = new Ncd.API_NCD_C.tipoCabeceraAgf();
+            this.agfField = new Ncd.API_NCD_ComunV3.tipoCabeceraAgf();
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=0)]
-        public Ncd.API_NCD_C.tipoCabeceraAgf agf {
+        public Ncd.API_NCD_ComunV3.tipoCabeceraAgf agf {
             get {
                 return this.agfField;
             }
@@ -38,7 +38,7 @@ namespace qualeRex.Beans.Ncd.PeticionConsultaInformacionAdicionalPrescripcion {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=2)]
-        public Ncd.API_NCD_C.tipoModoIdentificacion modoIdentificacion {
+        public Ncd.API_NCD_ComunV3.tipoModoIdentificacion modoIdentificacion {
             get {
                 return this.modoIdentificacionField;
             }

@@ -1,6 +1,7 @@
 namespace qualeRex.Beans.Ncd.PeticionConsultaTratamientoActivo {
   using System.Xml.Serialization;
   using qualeRex.Beans.Ncd.API_NCD_C;
+  using qualeRex.Beans.Ncd.API_NCD_ComunV3;
   
   
   [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://NCD/eRezeta/request/PeticionConsultaTratamientoActivo/v1_0")]

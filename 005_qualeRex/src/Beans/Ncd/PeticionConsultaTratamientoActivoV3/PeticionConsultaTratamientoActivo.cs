@@ -11,18 +11,18 @@ namespace qualeRex.Beans.Ncd.PeticionConsultaTratamientoActivoV3 {
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://NCD/eRezeta/request/PeticionConsultaTratamientoActivo/v3_0", IsNullable=false)]
     public class PeticionConsultaTratamientoActivo {
         
-        private qualeRex.Beans.Ncd.API_NCD_C.tipoCabeceraAgf agfField;
+        private qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoCabeceraAgf agfField;
         
         private string tisField;
         
-        private qualeRex.Beans.Ncd.API_NCD_C.tipoModoIdentificacion modoIdentificacionField;
+        private qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoModoIdentificacion modoIdentificacionField;
         
         public PeticionConsultaTratamientoActivo() {
-            this.agfField = new qualeRex.Beans.Ncd.API_NCD_C.tipoCabeceraAgf();
+            this.agfField = new qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoCabeceraAgf();
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=0)]
-        public qualeRex.Beans.Ncd.API_NCD_C.tipoCabeceraAgf agf {
+        public qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoCabeceraAgf agf {
             get {
                 return this.agfField;
             }
@@ -42,7 +42,7 @@ namespace qualeRex.Beans.Ncd.PeticionConsultaTratamientoActivoV3 {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=2)]
-        public qualeRex.Beans.Ncd.API_NCD_C.tipoModoIdentificacion modoIdentificacion {
+        public qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoModoIdentificacion modoIdentificacion {
             get {
                 return this.modoIdentificacionField;
             }

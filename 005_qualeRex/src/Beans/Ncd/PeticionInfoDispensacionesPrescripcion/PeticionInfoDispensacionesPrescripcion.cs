@@ -10,16 +10,16 @@ namespace qualeRex.Beans.Ncd.PeticionInfoDispensacionesPrescripcion
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class PeticionInfoDispensacionesPrescripcion
     {
-        private API_NCD_C.tipoCabeceraAgf agfField;
+        private API_NCD_ComunV3.tipoCabeceraAgf agfField;
         private string idPrescripcionField;
 
         public PeticionInfoDispensacionesPrescripcion()
         {
-            this.agfField = new API_NCD_C.tipoCabeceraAgf();
+            this.agfField = new API_NCD_ComunV3.tipoCabeceraAgf();
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=0)]
-        public API_NCD_C.tipoCabeceraAgf agf
+        public API_NCD_ComunV3.tipoCabeceraAgf agf
         {
             get
             {

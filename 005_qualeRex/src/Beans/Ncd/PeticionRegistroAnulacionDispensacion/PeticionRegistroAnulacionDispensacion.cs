@@ -8,7 +8,7 @@ namespace qualeRex.Beans.Ncd.PeticionRegistroAnulacionDispensacion {
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://NCD/eRezeta/request/PeticionRegistroAnulacionDispensacion/v1_0", IsNullable=false)]
     public class PeticionRegistroAnulacionDispensacion {
         
-        private qualeRex.Beans.Ncd.API_NCD_C.tipoCabeceraAgf agfField;
+        private qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoCabeceraAgf agfField;
         
         private string dispensacionAnulableField;
         
@@ -17,11 +17,11 @@ namespace qualeRex.Beans.Ncd.PeticionRegistroAnulacionDispensacion {
         private string observacionesField;
         
         public PeticionRegistroAnulacionDispensacion() {
-            this.agfField = new qualeRex.Beans.Ncd.API_NCD_C.tipoCabeceraAgf();
+            this.agfField = new qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoCabeceraAgf();
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=0)]
-        public qualeRex.Beans.Ncd.API_NCD_C.tipoCabeceraAgf agf {
+        public qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoCabeceraAgf agf {
             get {
                 return this.agfField;
             }

@@ -2,6 +2,7 @@ using System.Xml.Serialization;
 using System.Collections.Generic;
 using System;
 using qualeRex.Beans.Ncd.API_NCD_C;
+using qualeRex.Beans.Ncd.API_NCD_ComunV3;
 using System.CodeDom.Compiler;
 using System.ComponentModel;
 

@@ -11,7 +11,7 @@ namespace qualeRex.Beans.Ncd.PeticionRegistroDispensacionSinFirmaV2
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public class PeticionRegistroDispensacionSinFirma
     {
-        private API_NCD_C.tipoCabeceraAgf agfField;
+        private API_NCD_ComunV3.tipoCabeceraAgf agfField;
         private PeticionRegistroDispensacionSinFirmaCopago copagoField;
         private System.Collections.Generic.List<PeticionRegistroDispensacionSinFirmaDispensacion> dispensacionField;
 
@@ -19,10 +19,10 @@ namespace qualeRex.Beans.Ncd.PeticionRegistroDispensacionSinFirmaV2
         {
             this.dispensacionField = new System.Collections.Generic.List<PeticionRegistroDispensacionSinFirmaDispensacion>();
             this.copagoField = new PeticionRegistroDispensacionSinFirmaCopago();
-            this.agfField = new API_NCD_C.tipoCabeceraAgf();
+            this.agfField = new API_NCD_ComunV3.tipoCabeceraAgf();
         }
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=0)]
-        public API_NCD_C.tipoCabeceraAgf agf
+        public API_NCD_ComunV3.tipoCabeceraAgf agf
         {
             get
             {

@@ -10,7 +10,7 @@ namespace qualeRex.Beans.Ncd.PeticionRegistroDispensacionSinFirmaV2
     public class PeticionRegistroDispensacionSinFirmaDispensacion
     {
         private string idCreditoField;
-        private API_NCD_Comun_2.tipoDocumentoDispensacion documentoDispensacionField;
+        private API_NCD_ComunV3.tipoDocumentoDispensacion documentoDispensacionField;
         
         [System.Xml.Serialization.XmlElementAttribute(DataType="positiveInteger", Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=0)]
         public string idCredito
@@ -26,7 +26,7 @@ namespace qualeRex.Beans.Ncd.PeticionRegistroDispensacionSinFirmaV2
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=1)]
-        public API_NCD_Comun_2.tipoDocumentoDispensacion documentoDispensacion
+        public API_NCD_ComunV3.tipoDocumentoDispensacion documentoDispensacion
         {
             get
             {

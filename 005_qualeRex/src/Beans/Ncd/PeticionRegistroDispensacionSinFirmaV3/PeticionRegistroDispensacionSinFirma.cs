@@ -8,7 +8,7 @@ namespace qualeRex.Beans.Ncd.PeticionRegistroDispensacionSinFirmaV3 {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://NCD/eRezeta/request/PeticionRegistroDispensacionSinFirma/v3_0")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://NCD/eRezeta/request/PeticionRegistroDispensacionSinFirma/v3_0", IsNullable=false)]
     public class PeticionRegistroDispensacionSinFirma {
-        private Ncd.API_NCD_C.tipoCabeceraAgf agfField;
+        private Ncd.API_NCD_ComunV3.tipoCabeceraAgf agfField;
         private Ncd.PeticionRegistroDispensacionSinFirmaV2.PeticionRegistroDispensacionSinFirmaCopago copagoField;
         private System.Collections.Generic.List<Ncd.PeticionRegistroDispensacionSinFirmaV2.PeticionRegistroDispensacionSinFirmaDispensacion> dispensacionField;
         private bool pacienteResidenciadoField;
@@ -16,11 +16,11 @@ namespace qualeRex.Beans.Ncd.PeticionRegistroDispensacionSinFirmaV3 {
         public PeticionRegistroDispensacionSinFirma() {
             this.dispensacionField = new System.Collections.Generic.List<Ncd.PeticionRegistroDispensacionSinFirmaV2.PeticionRegistroDispensacionSinFirmaDispensacion>();
             this.copagoField = new Ncd.PeticionRegistroDispensacionSinFirmaV2.PeticionRegistroDispensacionSinFirmaCopago();
-            this.agfField = new Ncd.API_NCD_C.tipoCabeceraAgf();
+            this.agfField = new Ncd.API_NCD_ComunV3.tipoCabeceraAgf();
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=0)]
-        public Ncd.API_NCD_C.tipoCabeceraAgf agf {
+        public Ncd.API_NCD_ComunV3.tipoCabeceraAgf agf {
             get {
                 return this.agfField;
             }

@@ -1,7 +1,8 @@
 namespace qualeRex.Beans.Ncd.RespuestaAnulacionRelacionPacienteProfesional {
   using System.Xml.Serialization;
-  using qualeRex.Beans.Ncd.API_C;
+  using qualeRex.Beans.Ncd.RespuestaAccion;
   using qualeRex.Beans.Ncd.API_NCD_C;
+  using qualeRex.Beans.Ncd.API_NCD_ComunV3;
   
   
   [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://NCD/eRezeta/request/peticionesyrespuestas/RespuestaAnulacionRelacionPacienteProfesi" +
@@ -13,10 +14,10 @@ namespace qualeRex.Beans.Ncd.RespuestaAnulacionRelacionPacienteProfesional {
       "nteProfesional/v1_0", IsNullable=false)]
   public partial class tipoRespuestaAnulacionRelacionPacienteProfesional {
     
-    private qualeRex.Beans.Ncd.API_C.tipoRespuestaOperacion respuestaOperacionField;
+    private qualeRex.Beans.Ncd.RespuestaAccion.tipoRespuestaOperacion respuestaOperacionField;
     
     [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=0)]
-    public qualeRex.Beans.Ncd.API_C.tipoRespuestaOperacion RespuestaOperacion {
+    public qualeRex.Beans.Ncd.RespuestaAccion.tipoRespuestaOperacion RespuestaOperacion {
       get {
         return this.respuestaOperacionField;
       }
@@ -30,7 +31,7 @@ namespace qualeRex.Beans.Ncd.RespuestaAnulacionRelacionPacienteProfesional {
     }
 
     public tipoRespuestaAnulacionRelacionPacienteProfesional() {
-      this.respuestaOperacionField = new qualeRex.Beans.Ncd.API_C.tipoRespuestaOperacion();
+      this.respuestaOperacionField = new qualeRex.Beans.Ncd.RespuestaAccion.tipoRespuestaOperacion();
     }
   }
 }

@@ -7,18 +7,18 @@ namespace qualeRex.Beans.Ncd.RespuestaConsultaDispensacionesAnulables {
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code", "3.4.0.38968")]
 	public partial class RespuestaConsultaDispensacionesAnulables {
 		
-		private qualeRex.Beans.Ncd.API_NCD_C.tipoAviso avisoField;
+		private qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoAviso avisoField;
 		
 		private System.Collections.Generic.List<RespuestaConsultaDispensacionesAnulablesDispensacion> resultadoField;
 		
 		public RespuestaConsultaDispensacionesAnulables() {
 			this.resultadoField = new System.Collections.Generic.List<RespuestaConsultaDispensacionesAnulablesDispensacion>();
-			this.avisoField = new qualeRex.Beans.Ncd.API_NCD_C.tipoAviso();
+			this.avisoField = new qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoAviso();
 		}
 		
 		/// <remarks/>
 		[System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=0)]
-		public qualeRex.Beans.Ncd.API_NCD_C.tipoAviso aviso {
+		public qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoAviso aviso {
 			get {
 				return this.avisoField;
 			}

@@ -8,17 +8,17 @@ namespace qualeRex.Beans.Ncd.RespuestaConsultaInformacionAdicionalPrescripcion {
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://NCD/eRezeta/request/RespuestaConsultaInformacionAdicionalPrescripcion/v1_0", IsNullable=false)]
     public partial class RespuestaConsultaInformacionAdicionalPrescripcion {
         
-        private API_NCD_C.tipoAviso avisoField;
+        private API_NCD_ComunV3.tipoAviso avisoField;
         
         private RespuestaConsultaInformacionAdicionalPrescripcionResultado resultadoField;
         
         public RespuestaConsultaInformacionAdicionalPrescripcion() {
             this.resultadoField = new RespuestaConsultaInformacionAdicionalPrescripcionResultado();
-            this.avisoField = new API_NCD_C.tipoAviso();
+            this.avisoField = new API_NCD_ComunV3.tipoAviso();
         }
 
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=0)]
-        public API_NCD_C.tipoAviso aviso {
+        public API_NCD_ComunV3.tipoAviso aviso {
             get {
                 return this.avisoField;
             }
@@ -48,10 +48,10 @@ namespace qualeRex.Beans.Ncd.RespuestaConsultaInformacionAdicionalPrescripcion {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class RespuestaConsultaInformacionAdicionalPrescripcionResultado {
         
-        private API_NCD_C.tipoPrescripcionInfoAdicional prescripcionField;
+        private API_NCD_ComunV3.tipoPrescripcionInfoAdicional prescripcionField;
 
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=0)]
-        public API_NCD_C.tipoPrescripcionInfoAdicional prescripcion {
+        public API_NCD_ComunV3.tipoPrescripcionInfoAdicional prescripcion {
             get {
                 return this.prescripcionField;
             }

@@ -2,6 +2,9 @@ namespace qualeRex.Beans.Ncd.RespuestaConsultaTratamientoActivo
 {
     using System.Xml.Serialization;
     using qualeRex.Beans.Ncd.API_NCD_C;
+    using qualeRex.Beans.Ncd.API_NCD_ComunV3;
+    using tipoPaciente = qualeRex.Beans.Ncd.API_NCD_C.tipoPaciente;
+    using tipoPrescripcion = qualeRex.Beans.Ncd.API_NCD_C.tipoPrescripcion;
 
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code", "3.4.0.38968")]

@@ -12,12 +12,12 @@ namespace qualeRex.Beans.Ncd.RespuestaConsultaTratamientoActivoV3 {
   [System.Xml.Serialization.XmlRootAttribute(Namespace="http://NCD/eRezeta/request/RespuestaConsultaTratamientoActivo/v3_0", IsNullable=false)]
   public partial class RespuestaConsultaTratamientoActivo {
     
-    private qualeRex.Beans.Ncd.API_NCD_C.tipoAviso avisoField;
+    private qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoAviso avisoField;
     
     private RespuestaConsultaTratamientoActivoResultado resultadoField;
     
     [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=0)]
-    public qualeRex.Beans.Ncd.API_NCD_C.tipoAviso aviso {
+    public qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoAviso aviso {
       get {
         return this.avisoField;
       }
@@ -42,7 +42,7 @@ namespace qualeRex.Beans.Ncd.RespuestaConsultaTratamientoActivoV3 {
 
     public RespuestaConsultaTratamientoActivo() {
       this.resultadoField = new RespuestaConsultaTratamientoActivoResultado();
-      this.avisoField = new qualeRex.Beans.Ncd.API_NCD_C.tipoAviso();
+      this.avisoField = new qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoAviso();
     }
   }
   
@@ -54,7 +54,7 @@ namespace qualeRex.Beans.Ncd.RespuestaConsultaTratamientoActivoV3 {
     
     private qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoPaciente pacienteField;
     
-    private System.Collections.Generic.List<qualeRex.Beans.Ncd.API_NCD_Comun_2.tipoPrescripcion> prescripcionField;
+    private System.Collections.Generic.List<qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoPrescripcion> prescripcionField;
     
     [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=0)]
     public qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoPaciente paciente {
@@ -67,7 +67,7 @@ namespace qualeRex.Beans.Ncd.RespuestaConsultaTratamientoActivoV3 {
     }
     
     [System.Xml.Serialization.XmlElementAttribute("prescripcion", Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=1)]
-    public System.Collections.Generic.List<qualeRex.Beans.Ncd.API_NCD_Comun_2.tipoPrescripcion> prescripcion {
+    public System.Collections.Generic.List<qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoPrescripcion> prescripcion {
       get {
         return this.prescripcionField;
       }
@@ -81,7 +81,7 @@ namespace qualeRex.Beans.Ncd.RespuestaConsultaTratamientoActivoV3 {
     }
 
     public RespuestaConsultaTratamientoActivoResultado() {
-      this.prescripcionField = new System.Collections.Generic.List<qualeRex.Beans.Ncd.API_NCD_Comun_2.tipoPrescripcion>();
+      this.prescripcionField = new System.Collections.Generic.List<qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoPrescripcion>();
     }
   }
 }

@@ -2,7 +2,8 @@ using System;
 using System.Xml.Serialization;
 using System.Collections.Generic;
 using qualeRex.Beans.Ncd.API_NCD_C;
-using ItemV3 = qualeRex.Beans.Ncd.RespuestaConsultarDispensacionesV3.RespuestaDispensacionesItem;
+using qualeRex.Beans.Ncd.API_NCD_ComunV3;
+using ItemV3 = qualeRex.Beans.Ncd.RespuestaConsultarDispensacionesV4.RespuestaDispensacionesItem;
 
 namespace qualeRex.Beans.Ncd.RespuestaConsultarDispensacionesV4
 {

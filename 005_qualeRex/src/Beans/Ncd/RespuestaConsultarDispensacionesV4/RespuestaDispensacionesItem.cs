@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using eRGenForms.Classes.eRecetas.eRConsultarHojaTratamiento;
 
 namespace qualeRex.Beans.Ncd.RespuestaConsultarDispensacionesV4
 {

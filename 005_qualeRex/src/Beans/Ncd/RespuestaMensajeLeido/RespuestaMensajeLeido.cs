@@ -2,7 +2,7 @@ namespace qualeRex.Beans.Ncd.RespuestaMensajeLeido
 {
     using System.Collections.Generic;
     using System.Xml.Serialization;
-    using qualeRex.Beans.Ncd.API_C;
+    using qualeRex.Beans.Ncd.RespuestaAccion;
 
     /// <remarks/>
     [System.SerializableAttribute()]

@@ -8,14 +8,14 @@ namespace qualeRex.Beans.Ncd.RespuestaRegistroAnulacionDispensacion {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://NCD/eRezeta/request/RespuestaRegistroAnulacionDispensacion/v1_0")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://NCD/eRezeta/request/RespuestaRegistroAnulacionDispensacion/v1_0", IsNullable=false)]
     public class RespuestaRegistroAnulacionDispensacion {
-        private API_NCD_C.tipoAviso avisoField;
+        private API_NCD_ComunV3.tipoAviso avisoField;
         
         public RespuestaRegistroAnulacionDispensacion() {
-            this.avisoField = new API_NCD_C.tipoAviso();
+            this.avisoField = new API_NCD_ComunV3.tipoAviso();
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=0)]
-        public API_NCD_C.tipoAviso aviso {
+        public API_NCD_ComunV3.tipoAviso aviso {
             get {
                 return this.avisoField;
             }

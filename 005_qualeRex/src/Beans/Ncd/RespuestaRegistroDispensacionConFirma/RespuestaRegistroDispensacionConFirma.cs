@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using qualeRex.Beans.Ncd.API_NCD_C;
+using qualeRex.Beans.Ncd.API_NCD_ComunV3;
+using tipoResultadoDispensacion = qualeRex.Beans.Ncd.API_NCD_C.tipoResultadoDispensacion;
 
 namespace qualeRex.Beans.Ncd.RespuestaRegistroDispensacionConFirma
 {

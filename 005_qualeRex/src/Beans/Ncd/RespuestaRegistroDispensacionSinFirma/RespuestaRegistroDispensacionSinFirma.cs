@@ -2,6 +2,8 @@ using System.Xml.Serialization;
 using System.Collections.Generic;
 using System;
 using qualeRex.Beans.Ncd.API_NCD_C;
+using qualeRex.Beans.Ncd.API_NCD_ComunV3;
+using tipoResultadoDispensacion = qualeRex.Beans.Ncd.API_NCD_C.tipoResultadoDispensacion;
 using System.ComponentModel;
 using System.CodeDom.Compiler;
 

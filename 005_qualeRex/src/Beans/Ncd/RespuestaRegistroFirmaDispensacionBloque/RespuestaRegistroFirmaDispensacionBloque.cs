@@ -2,6 +2,7 @@ namespace qualeRex.Beans.Ncd.RespuestaRegistroFirmaDispensacionBloque
 {
     using System.Xml.Serialization;
     using qualeRex.Beans.Ncd.API_NCD_C;
+    using qualeRex.Beans.Ncd.API_NCD_ComunV3;
 
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code", "3.4.0.38968")]

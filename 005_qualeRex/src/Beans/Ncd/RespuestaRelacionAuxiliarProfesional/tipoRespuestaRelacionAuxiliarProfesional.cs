@@ -11,16 +11,16 @@ namespace qualeRex.Beans.Ncd.RespuestaRelacionAuxiliarProfesional
 [System.ComponentModel.DesignerCategoryAttribute("code")]
 public partial class tipoRespuestaRelacionAuxiliarProfesional {
     
-    private API_C.tipoRespuestaOperacion respuestaOperacionField;
+    private RespuestaAccion.tipoRespuestaOperacion respuestaOperacionField;
 
     #region Constructors
     public tipoRespuestaRelacionAuxiliarProfesional() {
-        this.respuestaOperacionField = new API_C.tipoRespuestaOperacion();
+        this.respuestaOperacionField = new RespuestaAccion.tipoRespuestaOperacion();
     }
     #endregion
     
     [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=0)]
-    public API_C.tipoRespuestaOperacion RespuestaOperacion {
+    public RespuestaAccion.tipoRespuestaOperacion RespuestaOperacion {
         get {
             return this.respuestaOperacionField;
         }

@@ -1,0 +1,59 @@
+using System;
+
+namespace eRGenFunctions.GestionTSI
+{
+    /// <summary>
+    /// Lee la banda de la tarjeta sanitaria de GALICIA (CITE 803403). La banda sigue las posiciones
+    /// de la tarjeta nacional (ver TSI_Nacional); los métodos devuelven "" o false en lugar de lanzar.
+    /// </summary>
+    public class TSI_Galicia
+    {
+        //Constantes.
+        public const int LENGTH_CIP_GALICIA = 16;
+
+        /// <summary>
+        /// Recupera el CIP de la TSI: los 16 caracteres que siguen a la centinela inicial.
+        /// </summary>
+        /// <param name="TSI">Cadena leída de la banda</param>
+        /// <returns>El CIP, o cadena vacía si la banda no es válida</returns>
+        public static string GetCIP(string TSI)
+        {
+            return TSI_Nacional.Cip(TSI);
+        }
+
+        /// <summary>
+        /// Recupera el CITE en formato corto (8034 + código de comunidad) de la TSI: los 6 caracteres
+        /// que siguen a la centinela inicial, o los 6 primeros si la banda no la trae.
+        /// </summary>
+        /// <param name="TSI">Cadena leída de la banda</param>
+        /// <returns>El CITE corto, o cadena vacía si no se puede leer</returns>
+        public static string GetCITE_ShortFormat(string TSI)
+        {
+            string strCite = string.Empty;
+            try
+            {
+                string strTSILimpia = CVarias.RemplazarFusionadosTSI(TSI);
+                strCite = strTSILimpia.Substring(TSI_Nacional.ObtenerPosicionCentinelaInicial(strTSILimpia) + 1, 6);
+            }
+            catch
+            {
+                strCite = string.Empty;
+            }
+            return strCite;
+        }
+
+        /// <summary>
+        /// Valida el cip: no nulo y de 16 caracteres como máximo.
+        /// </summary>
+        /// <param name="CIP">CIP a validar</param>
+        /// <returns>true si el CIP es válido</returns>
+        public static bool IsValidCIP(string CIP)
+        {
+            if (CIP == null)
+            {
+                return false;
+            }
+            return CIP.Trim().Length <= LENGTH_CIP_GALICIA;
+        }
+    }
+}

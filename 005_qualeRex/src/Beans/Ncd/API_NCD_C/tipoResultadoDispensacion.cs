@@ -1,0 +1,16 @@
+namespace qualeRex.Beans.Ncd.API_NCD_C {
+    using System;
+    using System.Xml.Serialization;
+
+    /// <summary>
+    /// Resultado del registro de una dispensación en la primera versión del API. Tiene los mismos
+    /// datos que el del esquema común; es un tipo propio para que el módulo distinga la primera
+    /// versión de las siguientes.
+    /// </summary>
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://NCD/eRezeta/request/API_NCD_Comun")]
+    [System.Xml.Serialization.XmlRootAttribute("tipoResultadoDispensacion", Namespace="http://NCD/eRezeta/request/API_NCD_Comun", IsNullable=true)]
+    [Serializable()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public class tipoResultadoDispensacion : qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoResultadoDispensacion {
+    }
+}

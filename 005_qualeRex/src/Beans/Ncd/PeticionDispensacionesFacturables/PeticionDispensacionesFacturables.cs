@@ -1,0 +1,23 @@
+namespace qualeRex.Beans.Ncd.PeticionDispensacionesFacturables
+{
+    using System;
+    using System.Xml.Serialization;
+
+    /// <summary>
+    /// Petición de las dispensaciones pendientes de facturar.
+    /// </summary>
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://NCD/eRezeta/request/PeticionDispensacionesFacturables/v1_0")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://NCD/eRezeta/request/PeticionDispensacionesFacturables/v1_0", IsNullable=false)]
+    [Serializable()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public class PeticionDispensacionesFacturables
+    {
+        public PeticionDispensacionesFacturables()
+        {
+            this.agf = new API_NCD_ComunV3.tipoCabeceraAgf();
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=0)]
+        public API_NCD_ComunV3.tipoCabeceraAgf agf { get; set; }
+    }
+}

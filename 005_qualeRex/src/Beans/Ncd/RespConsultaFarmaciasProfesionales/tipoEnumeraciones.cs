@@ -1,0 +1,32 @@
+namespace qualeRex.Beans.Ncd.RespConsultaFarmaciasProfesionales {
+
+    /// <summary>
+    /// Papel del profesional en la farmacia.
+    /// </summary>
+    [System.SerializableAttribute()]
+    public enum tipoListaProfesionalesFarmaciaRol {
+        FARMACEUTICO,
+        AUXILIAR,
+    }
+
+    /// <summary>
+    /// Provincia de la farmacia.
+    /// </summary>
+    [System.SerializableAttribute()]
+    public enum tipoListaFarmaciasProvincia {
+        ARABA,
+        GIPUZKOA,
+        BIZKAIA,
+    }
+
+    /// <summary>
+    /// Código de respuesta de la operación: 0 correcta, 1 con error.
+    /// </summary>
+    [System.SerializableAttribute()]
+    public enum tipoRespuestaOperacionCodigoRespuesta {
+        [System.Xml.Serialization.XmlEnumAttribute("0")]
+        Item0,
+        [System.Xml.Serialization.XmlEnumAttribute("1")]
+        Item1,
+    }
+}

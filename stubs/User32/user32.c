@@ -1,0 +1,166 @@
+/*
+ * Sustituto de las funciones de user32.dll e Imm32.dll de Windows que llaman
+ * eRGenComponents.ScannerListener y eRGenComponents.Clases.KeyboardLayout, para Mono en Linux
+ * (el archivo eRGenComponents.dll.config lleva allí esos nombres de biblioteca).
+ * - GetForegroundWindow: la ventana con el foco del teclado en el servidor X (DISPLAY) o, si el
+ *   foco sigue al puntero (PointerRoot, o sin gestor de ventanas), la ventana bajo el puntero.
+ * - GetWindowThreadProcessId: el proceso cliente del servidor X que creó la ventana, que da la
+ *   extensión X-Resource (QueryClientIds con la máscara de PID).
+ * - GetKeyboardLayout: el identificador de idioma (LANGID) del entorno (LC_ALL, LC_CTYPE o LANG)
+ *   en las dos palabras, como en un teclado sin IME.
+ * - Imm32: este sistema no tiene editor de métodos de entrada (IME), así que, como Windows en ese
+ *   caso, no hay contexto de entrada ni listas de conversión.
+ */
+#include <stdlib.h>
+#include <string.h>
+#include <stdint.h>
+#include <unistd.h>
+#include <X11/Xlibint.h>
+
+/* Petición QueryClientIds de la extensión X-Resource (versión 1.2). */
+#define X_ResQueryClientIds 4
+#define XRES_CLIENT_ID_PID_MASK 2
+typedef struct {
+    CARD8 reqType;
+    CARD8 resReqType;
+    CARD16 length;
+    CARD32 numSpecs;
+} xResQueryClientIdsReq;
+#define sz_xResQueryClientIdsReq 8
+
+static Display *g_display;
+
+/* Conexión propia con el servidor X, abierta la primera vez. */
+static Display *Pantalla(void)
+{
+    if (g_display == NULL)
+        g_display = XOpenDisplay(NULL);
+    return g_display;
+}
+
+void *GetForegroundWindow(void)
+{
+    Display *dpy = Pantalla();
+    Window ventana = None;
+    int revertir;
+
+    if (dpy == NULL)
+        return NULL;
+    XGetInputFocus(dpy, &ventana, &revertir);
+    /* Con el foco en PointerRoot (o sin foco, como cuando no hay gestor de ventanas) el teclado
+       va a la ventana que está bajo el puntero. */
+    if (ventana == None || ventana == PointerRoot) {
+        Window raiz, hija = None;
+        int xr, yr, xv, yv;
+        unsigned int botones;
+        XQueryPointer(dpy, DefaultRootWindow(dpy), &raiz, &hija, &xr, &yr, &xv, &yv, &botones);
+        ventana = hija;
+    }
+    if (ventana == None)
+        return NULL;
+    return (void *)(uintptr_t)ventana;
+}
+
+/* PID del cliente X dueño de la ventana (0 si el servidor no lo sabe). */
+static int PidDeVentana(Display *dpy, Window ventana)
+{
+    int opcode, evento, error;
+    xResQueryClientIdsReq *req;
+    xGenericReply rep;
+    CARD32 *espec, *datos, *p, *fin;
+    long largo;
+    int pid = 0;
+    CARD32 i;
+
+    if (!XQueryExtension(dpy, "X-Resource", &opcode, &evento, &error))
+        return 0;
+
+    LockDisplay(dpy);
+    GetReqExtra(ResQueryClientIds, 8, req);
+    req->reqType = opcode;
+    req->resReqType = X_ResQueryClientIds;
+    req->numSpecs = 1;
+    espec = (CARD32 *)(req + 1);
+    espec[0] = (CARD32)ventana;
+    espec[1] = XRES_CLIENT_ID_PID_MASK;
+    if (!_XReply(dpy, (xReply *)&rep, 0, xFalse)) {
+        UnlockDisplay(dpy);
+        SyncHandle();
+        return 0;
+    }
+    largo = (long)rep.length * 4;
+    datos = largo > 0 ? malloc(largo) : NULL;
+    if (datos != NULL) {
+        _XRead(dpy, (char *)datos, largo);
+        /* Cada identificador: cliente, máscara, longitud en bytes y el valor. */
+        p = datos;
+        fin = datos + largo / 4;
+        for (i = 0; i < rep.data00 && p + 3 <= fin; i++) {
+            CARD32 mascara = p[1], bytes = p[2];
+            if (mascara == XRES_CLIENT_ID_PID_MASK && bytes >= 4 && p + 4 <= fin)
+                pid = (int)p[3];
+            p += 3 + bytes / 4;
+        }
+        free(datos);
+    } else if (largo > 0) {
+        _XEatData(dpy, largo);
+    }
+    UnlockDisplay(dpy);
+    SyncHandle();
+    return pid;
+}
+
+unsigned int GetWindowThreadProcessId(void *hWnd, int *lpdwProcessId)
+{
+    Display *dpy = Pantalla();
+    int pid = 0;
+
+    if (dpy != NULL && hWnd != NULL)
+        pid = PidDeVentana(dpy, (Window)(uintptr_t)hWnd);
+    if (lpdwProcessId != NULL)
+        *lpdwProcessId = pid;
+    /* En Linux el hilo principal de un proceso tiene el número del proceso. */
+    return (unsigned int)pid;
+}
+
+void *GetKeyboardLayout(unsigned int idThread)
+{
+    static const struct { const char *idioma; unsigned short langid; } tabla[] = {
+        { "es", 0x0C0A }, { "ca", 0x0403 }, { "eu", 0x042D }, { "gl", 0x0456 }, { "en", 0x0409 },
+        { "fr", 0x040C }, { "de", 0x0407 }, { "it", 0x0410 }, { "pt", 0x0816 }
+    };
+    const char *entorno = getenv("LC_ALL");
+    unsigned short langid = 0x0409;
+    size_t i;
+
+    (void)idThread;
+    if (entorno == NULL || *entorno == '\0') entorno = getenv("LC_CTYPE");
+    if (entorno == NULL || *entorno == '\0') entorno = getenv("LANG");
+    if (entorno != NULL) {
+        for (i = 0; i < sizeof(tabla) / sizeof(tabla[0]); i++) {
+            if (strncmp(entorno, tabla[i].idioma, 2) == 0) {
+                langid = tabla[i].langid;
+                break;
+            }
+        }
+    }
+    return (void *)(uintptr_t)(((uintptr_t)langid << 16) | langid);
+}
+
+void *ImmGetContext(void *hWnd)
+{
+    (void)hWnd;
+    return NULL;
+}
+
+int ImmGetConversionList(void *hKL, void *hIMC, const char *lpSrc, void *lpDst, int dwBufLen, int uFlag)
+{
+    (void)hKL; (void)hIMC; (void)lpSrc; (void)lpDst; (void)dwBufLen; (void)uFlag;
+    return 0;
+}
+
+int ImmReleaseContext(void *hWnd, void *hIMC)
+{
+    (void)hWnd; (void)hIMC;
+    return 1;
+}

@@ -1,0 +1,173 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using PrintUtilsNet;
+using Xunit;
+
+namespace Tests.PrintUtilsNet
+{
+    /// <summary>
+    /// Prepara cupsd y la cola de cups-pdf de las pruebas (cups-setup.sh) y busca los PDF que deja.
+    /// </summary>
+    public class ColaPdf
+    {
+        public const string Cola = "PDF_Pruebas";
+
+        public ColaPdf()
+        {
+            string Script = Path.Combine(Path.GetDirectoryName(typeof(ColaPdf).Assembly.Location), "../../PrintUtilsNet/cups-setup.sh");
+            Process p = Process.Start(new ProcessStartInfo("bash", "\"" + Script + "\" " + Cola) { UseShellExecute = false });
+            p.WaitForExit();
+        }
+
+        /// <summary>Carpeta Out de cups-pdf.conf (por defecto ${HOME}/PDF).</summary>
+        static string Carpeta()
+        {
+            string Out = File.ReadAllLines("/etc/cups/cups-pdf.conf").Select(l => l.Trim())
+                .LastOrDefault(l => l.StartsWith("Out ")) ?? "Out ${HOME}/PDF";
+            return Out.Substring(4).Trim().Replace("${HOME}", Environment.GetEnvironmentVariable("HOME"));
+        }
+
+        /// <summary>Espera al PDF completo escrito desde Desde y devuelve su texto (pdftotext).</summary>
+        public static string Esperar(DateTime Desde)
+        {
+            for (int i = 0; i < 600; i++)
+            {
+                FileInfo Pdf = Directory.Exists(Carpeta()) ? new DirectoryInfo(Carpeta()).GetFiles("*.pdf")
+                    .Where(f => f.LastWriteTime >= Desde).OrderBy(f => f.LastWriteTime).FirstOrDefault() : null;
+                if (Pdf != null && File.ReadAllText(Pdf.FullName).TrimEnd().EndsWith("%%EOF"))
+                {
+                    Process p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + Pdf.FullName + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+                    string Texto = p.StandardOutput.ReadToEnd();
+                    p.WaitForExit();
+                    return Texto;
+                }
+                Thread.Sleep(100);
+            }
+            return null;
+        }
+    }
+
+    public class PrintingTests : IClassFixture<ColaPdf>
+    {
+        /// <summary>
+        /// Encola las operaciones en un Printing con su bucle de mensajes (como en el programa) y
+        /// devuelve los JobCompleted recibidos.
+        /// </summary>
+        static List<JobCompletedEventArgs> Encolar(params OpImpresion[] Operaciones)
+        {
+            List<JobCompletedEventArgs> Resultados = new List<JobCompletedEventArgs>();
+            Thread Hilo = new Thread(() =>
+            {
+                Printing Impresion = new Printing();
+                Impresion.JobCompleted += e => { lock (Resultados) Resultados.Add(e); };
+                DateTime Inicio = DateTime.Now;
+                System.Windows.Forms.Timer Fin = new System.Windows.Forms.Timer { Interval = 100 };
+                Fin.Tick += (s, e) => { lock (Resultados) if (Resultados.Count >= Operaciones.Length || DateTime.Now - Inicio > TimeSpan.FromSeconds(90)) Application.ExitThread(); };
+                Fin.Start();
+                foreach (OpImpresion Op in Operaciones)
+                    Impresion.AddToPool(Op);
+                Application.Run();
+            });
+            Hilo.SetApartmentState(ApartmentState.STA);
+            Hilo.Start();
+            Hilo.Join();
+            return Resultados;
+        }
+
+        static string Archivo(string Extension, string Contenido)
+        {
+            string Ruta = Path.Combine(Path.GetTempPath(), "PrintUtilsNet_" + Guid.NewGuid().ToString("N") + Extension);
+            File.WriteAllText(Ruta, Contenido);
+            return Ruta;
+        }
+
+        /// <summary>Imprime una operación por la cola y comprueba resultado 0 y el PDF.</summary>
+        static string ImprimirEnPdf(OpImpresion Op)
+        {
+            DateTime Desde = DateTime.Now.AddSeconds(-1);
+            List<JobCompletedEventArgs> Resultados = Encolar(Op);
+            Assert.Single(Resultados);
+            Assert.Same(Op, Resultados[0].Job);
+            Assert.Equal(PrintErrors.Success, Resultados[0].Result);
+            string Texto = ColaPdf.Esperar(Desde);
+            Assert.NotNull(Texto);
+            return Texto;
+        }
+
+        [Fact]
+        public void ImprimeTextoConElProgramaAsociado()
+        {
+            OpImpresion Op = new OpImpresion(Archivo(".txt", "Receta dispensada 1234\n"), ColaPdf.Cola);
+            Assert.Contains("Receta dispensada 1234", ImprimirEnPdf(Op));
+        }
+
+        [Fact]
+        public void ImprimeEnCrudoDirectToPrinter()
+        {
+            OpImpresion Op = new OpImpresion(Archivo(".ps", "%!PS\n/Helvetica findfont 20 scalefont setfont\n72 700 moveto (Trabajo RAW 42) show\nshowpage\n"), ColaPdf.Cola);
+            Op.TipoImpresion = ETipoImpresion.DirectToPrinter;
+            Assert.Contains("Trabajo RAW 42", ImprimirEnPdf(Op));
+        }
+
+        [Fact]
+        public void ImprimeHtmlCompuestoCustom()
+        {
+            OpImpresion Op = new OpImpresion(Archivo(".html", "<html><body><h1>Hoja de <b>dispensación</b></h1></body></html>"), ColaPdf.Cola);
+            Op.TipoImpresion = ETipoImpresion.Custom;
+            string Texto = ImprimirEnPdf(Op);
+            Assert.Contains("Hoja de dispensación", Texto);
+            Assert.DoesNotContain("<b>", Texto);
+        }
+
+        [Fact]
+        public void ImprimeTicketGraficoRawPlus()
+        {
+            OpImpresion Op = new OpImpresion(Archivo(".txt", "[FS,DejaVu Sans,12,Negrita,Subrayado,#000000,C,30,1fs]FARMACIA|Total 9,99\n"), ColaPdf.Cola);
+            Op.TipoImpresion = ETipoImpresion.RawPlus;
+            string Texto = ImprimirEnPdf(Op);
+            Assert.Contains("FARMACIA", Texto);
+            Assert.Contains("Total 9,99", Texto);
+        }
+
+        [Fact]
+        public void ImprimeTicketDeTextoEnVariasPaginas()
+        {
+            string Lineas = string.Join("\n", Enumerable.Range(1, 120).Select(i => "Linea " + i));
+            OpImpresion Op = new OpImpresion(Archivo(".txt", Lineas), ColaPdf.Cola);
+            Op.TipoImpresion = ETipoImpresion.TEXTO;
+            string Texto = ImprimirEnPdf(Op);
+            Assert.Contains("Linea 1\n", Texto);
+            Assert.Contains("Linea 120", Texto);
+            Assert.Contains("\f", Texto.TrimEnd('\f'));
+        }
+
+        [Fact]
+        public void InformaArchivoInexistenteYSinProgramaAsociado()
+        {
+            OpImpresion NoExiste = new OpImpresion(Path.Combine(Path.GetTempPath(), "no_existe_" + Guid.NewGuid().ToString("N") + ".txt"), ColaPdf.Cola);
+            OpImpresion SinPrograma = new OpImpresion(Archivo(".sinasociar", "x"), ColaPdf.Cola);
+            List<JobCompletedEventArgs> Resultados = Encolar(NoExiste, SinPrograma);
+            Assert.Equal(PrintErrors.NotFoundPrintFile, Resultados.Single(r => r.Job == NoExiste).Result);
+            Assert.Equal(PrintErrors.NotAssociatedProgram, Resultados.Single(r => r.Job == SinPrograma).Result);
+        }
+
+        [Fact]
+        public void ImprimeTicket()
+        {
+            DateTime Desde = DateTime.Now.AddSeconds(-1);
+            Ticket MiTicket = new Ticket();
+            MiTicket.AddHeaderLine("FARMACIA DE PRUEBA");
+            MiTicket.AddItem("2", "IBUPROFENO", "3,50");
+            MiTicket.AddTotal("TOTAL", "7,00");
+            MiTicket.PrintTicket(ColaPdf.Cola);
+            string Texto = ColaPdf.Esperar(Desde);
+            Assert.Contains("FARMACIA DE PRUEBA", Texto);
+            Assert.Contains("IBUPROFENO", Texto);
+        }
+    }
+}

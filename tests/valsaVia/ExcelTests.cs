@@ -1,0 +1,36 @@
+using System;
+using System.Data;
+using System.IO;
+using Minetra.eRGenCommons;
+using valsaVia;
+using Xunit;
+
+namespace Tests.valsaVia
+{
+    public class ExcelTests
+    {
+        [Fact]
+        public void CExcel_CargarExcel2007_LeeLaHojaConSusNombresDeColumna()
+        {
+            string carpeta = InformesDCPTests.CarpetaNueva();
+            string paquete = Path.Combine(carpeta, "libro");
+            Directory.CreateDirectory(Path.Combine(paquete, "xl", "worksheets"));
+            File.WriteAllText(Path.Combine(paquete, "xl", "sharedStrings.xml"),
+                "<sst xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"><si><t>Codigo</t></si><si><t>Descripcion</t></si><si><t>IBUPROFENO 600</t></si></sst>");
+            File.WriteAllText(Path.Combine(paquete, "xl", "worksheets", "sheet1.xml"),
+                "<worksheet xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"><dimension ref=\"A1:B2\"/><sheetData>" +
+                "<row r=\"1\"><c r=\"A1\" t=\"s\"><v>0</v></c><c r=\"B1\" t=\"s\"><v>1</v></c></row>" +
+                "<row r=\"2\"><c r=\"A2\"><v>654321</v></c><c r=\"B2\" t=\"s\"><v>2</v></c></row></sheetData></worksheet>");
+            string xlsx = Path.Combine(carpeta, "libro.xlsx");
+            CCompresionExtendedBase.ZipDirectory(paquete, xlsx);
+            DataTable tabla = new DataTable();
+
+            Assert.True(CExcel.CargarExcel2007(xlsx, Path.Combine(carpeta, "temp"), tabla));
+
+            Assert.Equal(new[] { "Codigo", "Descripcion" }, new[] { tabla.Columns[0].ColumnName, tabla.Columns[1].ColumnName });
+            Assert.Single(tabla.Rows);
+            Assert.Equal("IBUPROFENO 600", tabla.Rows[0]["Descripcion"]);
+            Assert.StartsWith("654321", tabla.Rows[0]["Codigo"].ToString());
+        }
+    }
+}

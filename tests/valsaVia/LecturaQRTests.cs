@@ -1,0 +1,37 @@
+using valsaVia;
+using Xunit;
+
+namespace Tests.valsaVia
+{
+    public class LecturaQRTests
+    {
+        [Fact]
+        public void EstructuraQR_LeerQR_DescodificaElDataMatrixDelEnvaseYGeneraSuXml()
+        {
+            string cadena = "]d2" + "0108470006543210" + "17271231" + "10LOTE-7\u001D" + "21SERIE123";
+
+            LecturaQR lectura = EstructuraQR.leerQR(null, false, ref cadena);
+
+            Assert.Equal("8470006543210", cadena);
+            Assert.Equal("6543210", lectura.CN);
+            Assert.Equal("12/2027", lectura.CaducidadFormateada);
+            Assert.Equal("LOTE-7", lectura.Lote);
+            Assert.Equal("SERIE123", lectura.NSerie);
+            Assert.False(lectura.estaCaducado());
+
+            EstructuraQR estructura = new EstructuraQR();
+            estructura.addLectura("1", lectura, false);
+            Assert.Equal("<lecturasQR><lecturaQR><caducidad valor=\"12/27\"/><lote valor=\"LOTE-7\"/><numeroserie valor=\"SERIE123\"/>" +
+                         "<ean13 valor=\"8470006543210\"/><codigonacional valor=\"6543210\"/></lecturaQR></lecturasQR>", estructura.generaCadenaXML("1", null));
+        }
+
+        [Fact]
+        public void EstructuraQR_LeerQR_DejaIgualUnCodigoQueNoEsGS1()
+        {
+            string cadena = "99" + new string('7', 30);
+
+            Assert.Null(EstructuraQR.leerQR(null, false, ref cadena));
+            Assert.Equal("99" + new string('7', 30), cadena);
+        }
+    }
+}
