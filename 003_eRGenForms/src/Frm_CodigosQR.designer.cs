@@ -28,7 +28,7 @@ namespace eRGenForms
         private System.Windows.Forms.Label LblMainTitle;
         private System.Windows.Forms.PictureBox pictMainForm;
         private DevExpress.XtraEditors.SimpleButton sBtnCancelar;
-        private eRGenComponents.DXTextBoxLector ctrlTextBoxLectorCodigoQR;
+        private eRGenComponents.TextBoxLector ctrlTextBoxLectorCodigoQR;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label lblNumCodigosQR;
@@ -49,7 +49,7 @@ namespace eRGenForms
             this.lblNumCodigosQR = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
-            this.ctrlTextBoxLectorCodigoQR = new eRGenComponents.DXTextBoxLector();
+            this.ctrlTextBoxLectorCodigoQR = new eRGenComponents.TextBoxLector();
             this.sBtnAceptar = new DevExpress.XtraEditors.SimpleButton();
             this.LblMainSubInfo = new System.Windows.Forms.Label();
             this.LblMainTitle = new System.Windows.Forms.Label();

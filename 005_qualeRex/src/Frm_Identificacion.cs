@@ -9,6 +9,7 @@ using valsaVia.Configuracion;
 using qualeRex.Classes;
 using qualeRex.Beans.Ncd;
 using API_NCD_ComunV3 = qualeRex.Beans.Ncd.API_NCD_ComunV3;
+using GestionTSI = eRGenFunctions.GestionTSI;
 
 namespace qualeRex
 {

@@ -158,7 +158,7 @@ namespace qualeRex
                 aux2 = DBGateway.GetConfig(Context, "DNIPsicotropos");
                 if (string.IsNullOrEmpty(aux2))
                 {
-                    DBGateway.NewConfig(Context, "DNIPsicotropos", (int)valsaVia.CConfigBase.enDataTypeParam.TParamTipoBooleano,
+                    DBGateway.NewConfig(Context, "DNIPsicotropos", (int)Minetra.eRGenCommons.CConfigBase.enDataTypeParam.TParamTipoBooleano,
                         (float)1, "Sí", "Solicitar el DNI al dispensar productos psicótropos");
                 }
             }
@@ -995,13 +995,13 @@ namespace qualeRex
 
             try
             {
-                // A receipt is offered only when the setting is not NoImprimir and there are
-                // sales. PreguntarSalir asks first, and the other settings print directly. Errors
+                // A receipt is offered only when the setting is not NUNCA and there are
+                // sales. PREGUNTAR asks first, and the other settings print directly. Errors
                 // are shown and the close continues.
-                if (Context.Configuracion.Parametros.ImprimirResguardo != CConfigParametros.PrintTicketOptions.NoImprimir && Context.Ventas.Count > 0)
+                if (Context.Configuracion.Parametros.ImprimirResguardo != CConfigParametros.PrintTicketOptions.NUNCA && Context.Ventas.Count > 0)
                 {
                     bool prnTicket = true;
-                    if (Context.Configuracion.Parametros.ImprimirResguardo == CConfigParametros.PrintTicketOptions.PreguntarSalir)
+                    if (Context.Configuracion.Parametros.ImprimirResguardo == CConfigParametros.PrintTicketOptions.PREGUNTAR)
                     {
                         prnTicket = CMessageFunctions.ShowAskingMessage("Hay dispensaciones y/o devoluciones realizadas.\n\n¿Desea imprimir un resguardo de la operación?",
                             GlobalProperties.STR_MESSAGEBOX_PRETITLE + "Imprimir resguardo de la operación", MessageBoxDefaultButton.Button1, this);
@@ -1295,7 +1295,7 @@ namespace qualeRex
                 {
                     EstablecerConfiguracionCargada();
                     CUtilReceta.EventRegister(Context, RegisterType.Suceso, "Frm_Principal", "AsignarPaciente", "Se ha asignado un nuevo Paciente.",
-                        new string[] { "TIS:" + Context.Paciente.TIS, "Modo Lectura:" + Context.Paciente.TipoIdPaciente.ToString() });
+                        new string[] { "TIS:" + Context.Paciente.TIS, "Modo Lectura:" + Context.Paciente.TipoIdPaciente.ToString() }, null);
                     modPrescripcionesPendientes.SolicitarPrescripciones();
                 }
             }
@@ -2049,11 +2049,11 @@ namespace qualeRex
                      "Precargar parte de dispensación:" + Context.Configuracion.Parametros.PrecargarParteDispensacion, "Precios menores:" + Context.Configuracion.Parametros.PreciosMaximos,
                      "Ordenar conjuntos Genéricos por:" + Context.Configuracion.Parametros.OrdenConjuntosGenericos, "Registro detallado:" + Context.Configuracion.Parametros.RegistroDetallado,
                      "Evitar cierre:" + Context.Configuracion.Parametros.EvitarCierre, "Versión BotPlus:" + Context.VersionBotPlus };
-                CUtilReceta.EventRegister(Context, RegisterType.Informacion, "Frm_Principal", "RegistrarDatosConfiguracion", "Información de la configuración cargada desde Farmatic Windows.", parametrosEnCC);
+                CUtilReceta.EventRegister(Context, RegisterType.Informacion, "Frm_Principal", "RegistrarDatosConfiguracion", "Información de la configuración cargada desde Farmatic Windows.", parametrosEnCC, null);
 
                 string[] parametrosEnIdentificacion = { "Id. Farmacia:" + Context.Configuracion.Identificacion.Farmacia, "Id. Usuario:" + Context.Configuracion.Identificacion.Usuario,
                     "Id. Farmacéutico:" + Context.Configuracion.Identificacion.Farmaceutico ,"Provincia:" + Context.Configuracion.Identificacion.Provincia};
-                CUtilReceta.EventRegister(Context, RegisterType.Informacion, "Frm_Principal", "RegistrarDatosConfiguracion", "Información de la Identificación cargada desde Farmatic Windows.", parametrosEnIdentificacion);
+                CUtilReceta.EventRegister(Context, RegisterType.Informacion, "Frm_Principal", "RegistrarDatosConfiguracion", "Información de la Identificación cargada desde Farmatic Windows.", parametrosEnIdentificacion, null);
             }
             catch
             { }

@@ -162,6 +162,12 @@ namespace API
             {
                 Datos = (DatosApi)new XmlSerializer(typeof(DatosApi)).Deserialize(lector);
             }
+            // Un elemento en otro espacio de nombres que el de la clase se ignora sin avisar: se comprueba lo esencial.
+            if (Datos.Pacientes.SelectMany(p => p.Prescripciones).Any(p => string.IsNullOrEmpty(p.elementoPrescrito.codigoNacional)
+                || p.credito.Any(c => string.IsNullOrEmpty(c.idCredito))))
+            {
+                throw new InvalidDataException(rutaDatos + " no corresponde a las clases de datos: falta el código de un producto o de un crédito.");
+            }
             TrasladarFechas((DateTime.Today - Datos.FechaReferencia).Days);
             FechaCierreFacturacion = DateTime.Today.AddDays(Datos.DiasCierreFacturacion);
         }
@@ -254,6 +260,7 @@ namespace API
             dispensacion.Anulada = true;
             dispensacion.ObservacionesAnulacion = observaciones;
             dispensacion.Prescripcion.credito.Add(dispensacion.Credito);
+            dispensacion.Prescripcion.credito.Sort((a, b) => a.fechaDispensacionPrevista.CompareTo(b.fechaDispensacionPrevista));
             dispensacion.Prescripcion.marcas.creditoAgotado = false;
             if (dispensacion.ConCopago)
             {

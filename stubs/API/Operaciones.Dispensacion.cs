@@ -215,7 +215,7 @@ namespace API
         private static string ContenidoDocumento(V3.tipoDocumentoDispensacion documento)
         {
             XmlDocument xml = new XmlDocument();
-            xml.LoadXml(Encoding.UTF8.GetString(ServidorApi.Serializar(ServidorApi.Convertir<V3.tipoDocumentoDispensacion>(documento))));
+            xml.LoadXml(Encoding.UTF8.GetString(ServidorApi.Serializar(documento)));
             return xml.DocumentElement.InnerXml;
         }
 

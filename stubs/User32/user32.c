@@ -117,6 +117,9 @@ unsigned int GetWindowThreadProcessId(void *hWnd, int *lpdwProcessId)
 
     if (dpy != NULL && hWnd != NULL)
         pid = PidDeVentana(dpy, (Window)(uintptr_t)hWnd);
+    /* Sin ventana, o sin proceso conocido, la llamada falla: devuelve 0 y no toca lpdwProcessId. */
+    if (pid == 0)
+        return 0;
     if (lpdwProcessId != NULL)
         *lpdwProcessId = pid;
     /* En Linux el hilo principal de un proceso tiene el número del proceso. */

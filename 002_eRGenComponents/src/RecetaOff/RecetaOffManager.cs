@@ -91,7 +91,7 @@ namespace eRGenComponents.RecetaOff
               Sql.AppendLine("IdUsuario   VARCHAR(50) NULL,");
               Sql.AppendLine("DescUsuario VARCHAR(250) NULL,");
               Sql.AppendLine("Estado      INT NOT NULL,");
-              Sql.AppendLine("Memo        VARCHAR(MAX) NULL )");
+              Sql.AppendLine("Memo        VARCHAR(4000) NULL )");
 
               return _DbQueryManager.ExecuteNonQueryCommand(Sql.ToString());
           }

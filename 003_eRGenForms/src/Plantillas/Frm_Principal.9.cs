@@ -174,11 +174,11 @@ namespace eRGenForms.Plantillas
             this.panelPropExt03 = new DevExpress.XtraEditors.PanelControl();
             this.sBtnClose = new DevExpress.XtraEditors.SimpleButton();
             this.gControlCarga = new DevExpress.XtraEditors.GroupControl();
-            this.txtBoxLectorCarga = new eRGenComponents.DXTextBoxLector();
+            this.txtBoxLectorCarga = new eRGenComponents.TextBoxLector();
             this.picBoxBarCode = new System.Windows.Forms.PictureBox();
             this.lblInfoP002 = new System.Windows.Forms.Label();
             this.gControlPrescripciones = new DevExpress.XtraEditors.GroupControl();
-            this.txtBoxLector01 = new eRGenComponents.DXTextBoxLector();
+            this.txtBoxLector01 = new eRGenComponents.TextBoxLector();
             this.sBtnRefresh = new DevExpress.XtraEditors.SimpleButton();
             this.sBtnDelete = new DevExpress.XtraEditors.SimpleButton();
             this.listBoxPCodigos = new DevExpress.XtraEditors.ListBoxControl();
@@ -219,7 +219,7 @@ namespace eRGenForms.Plantillas
             this.sBtnCloseD = new DevExpress.XtraEditors.SimpleButton();
             this.sBtnLimpiarRD = new DevExpress.XtraEditors.SimpleButton();
             this.gControlPrescDisp = new DevExpress.XtraEditors.GroupControl();
-            this.txtBoxLector02 = new eRGenComponents.DXTextBoxLector();
+            this.txtBoxLector02 = new eRGenComponents.TextBoxLector();
             this.sBtnRefreshD = new DevExpress.XtraEditors.SimpleButton();
             this.sBtnDeleteD = new DevExpress.XtraEditors.SimpleButton();
             this.listBoxDCodigos = new DevExpress.XtraEditors.ListBoxControl();

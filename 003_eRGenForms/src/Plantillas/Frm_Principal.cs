@@ -140,9 +140,9 @@ namespace eRGenForms.Plantillas
         private DevExpress.XtraEditors.SimpleButton sBtnRegLimpiar;
         private DevExpress.XtraEditors.SimpleButton sBtnRegGuardar;
         private DevExpress.XtraEditors.SimpleButton sBtnRegCopyAll;
-        private eRGenComponents.DXTextBoxLector txtBoxLector01;
-        private eRGenComponents.DXTextBoxLector txtBoxLectorCarga;
-        private eRGenComponents.DXTextBoxLector txtBoxLector02;
+        private eRGenComponents.TextBoxLector txtBoxLector01;
+        private eRGenComponents.TextBoxLector txtBoxLectorCarga;
+        private eRGenComponents.TextBoxLector txtBoxLector02;
         private System.Data.DataSet DSReceta;
         private System.Data.DataTable dTPrescripciones;
         private System.Data.DataColumn dColIdPrescripcion;

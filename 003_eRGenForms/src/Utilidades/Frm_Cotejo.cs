@@ -59,7 +59,7 @@ namespace eRGenForms.Utilidades
         private System.Windows.Forms.Label lblInfoCodigo;
         private DevExpress.XtraEditors.SimpleButton sBtnReiniciar;
         private DevExpress.XtraEditors.SimpleButton sBtnCotejar;
-        private eRGenComponents.DXTextBoxLector txtBoxLectorCotejo;
+        private eRGenComponents.TextBoxLector txtBoxLectorCotejo;
         private DevExpress.XtraGrid.GridControl gridArticulosEnLista;
         private DevExpress.XtraGrid.Views.Grid.GridView gViewArticulosEnLista;
         private DataSet DSListas;
@@ -847,7 +847,7 @@ namespace eRGenForms.Utilidades
             this.colUnidadesCotejo = new DevExpress.XtraGrid.Columns.GridColumn();
             this.sBtnReiniciar = new DevExpress.XtraEditors.SimpleButton();
             this.sBtnCotejar = new DevExpress.XtraEditors.SimpleButton();
-            this.txtBoxLectorCotejo = new eRGenComponents.DXTextBoxLector();
+            this.txtBoxLectorCotejo = new eRGenComponents.TextBoxLector();
             this.lblInfoCodigo = new System.Windows.Forms.Label();
             this.lblInfo02 = new System.Windows.Forms.Label();
             this.lblInfo01 = new System.Windows.Forms.Label();

@@ -87,7 +87,8 @@ namespace eRGenFunctions
 		{
 			try
 			{
-				int idPrinter = Convert.ToInt32(CBDFarmaticBase.GetFarmaticParam(SECCION_IMPRESORAS, IdParametro, Host, CadenaConexionBD));
+				// Sin el parámetro GetFarmaticParam devuelve false, que no es un número de impresora.
+				int idPrinter = int.Parse(CBDFarmaticBase.GetFarmaticParam(SECCION_IMPRESORAS, IdParametro, Host, CadenaConexionBD) as string);
 				return PrinterSettings.InstalledPrinters[idPrinter];
 			}
 			catch

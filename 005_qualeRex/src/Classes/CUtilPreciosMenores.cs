@@ -7,6 +7,7 @@ using System;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
+using GestionConjuntos = eRGenFunctions.GestionConjuntos;
 
 namespace qualeRex.Classes
 {

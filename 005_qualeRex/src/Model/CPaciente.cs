@@ -83,7 +83,7 @@ namespace qualeRex.Model
 		/// A disabled box always passes, even when empty; only an enabled, empty box shows the
 		/// alert, takes focus and returns false.
 		/// </summary>
-		public static bool CheckDataValidity(TextBoxLector sender) {
+		public static bool CheckDataValidity(DXTextBoxLector sender) {
 			// Any exception here is swallowed and the check returns true.
 			try {
 				if (sender.Enabled && String.IsNullOrEmpty(sender.Text)) {

@@ -124,7 +124,18 @@ namespace qualeRex.Model
             get { return EstadoVisadoSpecified; }
         }
 
-        public bool VisadoPorIndicacion { get; set; }
+        /// <summary>
+        /// El elemento prescrito trae visado por indicación.
+        /// </summary>
+        public bool VisadoPorIndicacion
+        {
+            get
+            {
+                API_NCD_ComunV3.tipoPrescripcion prescripcion = PrescripcionObj != null ? PrescripcionObj : PrescripcionObjV2;
+                return prescripcion != null && prescripcion.elementoPrescrito != null &&
+                       prescripcion.elementoPrescrito.visadoPorIndicacionSpecified && prescripcion.elementoPrescrito.visadoPorIndicacion;
+            }
+        }
 
         public bool EsAportacionReducida { get; set; }
 

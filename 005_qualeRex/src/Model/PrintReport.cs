@@ -707,7 +707,7 @@ namespace qualeRex.Model
                         String.Empty,
                         "_PrintUtils_JobCompleted",
                         "Impresión del documento realizada satisfactoriamente.",
-                        datosRegistro);
+                        datosRegistro, null);
                 }
                 else
                 {
@@ -715,7 +715,7 @@ namespace qualeRex.Model
                         String.Empty,
                         "_PrintUtils_JobCompleted",
                         "Error en la impresión del documento.",
-                        datosRegistro);
+                        datosRegistro, null);
                 }
 
                 // Cuando haya impreso el documento, eliminamos el documento TXT enviado

@@ -47,6 +47,10 @@ CREATE TABLE ArticuAux (
   EFG int NULL,
   PrecioFactura float NULL)
 
+CREATE TABLE Sinonimo (
+  Sinonimo varchar(20) NOT NULL PRIMARY KEY,
+  IdArticu varchar(13) NOT NULL)
+
 CREATE TABLE ChgCodigoArt (
   IdCont int IDENTITY(1,1) NOT NULL PRIMARY KEY,
   IdArticu varchar(13) NOT NULL,
@@ -88,7 +92,13 @@ CREATE TABLE GrupoGenericoVentas (
 CREATE TABLE Aportacion (
   IdAportacion varchar(10) NOT NULL PRIMARY KEY,
   Descripcion varchar(100) NULL,
-  Excluido bit NULL)
+  Excluido bit NULL,
+  IRCPluPeg1 varchar(10) NULL,
+  TipoCalculo char(1) NULL,
+  IRC1 float NULL,
+  IRC2 float NULL,
+  LimSup float NULL,
+  Porcentaje float NULL)
 
 CREATE TABLE AportacionRD (
   IdAportacion varchar(10) NOT NULL,

@@ -18,7 +18,9 @@ CREATE TABLE Consejo.dbo.Espepara (
   FECHAEXCSS datetime NULL,
   CODESTA int NULL,
   EFG varchar(3) NULL,
-  FORMAFARMACEUTICA varchar(50) NULL)
+  FORMAFARMACEUTICA varchar(50) NULL,
+  NoSustituible bit NULL,
+  ObligadaSustitucion bit NULL)
 
 CREATE INDEX idx_nombre ON Consejo.dbo.Espepara (Nombre)
 
@@ -65,3 +67,7 @@ CREATE TABLE Consejo.dbo.Parafar_Clase (
 CREATE TABLE Consejo.dbo.HistoCambioCodigo (
   CodigoNew char(6) NOT NULL,
   CodigoOld char(6) NOT NULL)
+
+
+CREATE TABLE Consejo.dbo.Version (
+  Version varchar(20) NOT NULL)

@@ -23,13 +23,22 @@ INSERT INTO Parametro (IdEntorno, IdParametro, IdHostName, Valor, ValorDef) VALU
   ('Opciones Avanzadas', 'TiempoScanner', '*', '50', '50'),
   ('Grupos P.Menor', 'SASMaximo', '*', 'False', 'False'),
   ('Grupos P.Menor', 'AvisoPrecioMenorNoEFG', '*', 'True', 'True'),
-  ('Grupos P.Menor', 'VentasPrecioMasBajo', '*', 'False', 'False'),
+  ('Grupos P.Menor', 'VentasPrecioMasBajo', '*', '1', '3'),
+  ('Grupos P.Menor', 'GestionSAS', '*', 'True', 'False'),
+  ('Ventas', 'GestionPvpRef', '*', '[$DefValue]', 'True'),
   ('Datos Farmacia', 'FarmaciaNombre', '*', 'FARMACIA DE PRUEBA', ''),
   ('Datos Farmacia', 'FarmaciaDireccion', '*', 'C/ Mayor, 1 - 28001 Madrid', ''),
   ('Datos Farmacia', 'FarmaciaCodigo', '*', '280001', ''),
   ('Datos Farmacia', 'FarmaciaNif', '*', '12345678Z', ''),
   ('Artículos', 'EncargosReservarUds', '*', 'True', 'True'),
   ('Artículos', 'DiasRecogidaEncargo', '*', '2', '2')
+
+-- Impresoras de este equipo (número en la lista de impresoras instaladas) y corte de papel de tickets (ESC i).
+INSERT INTO Parametro (IdEntorno, IdParametro, IdHostName, Valor, ValorDef) VALUES
+  ('Configuración General', 'HostParamPrtGeneral', HOST_NAME(), '0', '0'),
+  ('Configuración General', 'HostParamPrtTickets', HOST_NAME(), '0', '0'),
+  ('Configuración General', 'HostParamPrtUnidosis', HOST_NAME(), '0', '0'),
+  ('Configuración Tickets', 'HostPBGCorte', HOST_NAME(), '27,105', '')
 
 -- Ajustes en Varios: versión de la base de datos del robot (ya preparada) y el robot ROWA.
 INSERT INTO Varios (IdEntorno, IdIdentificador, Entero, Real, Cadena, Memo) VALUES
@@ -39,7 +48,10 @@ INSERT INTO Varios (IdEntorno, IdIdentificador, Entero, Real, Cadena, Memo) VALU
   ('CONFIG_RE_VAS', 'DNIPsicotropos', 1, NULL, 'True', NULL),
   ('CONFIG_RE_VAS', 'PrintTicket', 1, NULL, 'True', NULL),
   ('CONFIG_RE_VAS', 'TimeOut', 30, NULL, '30', NULL),
-  ('MACH4IDS', '1', 3, NULL, NULL, NULL)
+  ('MACH4IDS', '1', 3, NULL, NULL, NULL),
+  ('REGIMEN_RE_VAS', '3', NULL, NULL, 'TSI 003', NULL),
+  ('REGIMEN_RE_VAS', 'M|T2', NULL, NULL, 'TSI 002', NULL),
+  ('REGIMEN_RE_VAS', 'NOFINANCIADA', NULL, NULL, 'TSI 006', NULL)
 
 INSERT INTO Familia (IdFamilia, Descripcion) VALUES (1, 'Especialidad'), (2, 'Parafarmacia')
 
@@ -53,6 +65,8 @@ INSERT INTO Articu (IdArticu, Descripcion, Pvp, PvpAux, StockActual, XFam_IdFami
   ('400003', 'CREMA HIDRATANTE 50 ML', 9.95, 9.95, 3, 2, 0, 0, 0, 0, 0, NULL, 'A', NULL, 0, 1)
 
 INSERT INTO ArticuAux (CodigoArt, EFG, PrecioFactura) VALUES ('712345', 1, 2.2), ('654321', NULL, 2.4), ('600001', 1, NULL)
+
+INSERT INTO Sinonimo (Sinonimo, IdArticu) VALUES ('8412345000018', '698765')
 
 INSERT INTO ChgCodigoArt (IdArticu, CodigoOld) VALUES ('654321', '654320')
 
@@ -69,11 +83,13 @@ INSERT INTO GeneApor (IdGrupoGen, IdAportacion) VALUES (-1, 'TSI 005')
 
 INSERT INTO GrupoGenericoVentas (IdGrupoGen, Tipo, TipoVenta) VALUES (1001, 'N', 1), (1001, 'A', 2)
 
-INSERT INTO Aportacion (IdAportacion, Descripcion, Excluido) VALUES
-  ('TSI 001', 'Pensionista exento', 0), ('TSI 002', 'Pensionista 10%', 0), ('TSI 003', 'Activo 40%', 0),
-  ('TSI 004', 'Activo 50%', 0), ('TSI 005', 'Activo 60%', 0), ('TSI 006', 'Mutualista', 1)
+-- Aportaciones con su cálculo: TipoCalculo P = % del precio, L = % + importe con tope por envase (LimSup).
+INSERT INTO Aportacion (IdAportacion, Descripcion, Excluido, IRCPluPeg1, TipoCalculo, IRC1, IRC2, LimSup, Porcentaje) VALUES
+  ('TSI 001', 'Pensionista exento', 0, NULL, 'P', 0, 0, 0, 0), ('TSI 002', 'Pensionista 10%', 0, NULL, 'L', 10, 0, 4.24, 0),
+  ('TSI 003', 'Activo 40%', 0, NULL, 'P', 0, 0, 0, 40), ('TSI 004', 'Activo 50%', 0, NULL, 'P', 0, 0, 0, 50),
+  ('TSI 005', 'Activo 60%', 0, NULL, 'P', 0, 0, 0, 60), ('TSI 006', 'Mutualista', 1, NULL, 'P', 0, 0, 0, 30)
 
-INSERT INTO AportacionRD (IdAportacion, Codigo) VALUES ('TSI 001', '001'), ('TSI 002', '002'), ('TSI 003', '003'), ('TSI 004', '004'), ('TSI 005', '005')
+INSERT INTO AportacionRD (IdAportacion, Codigo) VALUES ('TSI 001', 'TSI 001'), ('TSI 002', 'TSI 002'), ('TSI 003', 'TSI 003'), ('TSI 004', 'TSI 004'), ('TSI 005', 'TSI 005')
 
 INSERT INTO CopiaNuevasAportaciones (IdAportacion) VALUES ('TSI 001'), ('TSI 002'), ('TSI 003'), ('TSI 004'), ('TSI 005')
 
@@ -123,7 +139,7 @@ INSERT INTO Venta (IdVenta, FechaHora) VALUES (1, '2025-03-01 09:30:00.000')
 INSERT INTO LineaVenta (IdVenta, IdNLinea, Codigo, Descripcion, Cantidad, PVP, ImporteNeto, ImporteBruto) VALUES
   (1, 1, '654321', 'IBUPROFENO CINFA 600 MG 40 COMP', 1, 2.5, 1.0, 2.5)
 
-INSERT INTO Contingencia (IdVenta, IdTipo, IdMotivo, DescMotivo, LibreStr1) VALUES (1, 'RecetaElectronica', '01', 'Caída del sistema', '12345678Z')
+INSERT INTO Contingencia (IdVenta, IdTipo, IdMotivo, DescMotivo, LibreStr1) VALUES (1, 'RE_VAL', '01', 'Caída del sistema', '12345678Z')
 
 INSERT INTO LineaContingencia (IdVenta, IdNLinea, Enviado, Regimen, IdArticuPresc, DescripcionPresc, CantidadPresc, ImportePresc, TipoAportacion, CodReceta, FechaReceta,
   IdMotivoSust, DescMotivoSust, LibreStr1, LibreInt3, CIP, PIN, CITE, TLD, Visado, PrescripcionDOE, Subvencionado) VALUES
@@ -144,6 +160,10 @@ INSERT INTO Consejo..Espepara (Codigo, Nombre, Presentacion, PrecioVenta, Precio
   ('722222', 'VITAMINA C EFERVESCENTE', '1 G 20 COMPRIMIDOS', 5.75, 4.0, 'EXO', 'L', 'A11GA', NULL, 20, 20, 'E', '2012-09-01 00:00:00.000', NULL, 1, NULL, 'COMPRIMIDO'),
   ('400003', 'CREMA HIDRATANTE', '50 ML', 9.95, NULL, NULL, NULL, NULL, NULL, NULL, 1, 'P', NULL, NULL, 1, NULL, 'CREMA')
 
+UPDATE Consejo..Espepara SET NoSustituible = 1 WHERE Codigo = '700002'
+
+UPDATE Consejo..Espepara SET ObligadaSustitucion = 1 WHERE Codigo = '654321'
+
 INSERT INTO Consejo..EspeparaCCAA (CODIGO, APORTACION) VALUES ('722222', 'EXO')
 
 INSERT INTO Consejo..GTVMPP (CODIGO, Descripcion) VALUES ('VMPP2345', 'IBUPROFENO 600 MG 40 COMPRIMIDOS ORAL')
@@ -161,3 +181,5 @@ INSERT INTO Consejo..Compos (CODIGO, Pactivo, Cantidad, Unidad) VALUES
 INSERT INTO Consejo..Parafar_Clase (Codigo, Clase) VALUES ('400003', 6)
 
 INSERT INTO Consejo..HistoCambioCodigo (CodigoNew, CodigoOld) VALUES ('654321', '654320')
+
+INSERT INTO Consejo..Version (Version) VALUES ('2025.03')

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using eRGenForms;
+using eRGenFunctions;
 using qualeRex.Classes;
 using valsaVia.Configuracion;
 
@@ -47,25 +48,25 @@ namespace qualeRex.View.Forms
             // centroCreacion.Item holds either a primary or a specialised centre. Each "as" cast
             // gives null for the other type, so one centre label gets data and the other shows
             // STR_NOINFO_TEXT.
-            var centPri = InfoAdicional.centroCreacion.Item as Beans.Ncd.API_NCD_C.tipoCentroPrimaria;
-            var centEsp = InfoAdicional.centroCreacion.Item as Beans.Ncd.API_NCD_C.tipoCentroEspecializada;
+            var centPri = InfoAdicional.centroCreacion.Item as Beans.Ncd.API_NCD_ComunV3.tipoCentroPrimaria;
+            var centEsp = InfoAdicional.centroCreacion.Item as Beans.Ncd.API_NCD_ComunV3.tipoCentroEspecializada;
             string contSuperior = string.Empty;
             // Shaped as "numeroColegiado - nombre, apellido1 apellido2". A null part is
             // concatenated as an empty string, so "7 - X, Y " comes out when apellido2 is null.
             contSuperior = infoProf.numeroColegiado + " - " + infoProf.nombre + ", " + infoProf.apellido1 + " " + infoProf.apellido2;
-            CUtilFormularioGallania.SetTextInLabel(ref toolTip, ref lblxEstado, InfoAdicional.estado.ToString());
-            CUtilFormularioGallania.SetTextInLabel(ref toolTip, ref lblxInicioTratamiento, InfoAdicional.fechaInicioTratamiento);
-            CUtilFormularioGallania.SetTextInLabel(ref toolTip, ref lblxViaAdministracion,
+            CUtilFormulario.SetTextInLabel(ref toolTip, ref lblxEstado, InfoAdicional.estado.ToString());
+            CUtilFormulario.SetTextInLabel(ref toolTip, ref lblxInicioTratamiento, InfoAdicional.fechaInicioTratamiento);
+            CUtilFormulario.SetTextInLabel(ref toolTip, ref lblxViaAdministracion,
                 InfoAdicional.viaAdministracionPrescrita != null
                     ? InfoAdicional.viaAdministracionPrescrita.codigo + " - " +
                       InfoAdicional.viaAdministracionPrescrita.descripcion
                     : GlobalProperties.STR_NOINFO_TEXT);
-            CUtilFormularioGallania.SetTextInLabel(ref toolTip, ref lblxPrescDomiciliaria, InfoAdicional.domiciliaria);
-            CUtilFormularioGallania.SetTextInLabel(ref toolTip, ref lblxVisado, InfoAdicional.informacionVisado.fechaUltimoEstado);
-            CUtilFormularioGallania.SetTextInLabel(ref toolTip, ref lblxDuracionEnvase, InfoAdicional.duracionEnvase);
-            CUtilFormularioGallania.SetTextInLabel(ref toolTip, ref lblxCentroPrimaria, centPri != null ? centPri.descripcion : GlobalProperties.STR_NOINFO_TEXT);
-            CUtilFormularioGallania.SetTextInLabel(ref toolTip, ref lblxCentroEspecializada, centEsp != null ? centEsp.centro + " - " + centEsp.organizacion + ", " + centEsp.seccion + ", " + centEsp.servicio : GlobalProperties.STR_NOINFO_TEXT);
-            CUtilFormularioGallania.SetTextInLabel(ref toolTip, ref lblxProfesional, contSuperior);
+            CUtilFormulario.SetTextInLabel(ref toolTip, ref lblxPrescDomiciliaria, InfoAdicional.domiciliaria);
+            CUtilFormulario.SetTextInLabel(ref toolTip, ref lblxVisado, InfoAdicional.informacionVisado.fechaUltimoEstado);
+            CUtilFormulario.SetTextInLabel(ref toolTip, ref lblxDuracionEnvase, InfoAdicional.duracionEnvase);
+            CUtilFormulario.SetTextInLabel(ref toolTip, ref lblxCentroPrimaria, centPri != null ? centPri.descripcion : GlobalProperties.STR_NOINFO_TEXT);
+            CUtilFormulario.SetTextInLabel(ref toolTip, ref lblxCentroEspecializada, centEsp != null ? centEsp.centro + " - " + centEsp.organizacion + ", " + centEsp.seccion + ", " + centEsp.servicio : GlobalProperties.STR_NOINFO_TEXT);
+            CUtilFormulario.SetTextInLabel(ref toolTip, ref lblxProfesional, contSuperior);
             if (InfoAdicional.instruccionesVDM != null && InfoAdicional.instruccionesVDM.Count > 0)
             {
                 // SelectionFont is set before each AppendText so the header goes in bold. It is
@@ -120,18 +121,18 @@ namespace qualeRex.View.Forms
                         lblxSolucion.Font = new System.Drawing.Font(lblxSolucion.Font.FontFamily, lblxSolucion.Font.Size, System.Drawing.FontStyle.Bold);
                         break;
                 }
-                CUtilFormularioGallania.SetTextInLabel(ref toolTip, ref lblxDosisXToma, dosisTomaFija.dosisPrincipal);
+                CUtilFormulario.SetTextInLabel(ref toolTip, ref lblxDosisXToma, dosisTomaFija.dosisPrincipal);
                 if (!string.IsNullOrEmpty(dosisTomaFija.dosisPosologica))
                 {
                     lblPosologia.Visible = true;
                     lblxPosologia.Visible = true;
-                    CUtilFormularioGallania.SetTextInLabel(ref toolTip, ref lblxPosologia, dosisTomaFija.dosisPosologica);
+                    CUtilFormulario.SetTextInLabel(ref toolTip, ref lblxPosologia, dosisTomaFija.dosisPosologica);
                 }
                 if (!string.IsNullOrEmpty(dosisTomaFija.dosisSolucion))
                 {
                     lblSolucion.Visible = true;
                     lblxSolucion.Visible = true;
-                    CUtilFormularioGallania.SetTextInLabel(ref toolTip, ref lblxSolucion, dosisTomaFija.dosisSolucion);
+                    CUtilFormulario.SetTextInLabel(ref toolTip, ref lblxSolucion, dosisTomaFija.dosisSolucion);
                 }
             }
             else if (InfoAdicional.posologia.dosisToma.Item is Beans.Ncd.API_NCD_ComunV3.tipoDosisTomaVariable)
@@ -139,7 +140,7 @@ namespace qualeRex.View.Forms
                 // The variable is named dosisTomaFija but holds a tipoDosisTomaVariable.
                 var dosisTomaFija = (Beans.Ncd.API_NCD_ComunV3.tipoDosisTomaVariable)InfoAdicional.posologia.dosisToma.Item;
                 lalelDosisXToma.Text = "Dosis Por Toma Variable:";
-                CUtilFormularioGallania.SetTextInLabel(ref toolTip, ref lblxDosisXToma,
+                CUtilFormulario.SetTextInLabel(ref toolTip, ref lblxDosisXToma,
                     dosisTomaFija.unidadDosis);
             }
             // The weekly distribution is independent of pauta.Item, so the weekly page can appear
@@ -214,7 +215,7 @@ namespace qualeRex.View.Forms
             // otraPauta is set.
             if (InfoAdicional.posologia.pauta.otraPauta != null)
             {
-                CUtilFormularioGallania.SetTextInLabel(ref toolTip, ref lblxOtraPauta, InfoAdicional.posologia.pauta.otraPauta);
+                CUtilFormulario.SetTextInLabel(ref toolTip, ref lblxOtraPauta, InfoAdicional.posologia.pauta.otraPauta);
                 lblxOtraPauta.Visible = true;
                 labelOtraPauta.Visible = true;
             }

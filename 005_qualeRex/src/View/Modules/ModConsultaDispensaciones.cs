@@ -289,7 +289,7 @@ namespace qualeRex.View.Modules
                 {
                     bindingSource.DataSource = lista;
                     CUtilReceta.EventRegister(Context, RegisterType.Suceso, "ModConsultaDispensaciones", "sBtnConsultar_Click", "Consultadas las dispensaciones del servidor.",
-                        new string[] { "Desde:" + dEditDesde.DateTime.ToShortDateString(), "Hasta:" + dEditHasta.DateTime.ToShortDateString(), "Dispensaciones:" + lista.Count });
+                        new string[] { "Desde:" + dEditDesde.DateTime.ToShortDateString(), "Hasta:" + dEditHasta.DateTime.ToShortDateString(), "Dispensaciones:" + lista.Count }, null);
                 }
                 MostrarDetalle();
             }

@@ -1083,7 +1083,7 @@ namespace qualeRex.View.Modules
                 XML = qualeRex.Model.Serializer.Serializar(PeticionDescargaEtickets);
 
                 // Registramos la llegada de la petición al método
-                CUtilReceta.EventRegister(Context, RegisterType.Informacion, "ModDispensaciones", "RecuperarDispensaciones");
+                CUtilReceta.EventRegister(Context, RegisterType.Informacion, "ModDispensaciones", "RecuperarDispensaciones", null);
 
                 // Registramos el envio de información
                 CUtilReceta.DetailedRegister(Context, CUtilReceta.DetailedRegisterType.Enviar, XML, DateTime.Now);
@@ -1269,7 +1269,7 @@ namespace qualeRex.View.Modules
                 XML = qualeRex.Model.Serializer.Serializar(Peticion);
 
                 // Registramos la llegada de la petición al método
-                CUtilReceta.EventRegister(this.Context, RegisterType.Informacion, "ModDispensaciones", "GetPDFCuponesPrecinto");
+                CUtilReceta.EventRegister(this.Context, RegisterType.Informacion, "ModDispensaciones", "GetPDFCuponesPrecinto", null);
 
                 // Registramos el envio de información
                 CUtilReceta.DetailedRegister(this.Context, CUtilReceta.DetailedRegisterType.Enviar, XML, DateTime.Now);

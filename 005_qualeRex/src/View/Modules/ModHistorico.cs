@@ -273,7 +273,7 @@ namespace qualeRex.View.Modules
                 MostrarDetalle();
 
                 CUtilReceta.EventRegister(Context, RegisterType.Suceso, "ModHistorico", "sBtnBuscar_Click", "Consultado el histórico de dispensaciones.",
-                    new string[] { "TIS:" + cBoxTsi.Text, "Dispensaciones:" + bindingHistorico.Count });
+                    new string[] { "TIS:" + cBoxTsi.Text, "Dispensaciones:" + bindingHistorico.Count }, null);
             }
             catch (Exception ex)
             {

@@ -662,27 +662,27 @@ namespace qualeRex.View.Modules
                     string sName = Minetra.eRGenCommons.CBDFarmaticBase.GetFarmaticParam("Datos Farmacia", "FarmaciaNombre", this.Context.Configuracion.Parametros.CadenaConexionBD) as string;
                     string sAdress = Minetra.eRGenCommons.CBDFarmaticBase.GetFarmaticParam("Datos Farmacia", "FarmaciaDireccion", this.Context.Configuracion.Parametros.CadenaConexionBD) as string;
                     // The name is uppercased, as in the text version of the header.
-                    lstCabeceras.Add(new CObjetoTicket.Cabeceras(sName.ToUpper(), CObjetoTicket.AlignText.Left, CObjetoTicket.FontSize.Medium, CObjetoTicket.FontStyle.InBetween, 0));
-                    lstCabeceras.Add(new CObjetoTicket.Cabeceras(sAdress, CObjetoTicket.AlignText.Left, CObjetoTicket.FontSize.Medium, CObjetoTicket.FontStyle.InBetween, 1));
+                    lstCabeceras.Add(new CObjetoTicket.Cabeceras(sName.ToUpper(), CObjetoTicket.AlignText.L, CObjetoTicket.FontSize.Medium, CObjetoTicket.FontStyle.InBetween, 0));
+                    lstCabeceras.Add(new CObjetoTicket.Cabeceras(sAdress, CObjetoTicket.AlignText.L, CObjetoTicket.FontSize.Medium, CObjetoTicket.FontStyle.InBetween, 1));
                 }
-                lstCabeceras.Add(new CObjetoTicket.Cabeceras(sFechaHora, CObjetoTicket.AlignText.Left, CObjetoTicket.FontSize.Medium, CObjetoTicket.FontStyle.InBetween, 1));
+                lstCabeceras.Add(new CObjetoTicket.Cabeceras(sFechaHora, CObjetoTicket.AlignText.L, CObjetoTicket.FontSize.Medium, CObjetoTicket.FontStyle.InBetween, 1));
                 if (bShowDataPaciente)
                 {
                     // The patient block is added only when requested. The CIP entry is always
                     // present within it, and the notice is used when no card was read.
-                    lstCabeceras.Add(new CObjetoTicket.Cabeceras("Paciente atendido:", CObjetoTicket.AlignText.Left, CObjetoTicket.FontSize.Medium, CObjetoTicket.FontStyle.InBetween, 0));
-                    lstCabeceras.Add(new CObjetoTicket.Cabeceras(sPacienteCIP, CObjetoTicket.AlignText.Left, CObjetoTicket.FontSize.Medium, CObjetoTicket.FontStyle.InBetween, 0));
-                    if (!string.IsNullOrEmpty(sPacienteNombre)) { lstCabeceras.Add(new CObjetoTicket.Cabeceras(sPacienteNombre, CObjetoTicket.AlignText.Left, CObjetoTicket.FontSize.Medium, CObjetoTicket.FontStyle.InBetween, 0)); }
-                    if (!string.IsNullOrEmpty(sPacienteRegimen)) { lstCabeceras.Add(new CObjetoTicket.Cabeceras("Regimen " + sPacienteRegimen, CObjetoTicket.AlignText.Left, CObjetoTicket.FontSize.Medium, CObjetoTicket.FontStyle.InBetween, 1)); }
-                    else { lstCabeceras.Add(new CObjetoTicket.Cabeceras("", CObjetoTicket.AlignText.Left, CObjetoTicket.FontSize.Medium, CObjetoTicket.FontStyle.InBetween, 0)); }//si no hay regimen que mude el index del aligntext
+                    lstCabeceras.Add(new CObjetoTicket.Cabeceras("Paciente atendido:", CObjetoTicket.AlignText.L, CObjetoTicket.FontSize.Medium, CObjetoTicket.FontStyle.InBetween, 0));
+                    lstCabeceras.Add(new CObjetoTicket.Cabeceras(sPacienteCIP, CObjetoTicket.AlignText.L, CObjetoTicket.FontSize.Medium, CObjetoTicket.FontStyle.InBetween, 0));
+                    if (!string.IsNullOrEmpty(sPacienteNombre)) { lstCabeceras.Add(new CObjetoTicket.Cabeceras(sPacienteNombre, CObjetoTicket.AlignText.L, CObjetoTicket.FontSize.Medium, CObjetoTicket.FontStyle.InBetween, 0)); }
+                    if (!string.IsNullOrEmpty(sPacienteRegimen)) { lstCabeceras.Add(new CObjetoTicket.Cabeceras("Regimen " + sPacienteRegimen, CObjetoTicket.AlignText.L, CObjetoTicket.FontSize.Medium, CObjetoTicket.FontStyle.InBetween, 1)); }
+                    else { lstCabeceras.Add(new CObjetoTicket.Cabeceras("", CObjetoTicket.AlignText.L, CObjetoTicket.FontSize.Medium, CObjetoTicket.FontStyle.InBetween, 0)); }//si no hay regimen que mude el index del aligntext
                 }
                 // The title entry is always added, even when sTipo is empty for ticket types
                 // without a title.
-                lstCabeceras.Add(new CObjetoTicket.Cabeceras(sTipo, CObjetoTicket.AlignText.Left, CObjetoTicket.FontSize.Medium, CObjetoTicket.FontStyle.InBetween, 0));
+                lstCabeceras.Add(new CObjetoTicket.Cabeceras(sTipo, CObjetoTicket.AlignText.L, CObjetoTicket.FontSize.Medium, CObjetoTicket.FontStyle.InBetween, 0));
                 // The mode entry is omitted for receipts, which mirrors CrearTicket.
                 if (enumTipo != TipoTicket.Resguardo)
                 {
-                    lstCabeceras.Add(new CObjetoTicket.Cabeceras(sModo, CObjetoTicket.AlignText.Left, CObjetoTicket.FontSize.Medium, CObjetoTicket.FontStyle.InBetween, 1));
+                    lstCabeceras.Add(new CObjetoTicket.Cabeceras(sModo, CObjetoTicket.AlignText.L, CObjetoTicket.FontSize.Medium, CObjetoTicket.FontStyle.InBetween, 1));
                 }
             }
             catch (Exception ex)

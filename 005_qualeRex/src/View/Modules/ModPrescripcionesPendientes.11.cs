@@ -578,7 +578,7 @@ namespace qualeRex.View.Modules
             {
                 if (prescripcion.SizeColumnIconosCred == 0)
                 {
-                    String iconos = prescripcion.IconosCred;
+                    object iconos = prescripcion.IconosCred;
                 }
                 if (prescripcion.SizeColumnIconosCred > tamCol)
                 {
@@ -603,7 +603,7 @@ namespace qualeRex.View.Modules
             {
                 if (prescripcion.SizeColumnIconosPresc == 0)
                 {
-                    String iconos = prescripcion.IconosPresc;
+                    object iconos = prescripcion.IconosPresc;
                 }
                 if (prescripcion.SizeColumnIconosPresc > tamCol)
                 {
@@ -629,7 +629,7 @@ namespace qualeRex.View.Modules
                 else
                 {
                     String[] parametros = new String[] { "Código:" + gViewPrescPendientes.ActiveEditor.Text };
-                    CUtilReceta.EventRegister(Context, RegisterType.Suceso, "ModPrescripcionesPendientes", "TratarCodigoMedicamentoGrid", "Introducido código de medicamento en el grid 'Prescripciones Pendientes'.", parametros);
+                    CUtilReceta.EventRegister(Context, RegisterType.Suceso, "ModPrescripcionesPendientes", "TratarCodigoMedicamentoGrid", "Introducido código de medicamento en el grid 'Prescripciones Pendientes'.", parametros, null);
 
                     // Primero, traducimos el posible sinónimo, en caso de que fuera correcto se realiza la conversión del código al nacional del medicamento
                     gViewPrescPendientes.ActiveEditor.Text = CBDFarmatic.GetCodeFromSinonimo(gViewPrescPendientes.ActiveEditor.Text, Context.Configuracion.Parametros.CadenaConexionBD);

@@ -37,7 +37,7 @@ namespace qualeRex.View.Modules {
 			this.sBtnLimpiarRP = new DevExpress.XtraEditors.SimpleButton();
 			this.gControlCarga = new DevExpress.XtraEditors.GroupControl();
 			this.lblInfo04 = new System.Windows.Forms.Label();
-			this.txtBoxLectorCarga = new eRGenComponents.TextBoxLector();
+			this.txtBoxLectorCarga = new eRGenComponents.DXTextBoxLector();
 			this.picBoxBarCode = new System.Windows.Forms.PictureBox();
 			this.PendientesSubSplitContainerControl = new DevExpress.XtraEditors.SplitContainerControl();
 			this.PanelGrid = new System.Windows.Forms.Panel();

@@ -386,13 +386,13 @@ namespace qualeRex.View.Modules
 
                         string[] datos = new string[] { "Código:" + Codigo };
                         CUtilReceta.EventRegister(Context, RegisterType.ErrorGeneral, String.Empty, "txtBoxLectorCarga_OnReadedFromScanner",
-                            "Leído un código de medicamento No válido desde el TextBox de carga.", datos);
+                            "Leído un código de medicamento No válido desde el TextBox de carga.", datos, null);
 
                         // The error colour stays until the next valid read resets it. The box is
                         // cleared and refocused so the next scan replaces the bad code instead of
                         // appending to it.
                         txtBoxLectorCarga.BackColor = GlobalProperties.LECTOR_READING_ERROR_COLOR;
-                        txtBoxLectorCarga.Clear();
+                        txtBoxLectorCarga.Text = string.Empty;
                         txtBoxLectorCarga.Focus();
                     }
                     else

@@ -67,7 +67,7 @@ namespace qualeRex.View.Modules
                                 "Nuevo PVP:" + focusedPrescription.PvpComerDispensado.Value.ToString("#,##0.00"),
                             };
 
-                        CUtilReceta.EventRegister(Context, RegisterType.Informacion, string.Empty, "TabPendientesShowCambioPVP", "Se ha modificado el PVP del medicamento.", info);
+                        CUtilReceta.EventRegister(Context, RegisterType.Informacion, string.Empty, "TabPendientesShowCambioPVP", "Se ha modificado el PVP del medicamento.", info, null);
 
                         // The recalculation runs after the new price has been stored, so
                         // GetImporteAportacionAmount works from the updated PvpComerDispensado.
@@ -592,7 +592,7 @@ namespace qualeRex.View.Modules
                 CleanInfoMedicine();
                 CleanInfoPrescripcion();
 
-                this.txtBoxLectorCarga.Clear();
+                this.txtBoxLectorCarga.Text = string.Empty;
 
                 // Focus is restored only after the controls have been cleared, so the screen is
                 // ready for the next scan.

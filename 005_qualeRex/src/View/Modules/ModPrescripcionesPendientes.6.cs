@@ -31,7 +31,7 @@ namespace qualeRex.View.Modules
                 string[] competData = new string[1];
                 competData[0] = "Código de medicamento:" + codigoMedicamento;
 
-                CUtilReceta.EventRegister(Context, RegisterType.ErrorGeneral, "ModPrescripcionesPendientes", "LoadMedicineToList", "Cancelada la carga del medicamento en la lista porque No hay Prescripciones en dicha lista.", competData);
+                CUtilReceta.EventRegister(Context, RegisterType.ErrorGeneral, "ModPrescripcionesPendientes", "LoadMedicineToList", "Cancelada la carga del medicamento en la lista porque No hay Prescripciones en dicha lista.", competData, null);
                 competData = null;
 
                 CUtilReceta.EventRegister(Context, RegisterType.ErrorGeneral, "ModPrescripcionesPendientes", "LoadMedicineToList", "No es posible cargar un medicamento en la lista si no carga antes la lista de Prescripciones.", null);
@@ -47,7 +47,7 @@ namespace qualeRex.View.Modules
                 string[] competData = new string[1];
                 competData[0] = "Código de medicamento:" + codigoMedicamento;
 
-                CUtilReceta.EventRegister(Context, RegisterType.ErrorGeneral, "ModPrescripcionesPendientes", "LoadMedicineToList", "Cancelada la carga del medicamento a la lista porque el código de medicamento dado NO es un código nacional válido.", competData);
+                CUtilReceta.EventRegister(Context, RegisterType.ErrorGeneral, "ModPrescripcionesPendientes", "LoadMedicineToList", "Cancelada la carga del medicamento a la lista porque el código de medicamento dado NO es un código nacional válido.", competData, null);
                 competData = null;
                 CMessageFunctions.ShowErrorMessage("Código de medicamento NO válido.\n\n" +
                                                    "El código de medicamento '" + codigoMedicamento + "' NO es un código nacional válido.", GlobalProperties.STR_MESSAGEBOX_PRETITLE + "Código NO válido", this);
@@ -128,7 +128,7 @@ namespace qualeRex.View.Modules
                     // LoadFromPrincipio runs first inside the condition, a failed load drops the
                     // prescription before IdGrupoGen is read.
                     lBuenPrecioMenor = ldata.FindAll(P => P.MedicamentoPRESCRITO.PrincipioActivo &&
-                                                          GrupoPA.LoadFromPrincipio(P.CodigoPrescrito.TrimStart(new char[] {'0'}), ServicioSaludReceta.SNS) &&
+                                                          GrupoPA.LoadFromPrincipio(P.CodigoPrescrito.TrimStart(new char[] {'0'}), ServicioSaludReceta.INSALUD) &&
                                                           GrupoPA.IdGrupoGen.Equals(InformacionMedicamento.GrupoGenericoPrecioMenor.IdGrupoGen) &&
                                                           P.UnidadesDispensado < P.UnidadesPrescrito &&
                                                           (string.IsNullOrEmpty(P.CodigoDispensado) ||
@@ -231,7 +231,7 @@ namespace qualeRex.View.Modules
                         string[] competData2 = new string[1];
                         competData2[0] = "Código de Medicamento:" + codigoMedicamento;
 
-                        CUtilReceta.EventRegister(Context, RegisterType.ErrorGeneral, string.Empty, "LoadMedicineToList", "Cancelada la carga del medicamento en la lista de Prescripciones. No quedan Prescripciones libres.", competData2);
+                        CUtilReceta.EventRegister(Context, RegisterType.ErrorGeneral, string.Empty, "LoadMedicineToList", "Cancelada la carga del medicamento en la lista de Prescripciones. No quedan Prescripciones libres.", competData2, null);
                         competData2 = null;
 
                         txtBoxLectorCarga.Focus();
@@ -409,7 +409,7 @@ namespace qualeRex.View.Modules
                                               null);
                     // Cancelling clears the scanner box so the next scan starts empty. The finally
                     // block still disposes the form.
-                    txtBoxLectorCarga.Clear();
+                    txtBoxLectorCarga.Text = string.Empty;
                     CargarSustitucion = false;
                     return false;
                 }

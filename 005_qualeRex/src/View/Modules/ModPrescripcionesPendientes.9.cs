@@ -363,57 +363,57 @@ namespace qualeRex.View.Modules
             if (enumTipo == TipoTicket.Resguardo)
                 {
                     lstCabecera.Add(new CObjetoTicket.CabeceraDetalle("Prescrip",
-                                                                  CObjetoTicket.AlignText.Left,
-                                                                  CObjetoTicket.FontSize.Normal,
-                                                                  CObjetoTicket.FontStyle.Normal,
+                                                                  CObjetoTicket.AlignText.L,
+                                                                  CObjetoTicket.FontSize.Default,
+                                                                  CObjetoTicket.FontStyle.Default,
                                                                   8));
                     lstCabecera.Add(new CObjetoTicket.CabeceraDetalle("Dispens",
-                                                                 CObjetoTicket.AlignText.Left,
-                                                                 CObjetoTicket.FontSize.Normal,
-                                                                 CObjetoTicket.FontStyle.Normal,
+                                                                 CObjetoTicket.AlignText.L,
+                                                                 CObjetoTicket.FontSize.Default,
+                                                                 CObjetoTicket.FontStyle.Default,
                                                                  7));
                     lstCabecera.Add(new CObjetoTicket.CabeceraDetalle("Uds",
-                                                                 CObjetoTicket.AlignText.Right,
-                                                                 CObjetoTicket.FontSize.Normal,
-                                                                 CObjetoTicket.FontStyle.Normal,
+                                                                 CObjetoTicket.AlignText.R,
+                                                                 CObjetoTicket.FontSize.Default,
+                                                                 CObjetoTicket.FontStyle.Default,
                                                                  3,
                                                                  false, false, false, false, true, false));
                     lstCabecera.Add(new CObjetoTicket.CabeceraDetalle("Descripcion",
-                                                                  CObjetoTicket.AlignText.Left,
-                                                                  CObjetoTicket.FontSize.Normal,
-                                                                  CObjetoTicket.FontStyle.Normal,
+                                                                  CObjetoTicket.AlignText.L,
+                                                                  CObjetoTicket.FontSize.Default,
+                                                                  CObjetoTicket.FontStyle.Default,
                                                                   19,
                                                                   true, false, false, false, false, true));
                 } else if (enumTipo == TipoTicket.PrescripcionesSinCredito)
                 {
                     lstCabecera.Add(new CObjetoTicket.CabeceraDetalle("Descripcion",
-                                                                  CObjetoTicket.AlignText.Left,
-                                                                  CObjetoTicket.FontSize.Normal,
-                                                                  CObjetoTicket.FontStyle.Normal,
+                                                                  CObjetoTicket.AlignText.L,
+                                                                  CObjetoTicket.FontSize.Default,
+                                                                  CObjetoTicket.FontStyle.Default,
                                                                   28 // 28 de descripción + 10 de Próxima recog = 38
                                                                   ));
                     lstCabecera.Add(new CObjetoTicket.CabeceraDetalle("P.Recogida",
-                                                                  CObjetoTicket.AlignText.Right,
-                                                                  CObjetoTicket.FontSize.Normal,
-                                                                  CObjetoTicket.FontStyle.Normal,
+                                                                  CObjetoTicket.AlignText.R,
+                                                                  CObjetoTicket.FontSize.Default,
+                                                                  CObjetoTicket.FontStyle.Default,
                                                                   10));
                 } 
                 else
                 {
                     lstCabecera.Add(new CObjetoTicket.CabeceraDetalle("Prescrip",
-                                                                  CObjetoTicket.AlignText.Left,
-                                                                  CObjetoTicket.FontSize.Normal,
-                                                                  CObjetoTicket.FontStyle.Normal,
+                                                                  CObjetoTicket.AlignText.L,
+                                                                  CObjetoTicket.FontSize.Default,
+                                                                  CObjetoTicket.FontStyle.Default,
                                                                   8));
                     lstCabecera.Add(new CObjetoTicket.CabeceraDetalle("Uds",
-                                                                  CObjetoTicket.AlignText.Right,
-                                                                  CObjetoTicket.FontSize.Normal,
-                                                                  CObjetoTicket.FontStyle.Normal,
+                                                                  CObjetoTicket.AlignText.R,
+                                                                  CObjetoTicket.FontSize.Default,
+                                                                  CObjetoTicket.FontStyle.Default,
                                                                   3));
                     lstCabecera.Add(new CObjetoTicket.CabeceraDetalle("Descripcion",
-                                                                  CObjetoTicket.AlignText.Left,
-                                                                  CObjetoTicket.FontSize.Normal,
-                                                                  CObjetoTicket.FontStyle.Normal,
+                                                                  CObjetoTicket.AlignText.L,
+                                                                  CObjetoTicket.FontSize.Default,
+                                                                  CObjetoTicket.FontStyle.Default,
                                                                   26,
                                                                   true));
                 }

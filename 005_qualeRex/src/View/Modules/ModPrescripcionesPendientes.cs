@@ -104,7 +104,7 @@ namespace qualeRex.View.Modules
         private DevExpress.XtraEditors.SimpleButton sBtnClose;
         private DevExpress.XtraEditors.SimpleButton sBtnLimpiarRP;
         internal DevExpress.XtraEditors.GroupControl gControlCarga;
-        private eRGenComponents.TextBoxLector txtBoxLectorCarga;
+        private eRGenComponents.DXTextBoxLector txtBoxLectorCarga;
         private System.Windows.Forms.PictureBox picBoxBarCode;
         private System.Windows.Forms.Panel PanelGrid;
         private DevExpress.XtraEditors.SimpleButton sBtnShowHideActions;

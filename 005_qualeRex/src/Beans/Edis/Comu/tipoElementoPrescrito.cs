@@ -18,7 +18,7 @@ namespace qualeRex.Beans.Edis.Comu
     [DesignerCategory("code")]
     [XmlType(Namespace = "http://EDIS/esquemas/1.0")]
     [GeneratedCode("Xsd2Code", "3.4.0.38968")]
-    public class tipoElementoPrescrito
+    public partial class tipoElementoPrescrito
     {
 
         private string idUnicoVDMField;

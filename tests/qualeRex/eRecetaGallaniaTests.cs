@@ -1,0 +1,96 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using Microsoft.Win32;
+using Tests.Support;
+using Xunit;
+
+namespace Tests.qualeRex
+{
+    public class eRecetaGallaniaTests : IClassFixture<SqlServerFixture>
+    {
+        private readonly SqlServerFixture _Sql;
+
+        public eRecetaGallaniaTests(SqlServerFixture sql)
+        {
+            _Sql = sql;
+        }
+
+        [Fact]
+        public void FormDispensacion_AbreLaVentanaPrincipalConLaSesionYAlCerrarDevuelveElXml()
+        {
+            string rutaXml = Path.Combine(Path.GetTempPath(), "eReceta_" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(rutaXml,
+                "<CONFIGURACION><eRECETA><PARAMETROS><webservice valor=\"\"/><basededatos valor=\"" + _Sql.ConnectionString + "\"/>" +
+                "<impresora valor=\"PDF\"/><resguardo valor=\"N\"/></PARAMETROS>" +
+                "<identificacion><farmacia valor=\"480123\"/><usuario valor=\"MOSTRADOR1\"/><farmaceutico valor=\"4812345\"/><provincia valor=\"48\"/></identificacion>" +
+                "<vendedor><identificador valor=\"1\"/><nombre valor=\"MOSTRADOR 1\"/></vendedor></eRECETA></CONFIGURACION>");
+            string carpetaTrabajo = Directory.GetCurrentDirectory();
+            // Versión del anfitrión hasta 8.2.5051: la ventana se abre en el hilo que llama.
+            RegistryKey clave = Registry.CurrentUser.CreateSubKey(@"Software\Minetra\Farmatic");
+            clave.SetValue("Version", "8.2");
+            clave.SetValue("Build", "5000");
+            try
+            {
+                Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+                global::qualeRex.eReceta_Gallania receta = new global::qualeRex.eReceta_Gallania();
+                Form principal = null;
+                bool abierta = false;
+
+                // Al cargar, la ventana avisa de las aportaciones nuevas de la base de datos (se contesta que no); al
+                // mostrarse pide la identificación, que se cancela, y la ventana se cierra sola.
+                System.Windows.Forms.Timer temporizador = new System.Windows.Forms.Timer { Interval = 200 };
+                temporizador.Tick += (s, e) =>
+                {
+                    Form aviso = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                    if (aviso != null)
+                    {
+                        aviso.Close();
+                        return;
+                    }
+                    Form identificacion = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "Frm_Identificacion");
+                    if (identificacion == null)
+                        return;
+                    temporizador.Stop();
+                    principal = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "Frm_Principal");
+                    abierta = receta.VentanaDispensacionAbierta();
+                    identificacion.Close();
+                };
+                temporizador.Start();
+
+                receta.FormDispensacion(rutaXml);
+                Stopwatch reloj = Stopwatch.StartNew();
+                while (reloj.ElapsedMilliseconds < 60000 && (principal == null || !principal.IsDisposed))
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                temporizador.Dispose();
+
+                Assert.NotNull(principal);
+                Assert.True(abierta);
+                Assert.True(principal.IsDisposed);
+                Assert.False(receta.VentanaDispensacionAbierta());
+
+                // Al cerrar, el complemento sustituye la configuración por el XML de vuelta al anfitrión.
+                XmlDocument devuelto = new XmlDocument();
+                devuelto.Load(rutaXml);
+                Assert.Equal("480123", ((XmlElement)devuelto.SelectSingleNode("/CONFIGURACION/eRECETA/identificacion/farmacia")).GetAttribute("valor"));
+                Assert.NotNull(devuelto.SelectSingleNode("/CONFIGURACION/eRECETA/ventas"));
+                Assert.Null(devuelto.SelectSingleNode("//PARAMETROS"));
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(carpetaTrabajo);
+                clave.DeleteValue("Version", false);
+                clave.DeleteValue("Build", false);
+                clave.Dispose();
+                File.Delete(rutaXml);
+            }
+        }
+    }
+}
