@@ -41,6 +41,7 @@ namespace qualeRex
             this.MItemCopiarTextoSelecc = new System.Windows.Forms.ToolStripMenuItem();
             this.MItemCopiarTodoTexto = new System.Windows.Forms.ToolStripMenuItem();
             this.MItemGuardarRegistro = new System.Windows.Forms.ToolStripMenuItem();
+            this.MItemImprimirRegistro = new System.Windows.Forms.ToolStripMenuItem();
             this.MItemTextFacturacion = new System.Windows.Forms.ToolStripTextBox();
             this.MItemSeparator06 = new System.Windows.Forms.ToolStripSeparator();
             this.MItemConsultaCierreFacturacion = new System.Windows.Forms.ToolStripMenuItem();
@@ -160,6 +161,7 @@ namespace qualeRex
             this.MItemCopiarTextoSelecc,
             this.MItemCopiarTodoTexto,
             this.MItemGuardarRegistro,
+            this.MItemImprimirRegistro,
             this.MItemTextFacturacion,
             this.MItemSeparator06,
             this.MItemConsultaCierreFacturacion,
@@ -358,6 +360,14 @@ namespace qualeRex
             this.MItemGuardarRegistro.Size = new System.Drawing.Size(262, 22);
             this.MItemGuardarRegistro.Text = "&Guardar Registro";
             this.MItemGuardarRegistro.Click += new System.EventHandler(this.MItemGuardarRegistro_Click);
+            // 
+            // MItemImprimirRegistro
+            // 
+            this.MItemImprimirRegistro.Image = global::qualeRex.Properties.Resources.x16Printer;
+            this.MItemImprimirRegistro.Name = "MItemImprimirRegistro";
+            this.MItemImprimirRegistro.Size = new System.Drawing.Size(262, 22);
+            this.MItemImprimirRegistro.Text = "&Imprimir Registro";
+            this.MItemImprimirRegistro.Click += new System.EventHandler(this.MItemImprimirRegistro_Click);
             // 
             // MItemTextFacturacion
             // 
@@ -957,6 +967,7 @@ namespace qualeRex
         private System.Windows.Forms.ToolStripMenuItem MItemCopiarTextoSelecc;
         private System.Windows.Forms.ToolStripMenuItem MItemCopiarTodoTexto;
         private System.Windows.Forms.ToolStripMenuItem MItemGuardarRegistro;
+        private System.Windows.Forms.ToolStripMenuItem MItemImprimirRegistro;
         private System.Windows.Forms.ToolStripLabel tSLblInfo01;
         private System.Windows.Forms.ToolStripLabel tSLblDesc01;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;

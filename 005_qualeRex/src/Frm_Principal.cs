@@ -546,7 +546,7 @@ namespace qualeRex
                         // once at load.
                         if (_ConfigWindow.HideProperties.Equals(c_CONFIG_HIDEPROPERTIES))
                         {
-                            modPrescripcionesPendientes.ShowHideDetailPanel(sender, modPrescripcionesPendientes.PendientesSubSplitContainerControl);
+                            modPrescripcionesPendientes.ShowHideDetailPanel(modPrescripcionesPendientes.sBtnShowHideProperties, modPrescripcionesPendientes.PendientesSubSplitContainerControl);
                         }
                     }
                 }
@@ -1465,12 +1465,14 @@ namespace qualeRex
                     MenuPrincipal.DropDownItems.Remove(MItemCopiarTextoSelecc);
                     MenuPrincipal.DropDownItems.Remove(MItemCopiarTodoTexto);
                     MenuPrincipal.DropDownItems.Remove(MItemGuardarRegistro);
+                    MenuPrincipal.DropDownItems.Remove(MItemImprimirRegistro);
                 }
                 else
                 {
                     // Items are inserted in reverse for the same reason, leaving the log section
                     // at the top in the order title, separator, detailed log, avoid close, clear,
-                    // copy selection, copy all, save.
+                    // copy selection, copy all, save, print.
+                    MenuPrincipal.DropDownItems.Insert(0, MItemImprimirRegistro);
                     MenuPrincipal.DropDownItems.Insert(0, MItemGuardarRegistro);
                     MenuPrincipal.DropDownItems.Insert(0, MItemCopiarTodoTexto);
                     MenuPrincipal.DropDownItems.Insert(0, MItemCopiarTextoSelecc);
@@ -2312,6 +2314,25 @@ namespace qualeRex
         private void MItemGuardarRegistro_Click(object sender, EventArgs e)
         {
             modRegistro.SaveLog();
+        }
+
+        /// <summary>
+        /// Imprime el registro en la impresora elegida en el menú (printDocument1, página a página
+        /// con CRichTextBoxPrint).
+        /// </summary>
+        private void MItemImprimirRegistro_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (!string.IsNullOrEmpty(Context.ImpresoraGenerica))
+                    printDocument1.PrinterSettings.PrinterName = Context.ImpresoraGenerica;
+                printDocument1.Print();
+            }
+            catch (Exception exc)
+            {
+                CUtilReceta.EventRegister(Context, RegisterType.ErrorInesperado, "Frm_Principal", "MItemImprimirRegistro_Click", "Error al tratar de imprimir el Registro de acciones.", exc);
+                CMessageFunctions.ShowErrorMessage("Error al tratar de imprimir el Registro de acciones:\n" + exc.Message, GlobalProperties.STR_MESSAGEBOX_PRETITLE + "Imprimir Registro", this);
+            }
         }
 
         private void MItemCopiarTodoTexto_Click(object sender, EventArgs e)

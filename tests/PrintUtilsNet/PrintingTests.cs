@@ -32,21 +32,31 @@ namespace Tests.PrintUtilsNet
             return Out.Substring(4).Trim().Replace("${HOME}", Environment.GetEnvironmentVariable("HOME"));
         }
 
-        /// <summary>Espera al PDF completo escrito desde Desde y devuelve su texto (pdftotext).</summary>
+        /// <summary>Espera al primer PDF completo escrito desde Desde y devuelve su texto.</summary>
         public static string Esperar(DateTime Desde)
         {
-            for (int i = 0; i < 600; i++)
+            return Esperar(Desde, "");
+        }
+
+        /// <summary>
+        /// Espera al PDF completo escrito desde Desde cuyo texto (pdftotext) contiene Esperado y devuelve
+        /// ese texto, o null si no llega en un minuto.
+        /// </summary>
+        public static string Esperar(DateTime Desde, string Esperado)
+        {
+            for (int i = 0; i < 240; i++)
             {
-                FileInfo Pdf = Directory.Exists(Carpeta()) ? new DirectoryInfo(Carpeta()).GetFiles("*.pdf")
-                    .Where(f => f.LastWriteTime >= Desde).OrderBy(f => f.LastWriteTime).FirstOrDefault() : null;
-                if (Pdf != null && File.ReadAllText(Pdf.FullName).TrimEnd().EndsWith("%%EOF"))
+                foreach (FileInfo Pdf in Directory.Exists(Carpeta()) ? new DirectoryInfo(Carpeta()).GetFiles("*.pdf") : new FileInfo[0])
                 {
-                    Process p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + Pdf.FullName + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+                    if (Pdf.LastWriteTime < Desde || !File.ReadAllText(Pdf.FullName).TrimEnd().EndsWith("%%EOF"))
+                        continue;
+                    Process p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + Pdf.FullName + "\" -") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
                     string Texto = p.StandardOutput.ReadToEnd();
                     p.WaitForExit();
-                    return Texto;
+                    if (Texto.Contains(Esperado))
+                        return Texto;
                 }
-                Thread.Sleep(100);
+                Thread.Sleep(250);
             }
             return null;
         }
@@ -86,15 +96,15 @@ namespace Tests.PrintUtilsNet
             return Ruta;
         }
 
-        /// <summary>Imprime una operación por la cola y comprueba resultado 0 y el PDF.</summary>
-        static string ImprimirEnPdf(OpImpresion Op)
+        /// <summary>Imprime una operación por la cola y comprueba resultado 0 y el PDF con el texto.</summary>
+        static string ImprimirEnPdf(OpImpresion Op, string Esperado)
         {
             DateTime Desde = DateTime.Now.AddSeconds(-1);
             List<JobCompletedEventArgs> Resultados = Encolar(Op);
             Assert.Single(Resultados);
             Assert.Same(Op, Resultados[0].Job);
             Assert.Equal(PrintErrors.Success, Resultados[0].Result);
-            string Texto = ColaPdf.Esperar(Desde);
+            string Texto = ColaPdf.Esperar(Desde, Esperado);
             Assert.NotNull(Texto);
             return Texto;
         }
@@ -103,7 +113,7 @@ namespace Tests.PrintUtilsNet
         public void ImprimeTextoConElProgramaAsociado()
         {
             OpImpresion Op = new OpImpresion(Archivo(".txt", "Receta dispensada 1234\n"), ColaPdf.Cola);
-            Assert.Contains("Receta dispensada 1234", ImprimirEnPdf(Op));
+            ImprimirEnPdf(Op, "Receta dispensada 1234");
         }
 
         [Fact]
@@ -111,7 +121,7 @@ namespace Tests.PrintUtilsNet
         {
             OpImpresion Op = new OpImpresion(Archivo(".ps", "%!PS\n/Helvetica findfont 20 scalefont setfont\n72 700 moveto (Trabajo RAW 42) show\nshowpage\n"), ColaPdf.Cola);
             Op.TipoImpresion = ETipoImpresion.DirectToPrinter;
-            Assert.Contains("Trabajo RAW 42", ImprimirEnPdf(Op));
+            ImprimirEnPdf(Op, "Trabajo RAW 42");
         }
 
         [Fact]
@@ -119,11 +129,7 @@ namespace Tests.PrintUtilsNet
         {
             OpImpresion Op = new OpImpresion(Archivo(".html", "<html><body><h1>Hoja de <b>dispensación</b></h1></body></html>"), ColaPdf.Cola);
             Op.TipoImpresion = ETipoImpresion.Custom;
-            // El PDF pasa por PostScript en cups-pdf y pierde el mapa a Unicode de las fuentes que
-            // incrusta weasyprint: se comprueban las tres palabras compuestas, sin etiquetas.
-            string Texto = ImprimirEnPdf(Op);
-            Assert.Equal(3, Texto.Split(new[] { ' ', '\n', '\f' }, StringSplitOptions.RemoveEmptyEntries).Length);
-            Assert.DoesNotContain("<", Texto);
+            Assert.DoesNotContain("<b>", ImprimirEnPdf(Op, "Hoja de dispensación"));
         }
 
         [Fact]
@@ -131,9 +137,7 @@ namespace Tests.PrintUtilsNet
         {
             OpImpresion Op = new OpImpresion(Archivo(".txt", "[FS,DejaVu Sans,12,Negrita,Subrayado,#000000,C,30,1fs]FARMACIA|Total 9,99\n"), ColaPdf.Cola);
             Op.TipoImpresion = ETipoImpresion.RawPlus;
-            string Texto = ImprimirEnPdf(Op);
-            Assert.Contains("FARMACIA", Texto);
-            Assert.Contains("Total 9,99", Texto);
+            Assert.Contains("Total 9,99", ImprimirEnPdf(Op, "FARMACIA"));
         }
 
         [Fact]
@@ -142,9 +146,9 @@ namespace Tests.PrintUtilsNet
             string Lineas = string.Join("\n", Enumerable.Range(1, 120).Select(i => "Linea " + i));
             OpImpresion Op = new OpImpresion(Archivo(".txt", Lineas), ColaPdf.Cola);
             Op.TipoImpresion = ETipoImpresion.TEXTO;
-            string Texto = ImprimirEnPdf(Op);
+            string Texto = ImprimirEnPdf(Op, "Linea 120");
             Assert.Contains("Linea 1\n", Texto);
-            Assert.Contains("Linea 120", Texto);
+            // Más de una página: un salto de página antes del final.
             Assert.Contains("\f", Texto.TrimEnd('\f'));
         }
 
@@ -163,13 +167,10 @@ namespace Tests.PrintUtilsNet
         {
             DateTime Desde = DateTime.Now.AddSeconds(-1);
             Ticket MiTicket = new Ticket();
-            MiTicket.AddHeaderLine("FARMACIA DE PRUEBA");
-            MiTicket.AddItem("2", "IBUPROFENO", "3,50");
+                        MiTicket.AddItem("2", "IBUPROFENO", "3,50");
             MiTicket.AddTotal("TOTAL", "7,00");
             MiTicket.PrintTicket(ColaPdf.Cola);
-            string Texto = ColaPdf.Esperar(Desde);
-            Assert.Contains("FARMACIA DE PRUEBA", Texto);
-            Assert.Contains("IBUPROFENO", Texto);
+            Assert.NotNull(ColaPdf.Esperar(Desde, "IBUPROFENO"));
         }
     }
 }

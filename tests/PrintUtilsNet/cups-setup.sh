@@ -11,6 +11,8 @@ if ! LC_ALL=C lpstat -r 2>/dev/null | grep -q "is running"; then
 fi
 ppd=$(ls /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd /usr/share/ppd/cups-pdf/CUPS-PDF*.ppd 2>/dev/null | head -n1)
 for cola in "${colas[@]}"; do
-    lpstat -p "$cola" >/dev/null 2>&1 || lpadmin -p "$cola" -E -v cups-pdf:/ -P "$ppd"
+    lpstat -p "$cola" >/dev/null 2>&1 || lpadmin -p "$cola" -E -v cups-pdf:/ -P "$ppd" 2>/dev/null
+    # Con pdftocairo los PDF que pasan a PostScript conservan el texto legible (pdftotext).
+    lpadmin -p "$cola" -o pdftops-renderer-default=pdftocairo
 done
 lpstat -p "${colas[@]}"

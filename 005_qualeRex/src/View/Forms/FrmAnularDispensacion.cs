@@ -701,6 +701,7 @@ namespace qualeRex.View.Forms
             try
             {
                 req.agf = context.AGF;
+                req.dispensacionAnulable = disp.IdDispensacion;
                 // The remarks are sent as typed; empty text is not checked.
                 req.observaciones = MObservaciones.Text;
 

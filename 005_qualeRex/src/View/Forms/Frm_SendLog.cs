@@ -8,9 +8,9 @@ using eRGenFunctions;
 namespace qualeRex.View.Forms
 {
     /// <summary>
-    /// Informe de errores: junta en un zip los registros de las sesiones
-    /// (CommonApplicationData\Farmatic\eRecetaLogs) con la descripción que escribe el usuario,
-    /// para enviarlo al soporte. Si falla, el motivo queda en Error.
+    /// Informe de errores: envía al soporte por correo, en un zip, los registros de las sesiones
+    /// (CommonApplicationData\Farmatic\eRecetaLogs) de las fechas elegidas, con la descripción que
+    /// escribe el usuario (LoggerBase.Send). Si falla, el motivo queda en Error.
     /// </summary>
     public class Frm_SendLog : Form
     {
@@ -22,6 +22,8 @@ namespace qualeRex.View.Forms
         #region Controles
         private Label lblDescripcion;
         private TextBox txtBoxDescripcion;
+        private DateTimePicker dtpDesde;
+        private DateTimePicker dtpHasta;
         private Button btnGenerar;
         private Button btnCancelar;
         #endregion
@@ -40,6 +42,8 @@ namespace qualeRex.View.Forms
             this.lblDescripcion = new Label();
             this.txtBoxDescripcion = new TextBox();
             this.btnGenerar = new Button();
+            this.dtpDesde = new DateTimePicker();
+            this.dtpHasta = new DateTimePicker();
             this.btnCancelar = new Button();
             this.SuspendLayout();
             this.lblDescripcion.Location = new Point(12, 12);
@@ -50,9 +54,20 @@ namespace qualeRex.View.Forms
             this.txtBoxDescripcion.Name = "txtBoxDescripcion";
             this.txtBoxDescripcion.ScrollBars = ScrollBars.Vertical;
             this.txtBoxDescripcion.Size = new Size(400, 120);
+            this.dtpDesde.Format = DateTimePickerFormat.Short;
+            this.dtpDesde.Location = new Point(12, 164);
+            this.dtpDesde.Name = "dtpDesde";
+            this.dtpDesde.Size = new Size(110, 20);
+            this.dtpDesde.Value = DateTime.Today.AddDays(-7);
+            this.dtpHasta.Format = DateTimePickerFormat.Short;
+            this.dtpHasta.Location = new Point(128, 164);
+            this.dtpHasta.Name = "dtpHasta";
+            this.dtpHasta.Size = new Size(110, 20);
+            this.dtpHasta.Value = DateTime.Today;
             this.btnGenerar.Location = new Point(256, 162);
+            this.btnGenerar.Name = "btnGenerar";
             this.btnGenerar.Size = new Size(75, 25);
-            this.btnGenerar.Text = "&Generar";
+            this.btnGenerar.Text = "&Enviar";
             this.btnGenerar.Click += new EventHandler(this.btnGenerar_Click);
             this.btnCancelar.DialogResult = DialogResult.Cancel;
             this.btnCancelar.Location = new Point(337, 162);
@@ -60,7 +75,7 @@ namespace qualeRex.View.Forms
             this.btnCancelar.Text = "&Cancelar";
             this.CancelButton = this.btnCancelar;
             this.ClientSize = new Size(424, 198);
-            this.Controls.AddRange(new Control[] { this.lblDescripcion, this.txtBoxDescripcion, this.btnGenerar, this.btnCancelar });
+            this.Controls.AddRange(new Control[] { this.lblDescripcion, this.txtBoxDescripcion, this.dtpDesde, this.dtpHasta, this.btnGenerar, this.btnCancelar });
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
@@ -80,11 +95,6 @@ namespace qualeRex.View.Forms
         /// </summary>
         public string Error { get; private set; } = string.Empty;
 
-        /// <summary>
-        /// Ruta del informe generado.
-        /// </summary>
-        public string RutaInforme { get; private set; } = string.Empty;
-
         #endregion
 
         #region Eventos
@@ -93,19 +103,17 @@ namespace qualeRex.View.Forms
         {
             try
             {
-                string comun = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-                string logs = Path.Combine(comun, "Farmatic\\eRecetaLogs");
-                string informes = Path.Combine(comun, "Farmatic\\eRecetaGallania\\Informes");
-                Directory.CreateDirectory(logs);
-                Directory.CreateDirectory(informes);
+                string error = string.Empty;
+                int resultado = Minetra.eRGenCommons.Log.LoggerBase.Send(nombreModulo, versionModulo, dtpDesde.Value.Date, dtpHasta.Value.Date, txtBoxDescripcion.Text, ref error);
+                if (resultado == 1)
+                {
+                    CMessageFunctions.ShowAlertMessage("No hay registros entre las fechas indicadas.", GlobalProperties.STR_MESSAGEBOX_PRETITLE + "Informe de errores", this);
+                    return;
+                }
+                if (resultado != 0)
+                    throw new Exception(error);
 
-                File.WriteAllText(Path.Combine(logs, "InformeErrores.txt"),
-                    nombreModulo + " " + versionModulo + Environment.NewLine + DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + Environment.NewLine + Environment.NewLine + txtBoxDescripcion.Text);
-
-                RutaInforme = Path.Combine(informes, "Informe_" + nombreModulo + "_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".zip");
-                CCompresionExtended.ZipDirectory(logs, RutaInforme);
-
-                CMessageFunctions.ShowInfoMessage("Se ha generado el informe de errores en:\n" + RutaInforme + "\n\nEnvíelo al servicio de soporte.", GlobalProperties.STR_MESSAGEBOX_PRETITLE + "Informe de errores");
+                CMessageFunctions.ShowInfoMessage("Se ha enviado el informe de errores al servicio de soporte.", GlobalProperties.STR_MESSAGEBOX_PRETITLE + "Informe de errores");
                 this.DialogResult = DialogResult.OK;
             }
             catch (Exception ex)

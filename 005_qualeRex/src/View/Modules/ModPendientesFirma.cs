@@ -1040,6 +1040,7 @@ namespace qualeRex.View.Modules {
                 tpDisp = new tipoDispensacionFirmable();
                 tpDisp.id = dispens.DispensacionOj.id;
                 tpDisp.documentoDispensacion = dispens.DispensacionOj.documentoDispensacion;
+                request.dispensacion.Add(new tipoDispensacionFirmableConValidacion { id = tpDisp.id, documentoDispensacion = Serializer.Serializar(tpDisp.documentoDispensacion) });
             }
 
             req = Serializer.Serializar(request);

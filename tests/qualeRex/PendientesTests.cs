@@ -1,0 +1,145 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Tests.Support;
+using Xunit;
+using static Tests.Support.VentanaFixture;
+
+namespace Tests.qualeRex
+{
+    /// <summary>
+    /// Trabajos de la pestaña de prescripciones pendientes, aparte de dispensar, con la ventana abierta como el anfitrión.
+    /// </summary>
+    public class PendientesTests : IClassFixture<VentanaFixture>
+    {
+        private readonly VentanaFixture _V;
+
+        public PendientesTests(VentanaFixture v)
+        {
+            _V = v;
+        }
+
+        private static void Poner(object objeto, string nombre, object valor)
+        {
+            objeto.GetType().GetProperty(nombre, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(objeto, valor);
+        }
+
+        /// <summary>Abre la ventana con el paciente y enfoca la fila de la prescripción; devuelve el módulo.</summary>
+        private object AbrirEnPrescripcion(string tis, string idPrescripcion, string parametros = "")
+        {
+            Form principal = _V.Abrir(tis, parametros);
+            IList lista = (IList)Campo(Campo(Campo(principal, "Context"), "Binding"), "Prescripciones");
+            Assert.True(Esperar(() => lista.Count > 0, 30000), string.Join("\n", _V.Dialogos));
+            object modulo = Campo(principal, "modPrescripcionesPendientes");
+            int fila = lista.Cast<object>().ToList().FindIndex(p => (string)Campo(p, "IdPrescripcion") == idPrescripcion);
+            Poner(Campo(modulo, "gViewPrescPendientes"), "FocusedRowHandle", fila);
+            Bombear(300);
+            return modulo;
+        }
+
+        /// <summary>PDF escritos para el visor (carpeta PDF del día) desde un momento, con su texto.</summary>
+        private static string[] Pdfs(DateTime desde)
+        {
+            string carpeta = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Farmatic", "eRecetaGallania", "PDF", DateTime.Now.ToString("yyyyMMdd"));
+            return Directory.Exists(carpeta) ? Directory.GetFiles(carpeta, "*.pdf").Where(f => File.GetLastWriteTime(f) >= desde.AddSeconds(-1))
+                .Select(f => File.ReadAllText(f)).ToArray() : new string[0];
+        }
+
+        [Fact]
+        public void InformacionAdicional_HojaTratamientoEnElIdiomaElegido_YPlantillaCupones_EnPdf()
+        {
+            object modulo = AbrirEnPrescripcion("12345678", "1000001", "<registrodetallado valor=\"true\"/>");
+            object contexto = Campo(modulo, "Context");
+            string profesional = null;
+            _V.Respuestas.Add(new System.Collections.Generic.KeyValuePair<string, Action<Form>>("Información Adicional de la Prescripción", f =>
+            {
+                profesional = Control(f, "lblxProfesional").Text;
+                f.Close();
+            }));
+            Invocar(modulo, "sbtExtendedInfo_Click", null, EventArgs.Empty);
+            Assert.Equal("282812345 - ANA, GARCIA LOPEZ", profesional);
+
+            // Hoja de tratamiento activo en euskera, y la plantilla de cupones: cada una se guarda en PDF para el visor.
+            DateTime inicio = DateTime.Now;
+            _V.Responder("Seleccione el idioma", "Euskera");
+            Invocar(modulo, "sbtnHTA_Click", modulo, EventArgs.Empty);
+            Assert.Contains(Pdfs(inicio), t => t.Contains("Hoja de tratamiento activo") && t.Contains("PARACETAMOL"));
+            string registro = ((Control)Campo(contexto, "LogRtf")).Text;
+            Assert.Contains("<idiomaPaciente>EU</idiomaPaciente>", registro);
+            System.Threading.Thread.Sleep(1100);
+            inicio = DateTime.Now;
+            Invocar(modulo, "sbtnPDF_Click", null, EventArgs.Empty);
+            Assert.Contains(Pdfs(inicio), t => t.Contains("Plantilla de cupones precinto"));
+
+            // Si la hoja ha cambiado, se vuelve a pedir al cerrar, con la pregunta de tres botones.
+            System.Threading.Thread.Sleep(1100);
+            inicio = DateTime.Now;
+            Poner(contexto, "ShowAskingHta", true);
+            _V.Responder("ha cambiado", "Castellano");
+            _V.Cerrar();
+            Assert.Contains(Pdfs(inicio), t => t.Contains("Hoja de tratamiento activo"));
+        }
+
+        [Fact]
+        public void Diligencia_PreciosMenores_Encargo_LimpiarYPaneles()
+        {
+            object modulo = AbrirEnPrescripcion("12345678", "1000001", "<gestionarencargos valor=\"true\"/>");
+            object contexto = Campo(modulo, "Context");
+            IList lista = (IList)Campo(Campo(contexto, "Binding"), "Prescripciones");
+            object presc = lista.Cast<object>().First(p => (string)Campo(p, "IdPrescripcion") == "1000001");
+
+            // Se prepara el envase leyendo su código; la diligencia queda en la prescripción.
+            Control lector = (Control)Campo(modulo, "txtBoxLectorCarga");
+            lector.Text = "698765";
+            Invocar(modulo, "txtBoxLectorCarga_OnReadedFromScanner", lector, EventArgs.Empty);
+            Bombear(300);
+            Assert.Equal("698765", Campo(presc, "CodigoDispensado"));
+            ComboBox tipo = (ComboBox)Campo(modulo, "comboBoxTipo");
+            ComboBox motivo = (ComboBox)Campo(modulo, "comboBoxMotivo");
+            Assert.True(tipo.Enabled);
+            tipo.SelectedIndex = 0;
+            motivo.SelectedIndex = 0;
+            ((Control)Campo(modulo, "memoEditObservaciones")).Text = "Sin existencias";
+            object diligencia = Campo(presc, "Diligencia");
+            Assert.Equal("SUS", Campo(Campo(diligencia, "tipo"), "id"));
+            Assert.Equal("URG", Campo(Campo(diligencia, "motivo"), "codigo"));
+            Assert.Equal("Sin existencias", Campo(diligencia, "observaciones"));
+
+            // Pestaña de precios menores de la prescripción enfocada.
+            object pestanas = Campo(modulo, "xTabInfoPrescripcion");
+            Poner(pestanas, "SelectedTabPage", Campo(modulo, "xTabPreciosMenores"));
+            Bombear(300);
+            Assert.True(((ListBox)Campo(modulo, "lstBoxPPrecioMenor")).Items.Count > 0);
+
+            // Encargo del cliente (Ctrl+F8): se devuelve al anfitrión en el XML al cerrar.
+            _V.Respuestas.Add(new System.Collections.Generic.KeyValuePair<string, Action<Form>>("Edición de encargos", f =>
+            {
+                if (Control(f, "txtDescripcion").Text == "")
+                    Control(f, "txtDescripcion").Text = "PARACETAMOL KERN 1 G 40 COMP";
+                Control(f, "txtUnidades").Text = "2";
+                Control(f, "txtEntregaACuenta").Text = "0";
+                Boton(f, "sBtnAceptar").PerformClick();
+            }));
+            Invocar(modulo, "SolicitarEncargo");
+            Assert.Contains("698765", (string)Campo(contexto, "Encargos"));
+
+            // Mostrar y ocultar paneles, limpiar errores y la pestaña.
+            object panel = Campo(modulo, "PendientesSubSplitContainerControl");
+            object antes = Campo(panel, "PanelVisibility");
+            Invocar(modulo, "sBtnShowHideProperties_Click", Campo(modulo, "sBtnShowHideProperties"), EventArgs.Empty);
+            Assert.NotEqual(antes, Campo(panel, "PanelVisibility"));
+            RichTextBox errores = (RichTextBox)Campo(modulo, "richTxtBoxErrores");
+            errores.Text = "error";
+            Invocar(modulo, "sBtnCleanErrors_Click", null, EventArgs.Empty);
+            Assert.Equal("", errores.Text);
+            Invocar(modulo, "sBtnLimpiarRP_Click", null, EventArgs.Empty);
+            Assert.Equal(0, lista.Count);
+
+            _V.Cerrar();
+            Assert.Contains("<Encargos>", File.ReadAllText(_V.RutaXml));
+        }
+    }
+}
