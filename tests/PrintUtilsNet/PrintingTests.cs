@@ -29,7 +29,7 @@ namespace Tests.PrintUtilsNet
         {
             string Out = File.ReadAllLines("/etc/cups/cups-pdf.conf").Select(l => l.Trim())
                 .LastOrDefault(l => l.StartsWith("Out ")) ?? "Out ${HOME}/PDF";
-            return Out.Substring(4).Trim().Replace("${HOME}", Environment.GetEnvironmentVariable("HOME"));
+            return Out.Substring(4).Trim().Replace("${HOME}", Environment.GetFolderPath(Environment.SpecialFolder.UserProfile));
         }
 
         /// <summary>Espera al primer PDF completo escrito desde Desde y devuelve su texto.</summary>
@@ -48,8 +48,16 @@ namespace Tests.PrintUtilsNet
             {
                 foreach (FileInfo Pdf in Directory.Exists(Carpeta()) ? new DirectoryInfo(Carpeta()).GetFiles("*.pdf") : new FileInfo[0])
                 {
-                    if (Pdf.LastWriteTime < Desde || !File.ReadAllText(Pdf.FullName).TrimEnd().EndsWith("%%EOF"))
+                    try
+                    {
+                        // cups-pdf puede estar escribiendo o sustituyendo el archivo.
+                        if (Pdf.LastWriteTime < Desde || !File.ReadAllText(Pdf.FullName).TrimEnd().EndsWith("%%EOF"))
+                            continue;
+                    }
+                    catch (IOException)
+                    {
                         continue;
+                    }
                     Process p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + Pdf.FullName + "\" -") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
                     string Texto = p.StandardOutput.ReadToEnd();
                     p.WaitForExit();
@@ -64,29 +72,41 @@ namespace Tests.PrintUtilsNet
 
     public class PrintingTests : IClassFixture<ColaPdf>
     {
+        static Form Ventana;
+        static Printing Impresion;
+        static readonly List<JobCompletedEventArgs> Resultados = new List<JobCompletedEventArgs>();
+
         /// <summary>
-        /// Encola las operaciones en un Printing con su bucle de mensajes (como en el programa) y
-        /// devuelve los JobCompleted recibidos.
+        /// Encola las operaciones en un Printing creado en un hilo con su bucle de mensajes (como en
+        /// el programa) y devuelve los JobCompleted de esas operaciones.
         /// </summary>
         static List<JobCompletedEventArgs> Encolar(params OpImpresion[] Operaciones)
         {
-            List<JobCompletedEventArgs> Resultados = new List<JobCompletedEventArgs>();
-            Thread Hilo = new Thread(() =>
+            if (Ventana == null)
             {
-                Printing Impresion = new Printing();
-                Impresion.JobCompleted += e => { lock (Resultados) Resultados.Add(e); };
-                DateTime Inicio = DateTime.Now;
-                System.Windows.Forms.Timer Fin = new System.Windows.Forms.Timer { Interval = 100 };
-                Fin.Tick += (s, e) => { lock (Resultados) if (Resultados.Count >= Operaciones.Length || DateTime.Now - Inicio > TimeSpan.FromSeconds(90)) Application.ExitThread(); };
-                Fin.Start();
-                foreach (OpImpresion Op in Operaciones)
-                    Impresion.AddToPool(Op);
-                Application.Run();
-            });
-            Hilo.SetApartmentState(ApartmentState.STA);
-            Hilo.Start();
-            Hilo.Join();
-            return Resultados;
+                ManualResetEvent Listo = new ManualResetEvent(false);
+                Thread Hilo = new Thread(() =>
+                {
+                    Ventana = new Form();
+                    IntPtr Handle = Ventana.Handle;
+                    Impresion = new Printing();
+                    Impresion.JobCompleted += e => { lock (Resultados) { Resultados.Add(e); Monitor.PulseAll(Resultados); } };
+                    Listo.Set();
+                    Application.Run();
+                });
+                Hilo.IsBackground = true;
+                Hilo.SetApartmentState(ApartmentState.STA);
+                Hilo.Start();
+                Listo.WaitOne();
+            }
+            Ventana.Invoke((MethodInvoker)(() => { foreach (OpImpresion Op in Operaciones) Impresion.AddToPool(Op); }));
+            DateTime Limite = DateTime.Now.AddSeconds(90);
+            lock (Resultados)
+            {
+                while (Operaciones.Any(o => !Resultados.Any(r => r.Job == o)) && DateTime.Now < Limite)
+                    Monitor.Wait(Resultados, 1000);
+                return Resultados.Where(r => Operaciones.Contains(r.Job)).ToList();
+            }
         }
 
         static string Archivo(string Extension, string Contenido)
@@ -133,9 +153,17 @@ namespace Tests.PrintUtilsNet
         }
 
         [Fact]
+        public void ImprimeHtmlDirectamentePrintHtml()
+        {
+            DateTime Desde = DateTime.Now.AddSeconds(-1);
+            Printing.PrintHtml(new OpImpresion(Archivo(".html", "<p>Receta <i>electrónica</i></p>"), ColaPdf.Cola));
+            Assert.NotNull(ColaPdf.Esperar(Desde, "Receta electrónica"));
+        }
+
+        [Fact]
         public void ImprimeTicketGraficoRawPlus()
         {
-            OpImpresion Op = new OpImpresion(Archivo(".txt", "[FS,DejaVu Sans,12,Negrita,Subrayado,#000000,C,30,1fs]FARMACIA|Total 9,99\n"), ColaPdf.Cola);
+            OpImpresion Op = new OpImpresion(Archivo(".txt", "[FS,Arial,12,Negrita,Subrayado,#FF000000,C,30,1fs]FARMACIA|[FS,Arial,9,Normal,,#FF000000,R,20,0fs]Total 9,99\n"), ColaPdf.Cola);
             Op.TipoImpresion = ETipoImpresion.RawPlus;
             Assert.Contains("Total 9,99", ImprimirEnPdf(Op, "FARMACIA"));
         }

@@ -154,7 +154,7 @@ namespace Tests.Support
         Boton(dialogo, "sBtnAceptar").PerformClick();
         return true;
       }
-      string texto = dialogo.Text + " | " + string.Join(" ", Todos(dialogo).Select(c => c.Text)) + " " + string.Join(" ",
+      string texto = dialogo.GetType().Name + " | " + dialogo.Text + " | " + string.Join(" ", Todos(dialogo).Select(c => c.Text)) + " " + string.Join(" ",
           dialogo.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(dialogo)));
       Dialogos.Add(texto);
       foreach (KeyValuePair<string, Action<Form>> r in Respuestas)

@@ -80,12 +80,11 @@ namespace Tests.eRGenFunctions
             // Sin cadena de conexión se usa la del último LogIn guardado en el registro.
             using (RegistryKey clave = Registry.CurrentUser.CreateSubKey(@"Software\Minetra\Farmatic\Settings\LastLogin"))
             {
-                object servidor = clave.GetValue("ServerName");
+                string[] nombres = { "ServerName", "DataBaseName", "UserName", "PassWord" };
+                object[] previos = Array.ConvertAll(nombres, n => clave.GetValue(n));
                 SqlConnectionStringBuilder cs = new SqlConnectionStringBuilder(_Cs);
-                clave.SetValue("ServerName", cs.DataSource);
-                clave.SetValue("DataBaseName", cs.InitialCatalog);
-                clave.SetValue("UserName", cs.UserID);
-                clave.SetValue("PassWord", cs.Password);
+                string[] valores = { cs.DataSource, cs.InitialCatalog, cs.UserID, cs.Password };
+                for (int i = 0; i < nombres.Length; i++) clave.SetValue(nombres[i], valores[i]);
                 try
                 {
                     Assert.True(CBDFarmatic.IsForcedSubstitutionMedicine("654321"));
@@ -93,7 +92,8 @@ namespace Tests.eRGenFunctions
                 }
                 finally
                 {
-                    if (servidor == null) clave.DeleteValue("ServerName"); else clave.SetValue("ServerName", servidor);
+                    for (int i = 0; i < nombres.Length; i++)
+                        if (previos[i] == null) clave.DeleteValue(nombres[i]); else clave.SetValue(nombres[i], previos[i]);
                 }
             }
         }

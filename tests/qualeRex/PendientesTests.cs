@@ -141,5 +141,51 @@ namespace Tests.qualeRex
             _V.Cerrar();
             Assert.Contains("<Encargos>", File.ReadAllText(_V.RutaXml));
         }
+
+        [Fact]
+        public void DispensacionesDeLaPrescripcion_Lista_Imprime_Exporta_YFiltra()
+        {
+            new Tests.PrintUtilsNet.ColaPdf();
+            object modulo = AbrirEnPrescripcion("12345678", "1000001", "<evitarcierre valor=\"true\"/>");
+            object contexto = Campo(modulo, "Context");
+            Control lector = (Control)Campo(modulo, "txtBoxLectorCarga");
+            lector.Text = "698765";
+            Invocar(modulo, "txtBoxLectorCarga_OnReadedFromScanner", lector, EventArgs.Empty);
+            Invocar(modulo, "sBtnDispensarTodas_Click", null, EventArgs.Empty);
+            IList lista = (IList)Campo(Campo(contexto, "Binding"), "Prescripciones");
+            Assert.True(Esperar(() => lista.Count > 0, 30000), string.Join("\n", _V.Dialogos));
+            Poner(Campo(modulo, "gViewPrescPendientes"), "FocusedRowHandle", lista.Cast<object>().ToList().FindIndex(p => (string)Campo(p, "IdPrescripcion") == "1000001"));
+            Poner(contexto, "ImpresoraGenerica", Tests.PrintUtilsNet.ColaPdf.Cola);
+
+            string fichero = Path.Combine(Path.GetTempPath(), "disp_" + Guid.NewGuid().ToString("N") + ".xls");
+            _V.Respuestas.Add(new System.Collections.Generic.KeyValuePair<string, Action<Form>>("guardarán los datos", f =>
+            {
+                Todos(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = fichero;
+                Todos(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save" || b.Text.Replace("&", "") == "Guardar").PerformClick();
+            }));
+            int filas = -1;
+            bool filtro = false, sinFiltro = true;
+            DateTime inicio = DateTime.Now;
+            _V.Respuestas.Add(new System.Collections.Generic.KeyValuePair<string, Action<Form>>("Dispensaciones de la Prescripción", f =>
+            {
+                object vista = Campo(f, "gView");
+                filas = (int)Campo(vista, "RowCount");
+                Invocar(f, "gView_EditorKeyDown", vista, new KeyEventArgs(Keys.A));
+                filtro = (bool)Campo(Campo(vista, "OptionsView"), "ShowAutoFilterRow");
+                Invocar(f, "gView_EditorKeyDown", vista, new KeyEventArgs(Keys.Return));
+                sinFiltro = (bool)Campo(Campo(vista, "OptionsView"), "ShowAutoFilterRow");
+                Invocar(f, "sBtnPrinter_Click", null, EventArgs.Empty);
+                Invocar(f, "sBtnExportar_Click", null, EventArgs.Empty);
+                f.Close();
+            }));
+            Invocar(modulo, "sBtnDispensacionesPrescripcion_Click", null, EventArgs.Empty);
+            Assert.Equal(1, filas);
+            Assert.True(filtro);
+            Assert.False(sinFiltro);
+            Assert.Contains("698765", File.ReadAllText(fichero));
+            Assert.NotNull(Tests.PrintUtilsNet.ColaPdf.Esperar(inicio, "698765"));
+            File.Delete(fichero);
+            _V.Cerrar();
+        }
     }
 }

@@ -85,8 +85,9 @@ namespace PrintUtilsNet.Utils
 
             String _string = String.Empty;
             // Cached for Draw_String, which caps column widths at the printable width; both values
-            // are in the page's default units.
-            _printPaperWidth = DefaultPageSettings.PrintableArea.Width;
+            // are in the page's default units. Mono leaves PrintableArea empty, so the page width
+            // stands in for it there.
+            _printPaperWidth = DefaultPageSettings.PrintableArea.Width > 0 ? DefaultPageSettings.PrintableArea.Width : e.PageBounds.Width;
             foreach(string linea in this._lineas)
             {
                 // Moves down by the height of the previous line. On the first line xPosAux is

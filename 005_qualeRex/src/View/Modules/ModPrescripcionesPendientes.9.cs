@@ -324,7 +324,7 @@ namespace qualeRex.View.Modules
                                                                                          arrLineasTicket,
                                                                                          Context.Configuracion.Parametros.CadenaConexionBD,
                                                                                          eRGenForms.GlobalProperties.PATH_DEFAULT_PRINTER_FILE,
-                                                                                         Context.Configuracion.Parametros.Impresora,
+                                                                                         Context.ImpresoraGenerica,
                                                                                          true);
 
                     // Impresión del ticket

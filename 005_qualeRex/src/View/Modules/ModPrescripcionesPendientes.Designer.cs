@@ -18,6 +18,7 @@ namespace qualeRex.View.Modules
             gViewPrescPendientes.FocusedRowChanged += new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(this.gViewPrescPendientes_FocusedRowChanged);
             gViewPrescPendientes.LostFocus += new System.EventHandler(this.gViewPrescPendientes_LostFocus);
             gViewPrescPendientes.CellValueChanging += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.gViewPrescPendientes_CellValueChanging);
+            gViewPrescPendientes.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.gViewPrescPendientes_CellValueChanged);
             gViewPrescPendientes.CustomDrawCell += new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventHandler(this.gViewPrescPendientes_CustomDrawCell);
             gViewPrescPendientes.ShownEditor += new System.EventHandler(this.gViewPrescPendientes_ShownEditor);
             gViewPrescPendientes.HiddenEditor += new System.EventHandler(this.gViewPrescPendientes_HiddenEditor);
