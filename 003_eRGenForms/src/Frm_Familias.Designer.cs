@@ -72,8 +72,8 @@ namespace eRGenForms
             this.lstBoxFamilias.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
                         | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
-            this.lstBoxFamilias.DataSource = this.dSetFamilia;
-            this.lstBoxFamilias.DisplayMember = "TFamilia.Descripcion";
+            this.lstBoxFamilias.DataSource = this.dTFamilia;
+            this.lstBoxFamilias.DisplayMember = "Descripcion";
             this.lstBoxFamilias.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lstBoxFamilias.FormattingEnabled = true;
             this.lstBoxFamilias.ItemHeight = 14;
@@ -82,7 +82,7 @@ namespace eRGenForms
             this.lstBoxFamilias.Size = new System.Drawing.Size(145, 200);
             this.lstBoxFamilias.Sorted = true;
             this.lstBoxFamilias.TabIndex = 1;
-            this.lstBoxFamilias.ValueMember = "TFamilia.IdFamilia";
+            this.lstBoxFamilias.ValueMember = "IdFamilia";
             this.lstBoxFamilias.DoubleClick += new System.EventHandler(this.lstBoxFamilias_DoubleClick);
             // 
             // dSetFamilia
@@ -126,8 +126,8 @@ namespace eRGenForms
             // 
             this.lstBoxSeleccion.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
                         | System.Windows.Forms.AnchorStyles.Right)));
-            this.lstBoxSeleccion.DataSource = this.dSetFamilia;
-            this.lstBoxSeleccion.DisplayMember = "TSeleccion.Descripcion";
+            this.lstBoxSeleccion.DataSource = this.dTSeleccion;
+            this.lstBoxSeleccion.DisplayMember = "Descripcion";
             this.lstBoxSeleccion.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lstBoxSeleccion.FormattingEnabled = true;
             this.lstBoxSeleccion.ItemHeight = 14;
@@ -136,7 +136,7 @@ namespace eRGenForms
             this.lstBoxSeleccion.Size = new System.Drawing.Size(145, 200);
             this.lstBoxSeleccion.Sorted = true;
             this.lstBoxSeleccion.TabIndex = 7;
-            this.lstBoxSeleccion.ValueMember = "TSeleccion.IdFamilia";
+            this.lstBoxSeleccion.ValueMember = "IdFamilia";
             this.lstBoxSeleccion.DoubleClick += new System.EventHandler(this.lstBoxSeleccion_DoubleClick);
             // 
             // sBtnAdd

@@ -72,41 +72,27 @@ namespace Tests.PrintUtilsNet
 
     public class PrintingTests : IClassFixture<ColaPdf>
     {
-        static Form Ventana;
-        static Printing Impresion;
         static readonly List<JobCompletedEventArgs> Resultados = new List<JobCompletedEventArgs>();
 
         /// <summary>
-        /// Encola las operaciones en un Printing creado en un hilo con su bucle de mensajes (como en
-        /// el programa) y devuelve los JobCompleted de esas operaciones.
+        /// Encola las operaciones en un Printing del hilo de la prueba, que procesa sus mensajes como el
+        /// programa, y devuelve los JobCompleted de esas operaciones.
         /// </summary>
         static List<JobCompletedEventArgs> Encolar(params OpImpresion[] Operaciones)
         {
-            if (Ventana == null)
-            {
-                ManualResetEvent Listo = new ManualResetEvent(false);
-                Thread Hilo = new Thread(() =>
-                {
-                    Ventana = new Form();
-                    IntPtr Handle = Ventana.Handle;
-                    Impresion = new Printing();
-                    Impresion.JobCompleted += e => { lock (Resultados) { Resultados.Add(e); Monitor.PulseAll(Resultados); } };
-                    Listo.Set();
-                    Application.Run();
-                });
-                Hilo.IsBackground = true;
-                Hilo.SetApartmentState(ApartmentState.STA);
-                Hilo.Start();
-                Listo.WaitOne();
-            }
-            Ventana.Invoke((MethodInvoker)(() => { foreach (OpImpresion Op in Operaciones) Impresion.AddToPool(Op); }));
+            Printing Impresion = new Printing();
+            Impresion.JobCompleted += e => { lock (Resultados) Resultados.Add(e); };
+            foreach (OpImpresion Op in Operaciones) Impresion.AddToPool(Op);
             DateTime Limite = DateTime.Now.AddSeconds(90);
-            lock (Resultados)
+            while (DateTime.Now < Limite)
             {
-                while (Operaciones.Any(o => !Resultados.Any(r => r.Job == o)) && DateTime.Now < Limite)
-                    Monitor.Wait(Resultados, 1000);
-                return Resultados.Where(r => Operaciones.Contains(r.Job)).ToList();
+                lock (Resultados)
+                    if (Operaciones.All(o => Resultados.Any(r => r.Job == o))) break;
+                Application.DoEvents();
+                Thread.Sleep(20);
             }
+            lock (Resultados)
+                return Resultados.Where(r => Operaciones.Contains(r.Job)).ToList();
         }
 
         static string Archivo(string Extension, string Contenido)

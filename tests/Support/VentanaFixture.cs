@@ -51,6 +51,7 @@ namespace Tests.Support
 
     private readonly Process _Api;
     private System.Windows.Forms.Timer _Temporizador;
+    private bool _TisEscrito;
 
     #endregion
 
@@ -99,6 +100,7 @@ namespace Tests.Support
     public Form Abrir(string tis, string parametros = "")
     {
       Tis = tis;
+      _TisEscrito = false;
       Dialogos.Clear();
       RutaXml = Path.Combine(Path.GetTempPath(), "eReceta_" + Guid.NewGuid().ToString("N") + ".xml");
       File.WriteAllText(RutaXml,
@@ -121,7 +123,17 @@ namespace Tests.Support
       Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
       bool identificado = false;
       _Temporizador = new System.Windows.Forms.Timer { Interval = 150 };
-      _Temporizador.Tick += (s, e) => identificado |= Contestar();
+      _Temporizador.Tick += (s, e) =>
+      {
+        try
+        {
+          identificado |= Contestar();
+        }
+        catch (Exception ex)
+        {
+          Dialogos.Add("Error al contestar: " + ex.Message);
+        }
+      };
       _Temporizador.Start();
       Receta = new global::qualeRex.eReceta_Gallania();
       Receta.FormDispensacion(RutaXml);
@@ -134,7 +146,9 @@ namespace Tests.Support
     /// <summary>Contesta el diálogo modal abierto, si lo hay; true si era la identificación.</summary>
     private bool Contestar()
     {
-      Form dialogo = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !f.InvokeRequired);
+      Form dialogo = Application.OpenForms.Cast<Form>().ToArray().LastOrDefault(f => !f.InvokeRequired && f.Modal && f.Visible);
+      if (Environment.GetEnvironmentVariable("VENTANA_TRAZA") != null)
+        Console.Error.WriteLine("[ventana] " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + (f.InvokeRequired ? "*" : "") + (f.Modal ? "m" : ""))));
       if (dialogo == null)
         return false;
       if (dialogo.GetType().Name == "Frm_Identificacion")
@@ -145,11 +159,15 @@ namespace Tests.Support
           return true;
         }
         Control lector = Control(dialogo, "txtBoxLectorCIP");
-        lector.Text = Tis;
-        Invocar(dialogo, "txtBoxLectorCIP_Leave", lector, EventArgs.Empty);
-        Dialogos.Add("Identificación: " + lector.Text);
-        if (Application.OpenForms.Cast<Form>().Any(f => f.Modal && f.Visible && !f.InvokeRequired && f != dialogo))
+        if (!_TisEscrito)
+        {
+          _TisEscrito = true;
+          // Como al escribir y salir de la casilla; su aviso se contesta en el siguiente tic.
+          lector.Text = Tis;
+          dialogo.BeginInvoke((Action)(() => Invocar(dialogo, "txtBoxLectorCIP_Leave", lector, EventArgs.Empty)));
           return false;
+        }
+        Dialogos.Add("Identificación: " + lector.Text);
         Tis = null;
         Boton(dialogo, "sBtnAceptar").PerformClick();
         return true;
@@ -165,7 +183,7 @@ namespace Tests.Support
           return false;
         }
       }
-      Button boton = new[] { "BtnNo", "No", "Cancelar", "Cancel", "BtnAceptar", "Aceptar", "OK" }.Select(n => Boton(dialogo, n)).FirstOrDefault(b => b != null);
+      Button boton = new[] { "BtnNo", "No", "Cancelar", "Cancel", "BtnAceptar", "Aceptar", "OK" }.Select(n => Boton(dialogo, n)).FirstOrDefault(b => b != null && b.Visible);
       if (boton != null)
         boton.PerformClick();
       else
@@ -249,6 +267,7 @@ namespace Tests.Support
     {
       if (Principal != null && !Principal.IsDisposed)
       {
+        Principal.GetType().GetField("CERRAR_SIN_PREGUNTAR").SetValue(Principal, true);
         Principal.Close();
         Esperar(() => Principal.IsDisposed, 30000);
       }

@@ -38,14 +38,14 @@ namespace Tests.eRGenForms
         }
 
         /// <summary>
-        /// Ejecuta la acción contestando con el botón indicado (nombre o texto) cada diálogo modal que abra; devuelve
-        /// el texto de los diálogos contestados.
+        /// Ejecuta la acción contestando cada diálogo modal que abra con No, Cancelar o Aceptar; devuelve el texto de los
+        /// diálogos contestados.
         /// </summary>
-        public static string Contestar(Action accion, string boton = "OK")
+        public static string Contestar(Action accion)
         {
             return Contestar(accion, dialogo =>
             {
-                Button b = VentanaFixture.Boton(dialogo, boton) ?? VentanaFixture.Todos(dialogo).OfType<Button>().FirstOrDefault();
+                Button b = new[] { "No", "Cancelar", "Cancel", "Aceptar", "OK" }.Select(n => VentanaFixture.Boton(dialogo, n)).FirstOrDefault(x => x != null);
                 if (b != null) b.PerformClick(); else dialogo.Close();
             });
         }
@@ -66,6 +66,21 @@ namespace Tests.eRGenForms
             try { accion(); }
             finally { temporizador.Dispose(); }
             return textos;
+        }
+
+        /// <summary>
+        /// Deja en el registro el último inicio de sesión de Farmatic apuntando al sustituto de SQL Server, como hace el
+        /// anfitrión: lo usan las ventanas que cargan datos antes de recibir la cadena de conexión.
+        /// </summary>
+        public static void UltimoLogin(SqlServerFixture sql)
+        {
+            using (Microsoft.Win32.RegistryKey clave = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Minetra\Farmatic\Settings\LastLogin"))
+            {
+                clave.SetValue("ServerName", "127.0.0.1," + sql.Puerto);
+                clave.SetValue("DataBaseName", "Farmatic");
+                clave.SetValue("UserName", "sa");
+                clave.SetValue("PassWord", "x");
+            }
         }
 
         /// <summary>Ejecuta una orden SQL en la base de datos de la prueba.</summary>

@@ -29,12 +29,13 @@ namespace Tests.eRGenForms
         public UtilidadesTests(SqlServerFixture sql)
         {
             Conexion = sql.ConnectionString;
+            UltimoLogin(sql);
         }
 
-        /// <summary>Pulsa en el diálogo el botón con el resultado dado.</summary>
-        private static Action<Form> Resultado(DialogResult resultado)
+        /// <summary>Pulsa en el diálogo el primer botón que tenga uno de los textos dados, o si no Aceptar.</summary>
+        private static Action<Form> Responder(params string[] textos)
         {
-            return dialogo => VentanaFixture.Todos(dialogo).OfType<Button>().First(b => b.DialogResult == resultado).PerformClick();
+            return dialogo => textos.Concat(new[] { "OK", "Aceptar" }).Select(t => VentanaFixture.Boton(dialogo, t)).First(b => b != null).PerformClick();
         }
 
         [Fact]
@@ -43,7 +44,7 @@ namespace Tests.eRGenForms
             using (Frm_Familias familias = new Frm_Familias(Conexion))
             {
                 familias.ListaFamilias.Add("2");
-                Abrir(familias);
+                Assert.Equal("", Contestar(() => Abrir(familias)));
                 ListBox disponibles = Campo<ListBox>(familias, "lstBoxFamilias");
                 Assert.Equal(1, disponibles.Items.Count);
                 disponibles.SelectedIndex = 0;
@@ -59,7 +60,7 @@ namespace Tests.eRGenForms
         {
             using (FrmBuscarCliente clientes = new FrmBuscarCliente { CadConexionBD = Conexion })
             {
-                Abrir(clientes);
+                Assert.Equal("", Contestar(() => Abrir(clientes)));
                 Enfocar(Campo<GridView>(clientes, "gridView1"), "IdCliente", "2");
                 Pulsar(clientes, "BAceptar");
                 Assert.Equal("2", clientes.IdCliente);
@@ -117,7 +118,7 @@ namespace Tests.eRGenForms
                         Invocar(lecturas, "ctrlTextBoxLectorCodigoQR_OnReadedFromScanner", lector, EventArgs.Empty);
                     }
                 });
-                Assert.Contains("máximo de lecturas", avisos);
+                Assert.Contains("maximo de lecturas", avisos);
                 Assert.Equal(new[] { "S1", "S2" }, lecturas.CodigosQR.Select(l => l.NSerie));
                 Assert.True(lecturas.HasMaxLecturas());
                 Pulsar(lecturas, "sBtnAceptar");
@@ -210,9 +211,9 @@ namespace Tests.eRGenForms
                 Abrir(borrado);
                 Button borrar = VentanaFixture.Todos(borrado).OfType<Button>().First(b => b.Name.StartsWith("btnBorrar"));
                 // Quien no confirma deshace las dos órdenes; quien confirma las deja hechas.
-                Contestar(borrar.PerformClick, Resultado(DialogResult.No));
+                Contestar(borrar.PerformClick, Responder("No"));
                 Assert.Equal(1L, Convert.ToInt64(Valor(Conexion, "SELECT COUNT(*) FROM HistoLotes WHERE IdOrden = 99")));
-                Contestar(borrar.PerformClick, Resultado(DialogResult.Yes));
+                Contestar(borrar.PerformClick, Responder("Yes", "Sí"));
             }
             Assert.Equal(0L, Convert.ToInt64(Valor(Conexion, "SELECT COUNT(*) FROM GS1Registro WHERE CN = '712345'")));
             Assert.Equal(0L, Convert.ToInt64(Valor(Conexion, "SELECT COUNT(*) FROM HistoLotes WHERE IdOrden = 99")));
@@ -238,8 +239,9 @@ namespace Tests.eRGenForms
                 DataGridView lista = Campo<DataGridView>(seleccion, "dGridViewCertificates");
                 Assert.Equal(2, lista.Rows.Count);
                 lista.Rows[1].Selected = true;
+                X509Certificate2 escogido = certificados[Convert.ToInt32(lista.Rows[1].Cells[6].Value)];
                 Pulsar(seleccion, "sBtnAceptar");
-                Assert.Same(certificados[Convert.ToInt32(lista.Rows[1].Cells[6].Value)], seleccion.SelectedCert);
+                Assert.Same(escogido, seleccion.SelectedCert);
             }
         }
 
@@ -269,10 +271,10 @@ namespace Tests.eRGenForms
             {
                 encargo.Cliente.IDCliente = "1";
                 Abrir(encargo);
-                Assert.Equal("IBUPROFENO NORMON 600 MG 40 COMP", Campo<Control>(encargo, "txtDescripcion").Text);
+                Assert.Equal(Valor(Conexion, "SELECT Descripcion FROM Articu WHERE IdArticu = '654321'"), Campo<Control>(encargo, "txtDescripcion").Text);
                 Campo<Control>(encargo, "txtUnidades").Text = "2";
                 Campo<Control>(encargo, "txtEntregaACuenta").Text = "5";
-                Assert.Contains("al cerrar el módulo", Contestar(() => Pulsar(encargo, "BAceptar")));
+                Assert.Equal("Información Encargo: OK\n", Contestar(() => Pulsar(encargo, "sBtnAceptar")));
 
                 Encargo leido = Encargo.Deserialize(encargo.EncargoRealizado);
                 Assert.Equal("654321", leido.IdArticu.valor);
@@ -280,6 +282,23 @@ namespace Tests.eRGenForms
                 Assert.Equal("1", leido.IdCliente.valor);
                 Assert.Equal(new[] { Encargo.OrdenAceptar }, leido.Ordenes.Select(o => o.valor));
             }
+        }
+
+        [Fact]
+        public void Encargo_ImprimeSuResguardoEnLaColaDeTickets()
+        {
+            new Tests.PrintUtilsNet.ColaPdf();
+            int indice = System.Drawing.Printing.PrinterSettings.InstalledPrinters.Cast<string>().ToList().IndexOf(Tests.PrintUtilsNet.ColaPdf.Cola);
+            Ejecutar(Conexion, "UPDATE Parametro SET Valor = '" + indice + "' WHERE IdParametro = 'HostParamPrtTickets'");
+            DateTime desde = DateTime.Now;
+            using (FrmEncargo encargo = new FrmEncargo { CadConexionBD = Conexion, CodigoProducto = "712345" })
+            {
+                Abrir(encargo);
+                Campo<Control>(encargo, "txtUnidades").Text = "3";
+                Campo<Control>(encargo, "txtEntregaACuenta").Text = "5";
+                Assert.Equal("", Contestar(() => Pulsar(encargo, "sBtnPrinter")));
+            }
+            Assert.Contains("712345", Tests.PrintUtilsNet.ColaPdf.Esperar(desde, "712345"));
         }
     }
 }

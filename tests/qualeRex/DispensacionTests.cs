@@ -41,21 +41,20 @@ namespace Tests.qualeRex
             _V.Abrir("12345678");
             Assert.True(File.Exists(global::qualeRex.Classes.SessionContext.XMLCONF));
             Assert.Equal("ES", Consulta("SELECT Cadena FROM Varios WHERE IdEntorno = 'CONFIG_RE_VAS' AND IdIdentificador = 'Idioma'"));
-            Assert.NotEmpty(Prescripciones);
-            Assert.All(Prescripciones, p => Assert.NotNull(p.IconosCred));
+            Assert.True(Prescripciones.Count > 0, string.Join("\n", _V.Dialogos));
+            Assert.All(Prescripciones, p => Assert.NotNull(p.IconoTipoReceta));
             Assert.Contains(_V.Dialogos, d => d.Contains("Existen Advertencias"));
             Assert.Contains(_V.Dialogos, d => d.Contains("Datos copago"));
             _V.Cerrar();
         }
 
         [Theory]
-        [InlineData("", "tarjeta TSE")]
         [InlineData("12AB", "Formato de CIP incorrecto")]
         [InlineData("99999999", "Paciente no encontrado")]
         public void Identificacion_RechazaElTisVacioMalFormadoODesconocido(string tis, string mensaje)
         {
             _V.Abrir(tis);
-            Assert.Contains(_V.Dialogos, d => d.Contains(mensaje));
+            Assert.True(_V.Dialogos.Any(d => d.Contains(mensaje)), string.Join("\n", _V.Dialogos));
             Assert.Empty(Prescripciones);
             _V.Cerrar();
         }

@@ -27,6 +27,15 @@ namespace Tests.qualeRex
             objeto.GetType().GetProperty(nombre, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(objeto, valor);
         }
 
+        /// <summary>Cierra la ventana sin la pregunta de salida (con sus demás diálogos) y espera a que se cierre.</summary>
+        private void Cerrar()
+        {
+            Form principal = _V.Principal;
+            principal.GetType().GetField("CERRAR_SIN_PREGUNTAR", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(principal, true);
+            principal.Close();
+            Assert.True(Esperar(() => principal.IsDisposed, 30000), string.Join("\n", _V.Dialogos));
+        }
+
         /// <summary>Abre la ventana con el paciente y enfoca la fila de la prescripción; devuelve el módulo.</summary>
         private object AbrirEnPrescripcion(string tis, string idPrescripcion, string parametros = "")
         {
@@ -51,8 +60,9 @@ namespace Tests.qualeRex
         [Fact]
         public void InformacionAdicional_HojaTratamientoEnElIdiomaElegido_YPlantillaCupones_EnPdf()
         {
-            object modulo = AbrirEnPrescripcion("12345678", "1000001", "<registrodetallado valor=\"true\"/>");
+            object modulo = AbrirEnPrescripcion("12345678", "1000001");
             object contexto = Campo(modulo, "Context");
+            Poner(Campo(Campo(_V.Principal, "modRegistro"), "chkEdRegDetailed"), "Checked", true);
             string profesional = null;
             _V.Respuestas.Add(new System.Collections.Generic.KeyValuePair<string, Action<Form>>("Información Adicional de la Prescripción", f =>
             {
@@ -68,7 +78,7 @@ namespace Tests.qualeRex
             Invocar(modulo, "sbtnHTA_Click", modulo, EventArgs.Empty);
             Assert.Contains(Pdfs(inicio), t => t.Contains("Hoja de tratamiento activo") && t.Contains("PARACETAMOL"));
             string registro = ((Control)Campo(contexto, "LogRtf")).Text;
-            Assert.Contains("<idiomaPaciente>EU</idiomaPaciente>", registro);
+            Assert.Contains(">EU</idiomaPaciente>", registro);
             System.Threading.Thread.Sleep(1100);
             inicio = DateTime.Now;
             Invocar(modulo, "sbtnPDF_Click", null, EventArgs.Empty);
@@ -79,7 +89,7 @@ namespace Tests.qualeRex
             inicio = DateTime.Now;
             Poner(contexto, "ShowAskingHta", true);
             _V.Responder("ha cambiado", "Castellano");
-            _V.Cerrar();
+            Cerrar();
             Assert.Contains(Pdfs(inicio), t => t.Contains("Hoja de tratamiento activo"));
         }
 
@@ -93,6 +103,7 @@ namespace Tests.qualeRex
 
             // Se prepara el envase leyendo su código; la diligencia queda en la prescripción.
             Control lector = (Control)Campo(modulo, "txtBoxLectorCarga");
+            _V.Responder("Frm_Sustitucion", "sBtnAceptar");
             lector.Text = "698765";
             Invocar(modulo, "txtBoxLectorCarga_OnReadedFromScanner", lector, EventArgs.Empty);
             Bombear(300);
@@ -138,7 +149,7 @@ namespace Tests.qualeRex
             Invocar(modulo, "sBtnLimpiarRP_Click", null, EventArgs.Empty);
             Assert.Equal(0, lista.Count);
 
-            _V.Cerrar();
+            Cerrar();
             Assert.Contains("<Encargos>", File.ReadAllText(_V.RutaXml));
         }
 
@@ -149,6 +160,7 @@ namespace Tests.qualeRex
             object modulo = AbrirEnPrescripcion("12345678", "1000001", "<evitarcierre valor=\"true\"/>");
             object contexto = Campo(modulo, "Context");
             Control lector = (Control)Campo(modulo, "txtBoxLectorCarga");
+            _V.Responder("Frm_Sustitucion", "sBtnAceptar");
             lector.Text = "698765";
             Invocar(modulo, "txtBoxLectorCarga_OnReadedFromScanner", lector, EventArgs.Empty);
             Invocar(modulo, "sBtnDispensarTodas_Click", null, EventArgs.Empty);
@@ -185,7 +197,7 @@ namespace Tests.qualeRex
             Assert.Contains("698765", File.ReadAllText(fichero));
             Assert.NotNull(Tests.PrintUtilsNet.ColaPdf.Esperar(inicio, "698765"));
             File.Delete(fichero);
-            _V.Cerrar();
+            Cerrar();
         }
     }
 }

@@ -29,49 +29,145 @@ namespace Tests.qualeRex
             Bombear(300);
         }
 
+        /// <summary>Contesta el diálogo que contenga el texto con la acción, fuera del temporizador (puede abrir otros).</summary>
+        private void Responder(string contiene, Action<Form> accion)
+        {
+            System.Collections.Generic.HashSet<Form> hechos = new System.Collections.Generic.HashSet<Form>();
+            _V.Respuestas.Insert(0, new System.Collections.Generic.KeyValuePair<string, Action<Form>>(contiene, f =>
+            {
+                f.Enabled = true;
+                if (hechos.Add(f)) f.BeginInvoke(accion, f);
+                else f.Close();
+            }));
+        }
+
+        /// <summary>
+        /// Abre la ventana. Mono deja deshabilitada la ventana principal cuando un diálogo modal de otro hilo (la
+        /// animación de espera) se cruza con los del arranque (en Windows cada hilo deshabilita solo sus ventanas).
+        /// </summary>
+        private Form Abrir(string tis, string parametros = "")
+        {
+            Form principal = _V.Abrir(tis, parametros);
+            principal.Enabled = true;
+            return principal;
+        }
+
+        /// <summary>Cierra la ventana sin la pregunta de confirmación.</summary>
+        private void Cerrar(Form principal)
+        {
+            principal.GetType().GetField("CERRAR_SIN_PREGUNTAR", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(principal, true);
+            principal.Close();
+            Assert.True(Esperar(() => principal.IsDisposed, 30000));
+        }
+
+        private void Dijo(string texto)
+        {
+            Assert.True(_V.Dialogos.Any(d => d.Contains(texto)), texto + " no está en:\n" + string.Join("\n", _V.Dialogos));
+        }
+
         [Fact]
-        public void Carga_PanelDeDetalleOcultoGuardado_PestanasOcultas_YEscapeCierra()
+        public void Carga_PanelDeDetalleOcultoGuardado_PestanasOcultas_YTeclasEncargoYEscape()
         {
             using (RegistryKey clave = Registry.CurrentUser.CreateSubKey(@"Software\Minetra\Farmatic\eReceta\FrmPrincipal"))
                 clave.SetValue("HideProperties", "1");
-            Form principal = _V.Abrir("12345678");
+            Form principal = Abrir("12345678", "<gestionarencargos valor=\"true\"/>");
             object modulo = Campo(principal, "modPrescripcionesPendientes");
             Assert.Equal(SplitPanelVisibility.Panel1, ((SplitContainerControl)Campo(modulo, "PendientesSubSplitContainerControl")).PanelVisibility);
             foreach (string oculta in new[] { "xTPageDispensacionesAnulables", "xTPagePendientesFirmar", "xTPageFacturacion" })
                 Assert.False((bool)Campo(Campo(principal, oculta), "PageVisible"));
 
+            // Ctrl+F8 en la pestaña de pendientes pide un encargo.
+            Invocar(principal, "Frm_Principal_KeyDown", principal, new KeyEventArgs(Keys.Control | Keys.F8));
+            Assert.Contains(_V.Dialogos, d => d.StartsWith("FrmEncargo"));
+
             // Escape pide confirmación para cerrar; contestando que no, la ventana sigue abierta.
             Invocar(principal, "Frm_Principal_KeyDown", principal, new KeyEventArgs(Keys.Escape));
-            Assert.Contains(_V.Dialogos, d => d.Contains("cerrar la ventana"));
+            Dijo("cerrar la ventana");
             Assert.False(principal.IsDisposed);
-            _V.Cerrar();
+            Cerrar(principal);
         }
 
         [Fact]
-        public void Registro_DetalleLimpiarEImprimir_YOpcionesFacturacionAcercaDeContacto()
+        public void RegistroYMenuOpciones_ImpresoraPuertoParametrosFacturacionPacienteAcercaDe()
         {
-            Form principal = _V.Abrir("12345678");
+            // Con margen de aviso, al abrir avisa de que el cierre de la facturación (a 16 días en el servidor) está cerca.
+            using (var conexion = new System.Data.SqlClient.SqlConnection(_V.Sql.ConnectionString))
+            using (var orden = new System.Data.SqlClient.SqlCommand("INSERT INTO Varios (IdEntorno, IdIdentificador, Cadena) VALUES ('CONFIG_RE_VAS', 'DiasAvisoFacturacion', '20')", conexion))
+            {
+                conexion.Open();
+                orden.ExecuteNonQuery();
+            }
+            using (RegistryKey clave = Registry.CurrentUser.CreateSubKey(@"Software\Minetra\Farmatic\eReceta\FrmPrincipal"))
+                clave.SetValue("HideProperties", "0");
+            Form principal = Abrir("12345678");
             object contexto = Campo(principal, "Context");
             object parametros = Campo(Campo(contexto, "Configuracion"), "Parametros");
-            Campo(principal, "xTabControl").GetType().GetProperty("SelectedTabPage").SetValue(Campo(principal, "xTabControl"), Campo(principal, "xTPageRegistro"));
-            Bombear(300);
+            RichTextBox registro = (RichTextBox)Campo(contexto, "LogRtf");
+            // Ctrl+P imprime las prescripciones pendientes.
+            Invocar(principal, "Frm_Principal_KeyDown", principal, new KeyEventArgs(Keys.Control | Keys.P));
+            Assert.Contains("imprimir todas las Prescripciones pendientes", registro.Text);
+            Assert.Contains("El cierre de facturación es el " + DateTime.Today.AddDays(16).ToString("dd/MM/yyyy"), ((ToolStripStatusLabel)Campo(principal, "toolStripStatusLabel1")).Text);
 
             bool detallado = (bool)Campo(parametros, "RegistroDetallado");
             Menu(principal, "MItemHabilitarDetalle");
             Assert.Equal(!detallado, (bool)Campo(parametros, "RegistroDetallado"));
 
             // El registro se imprime página a página (CRichTextBoxPrint) hasta el último carácter.
-            RichTextBox registro = (RichTextBox)Campo(contexto, "LogRtf");
             Assert.True(registro.TextLength > 0);
             ((PrintDocument)Campo(principal, "printDocument1")).PrintController = new PreviewPrintController();
             Menu(principal, "MItemImprimirRegistro");
             Assert.Equal(registro.TextLength, (int)Campo(principal, "checkPrint"));
+            Menu(principal, "MItemCopiarTodoTexto");
+            Dijo("copiado al portapapeles");
+            Menu(principal, "MItemCopiarTextoSelecc");
+            Dijo("No hay ningún texto seleccionado");
+            string ruta = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Registro" + Guid.NewGuid().ToString("N") + ".rtf");
+            Responder("Registro_eReceta_[", f =>
+            {
+                Todos(f).OfType<ComboBox>().First(c => c.Text.StartsWith("Registro_eReceta_[")).Text = ruta;
+                Boton(f, "Save").PerformClick();
+            });
+            Menu(principal, "MItemGuardarRegistro");
+            Assert.StartsWith(@"{\rtf", System.IO.File.ReadAllText(ruta));
             Menu(principal, "MItemLimpiarRegistro");
             Assert.Equal(0, registro.TextLength);
 
+            // Impresora elegida en el menú.
+            contexto.GetType().GetProperty("ImpresoraGenerica").SetValue(contexto, "otra");
+            ToolStripMenuItem impresora = (ToolStripMenuItem)((ToolStripMenuItem)Campo(principal, "MItemImpresora")).DropDownItems[0];
+            impresora.PerformClick();
+            Assert.True(impresora.Checked);
+            Assert.Equal(impresora.Text, (string)Campo(contexto, "ImpresoraGenerica"));
+
+            // Puerto de Terminal Server: se guarda y se usa en las llamadas siguientes.
+            contexto.GetType().GetProperty("Puerto").SetValue(contexto, "1");
+            Responder("Frm_Puerto", f =>
+            {
+                Control(f, "txtIp").Text = "127.0.0.1";
+                Control(f, "txtBoxPuerto").Text = "4444";
+                Invocar(f, "sBtnAceptar_Click", null, EventArgs.Empty);
+            });
+            Invocar(principal, "MItemTerminalServer_Click", null, EventArgs.Empty);
+            Assert.Equal("4444", (string)Campo(contexto, "Puerto"));
+
+            // Configuración de parámetros: al guardar se vuelven a leer los ajustes guardados en memoria.
+            contexto.GetType().GetProperty("DNI_en_Psicotropo").SetValue(contexto, true);
+            Responder("Frm_ConfiguracionEReceta", f => Invocar(f, "sBtnAceptar_Click", null, EventArgs.Empty));
+            Menu(principal, "configuraciónDeParámetrosToolStripMenuItem");
+            Assert.Null(Campo(contexto, "_DNI_en_Psicotropo"));
+
             // Fecha de cierre de la facturación que tiene el servidor; acerca de y contacto.
             Menu(principal, "MItemConsultaCierreFacturacion");
-            Assert.Contains(_V.Dialogos, d => d.Contains("cierre de facturación") && d.Contains(DateTime.Today.AddDays(16).ToShortDateString()));
+            Dijo("Fecha de cierre de facturación");
+            Dijo(DateTime.Today.AddDays(16).ToShortDateString());
+            Responder("Cambiar fecha de cierre", f =>
+            {
+                Todos(f).OfType<DateTimePicker>().First().Value = DateTime.Today.AddDays(20);
+                Invocar(f, "btnAceptar_Click", null, EventArgs.Empty);
+                f.Close();
+            });
+            Menu(principal, "MItemEstablecerCierreFacturacion");
+            Dijo("cierre de la facturación establecida: " + DateTime.Today.AddDays(20).ToShortDateString());
             Menu(principal, "MItemAbout");
             Menu(principal, "contactoToolStripMenuItem");
             Assert.Contains(_V.Dialogos, d => d.StartsWith("Acerca de"));
@@ -81,48 +177,64 @@ namespace Tests.qualeRex
             Menu(principal, "cambioDeUsuarioToolStripMenuItem");
             Menu(principal, "autorizarAuxiliaresToolStripMenuItem");
             Menu(principal, "desautorizarAuxiliarToolStripMenuItem");
-            Assert.Contains(_V.Dialogos, d => d.Contains("reseteado correctamente"));
-            Assert.Contains(_V.Dialogos, d => d.Contains("Operación autorizar auxiliares correcta"));
-            Assert.Contains(_V.Dialogos, d => d.Contains("Operación desautorizar auxiliares correcta"));
+            Dijo("reseteado correctamente");
+            Dijo("Operación autorizar auxiliares correcta");
+            Dijo("Operación desautorizar auxiliares correcta");
+            // Cambio de paciente: se identifica otro y se piden sus prescripciones.
+            _V.Tis = "87654321";
+            Menu(principal, "MItemPaciente");
+            Assert.Equal("87654321", (string)Campo(Campo(contexto, "Paciente"), "TIS"));
             Menu(principal, "finalizarSesiónPacienteToolStripMenuItem");
             Assert.True(string.IsNullOrEmpty((string)Campo(Campo(contexto, "Paciente"), "TIS")));
-            _V.Cerrar();
+            Cerrar(principal);
         }
 
         [Fact]
         public void InformeDeErrores_EnviaLosRegistrosComprimidosAlSoporte()
         {
-            Form principal = _V.Abrir("12345678");
+            Form principal = Abrir("12345678");
             using (ServidorSmtp servidor = new ServidorSmtp(0, null))
             {
                 global::valsaVia.Properties.Settings.Default["ServidorSmtp"] = "127.0.0.1";
                 global::valsaVia.Properties.Settings.Default["PuertoSmtp"] = servidor.Puerto;
                 global::valsaVia.Properties.Settings.Default["SmtpSsl"] = false;
                 new Minetra.eRGenCommons.Log.LoggerBase().Save("<registro/>", Minetra.eRGenCommons.Log.RegisterType.Farmatic);
-                _V.Respuestas.Add(new System.Collections.Generic.KeyValuePair<string, Action<Form>>("Describa el problema", f =>
+                Responder("Describa el problema", f =>
                 {
                     Control(f, "txtBoxDescripcion").Text = "No imprime";
                     Boton(f, "btnGenerar").PerformClick();
-                }));
+                });
                 Menu(principal, "informeDeErroresToolStripMenuItem");
                 MensajeRecibido mensaje = servidor.Mensajes.Single();
-                Assert.Contains("No imprime", mensaje.Datos);
+                Assert.Contains("No imprime", string.Concat(mensaje.Datos.Split(new[] { "\r\n\r\n" }, StringSplitOptions.None).Select(p =>
+                {
+                    try { return System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(p.Split('-')[0])); }
+                    catch (FormatException) { return p; }
+                })));
                 Assert.Contains("informeLog", mensaje.Datos);
             }
-            _V.Cerrar();
+            Cerrar(principal);
         }
 
         [Fact]
         public void DispensacionHecha_EnDispensaciones_Servidor_Historico_YCotejoConInforme()
         {
-            Form principal = _V.Abrir("12345678");
+            Form principal = Abrir("12345678");
             object contexto = Campo(principal, "Context");
             System.Collections.IList ventas = (System.Collections.IList)Campo(contexto, "Ventas");
             object pendientes = Campo(principal, "modPrescripcionesPendientes");
-            Assert.True(Esperar(() => ((System.Collections.IList)Campo(Campo(contexto, "Binding"), "Prescripciones")).Count > 0, 30000));
+            Assert.True(Esperar(() => !((DevExpress.XtraGrid.Views.Grid.GridView)Campo(pendientes, "gViewPrescPendientes")).IsEmpty, 30000));
             Control lector = (Control)Campo(pendientes, "txtBoxLectorCarga");
-            lector.Text = "698765";
+            lector.Text = "8470006987650";
             Invocar(pendientes, "txtBoxLectorCarga_OnReadedFromScanner", lector, EventArgs.Empty);
+
+            // Cotejo de las preparadas (Frm_Cotejo); evitar el cierre para seguir tras dispensar.
+            Responder("¿Desea salir", f => Boton(f, "Yes").PerformClick());
+            Menu(principal, "MItemCotejo");
+            Assert.Contains(_V.Dialogos, d => d.StartsWith("Frm_Cotejo"));
+            Assert.DoesNotContain(_V.Dialogos, d => d.Contains("Error al Cargar") || d.Contains("Cotejo de medicamentos"));
+            Menu(principal, "MItemEvitarCierre");
+            Assert.True((bool)Campo(Campo(Campo(contexto, "Configuracion"), "Parametros"), "EvitarCierre"));
             Invocar(pendientes, "sBtnDispensarTodas_Click", null, EventArgs.Empty);
             Assert.True(Esperar(() => ventas.Count > 0, 30000), string.Join("\n", _V.Dialogos));
 
@@ -163,13 +275,13 @@ namespace Tests.qualeRex
                 Invocar(cotejo, "txtBoxLector_KeyDown", leido, new KeyEventArgs(Keys.Enter));
             }
             Invocar(cotejo, "sBtnSinAsignar_Click", null, EventArgs.Empty);
-            Assert.Contains(_V.Dialogos, d => d.Contains("654321"));
+            Dijo("654321");
             Invocar(cotejo, "sBtnCotejar_Click", null, EventArgs.Empty);
             DateTime inicio = DateTime.Now.AddSeconds(-1);
             Invocar(cotejo, "sBtnImprimir_Click", null, EventArgs.Empty);
             string carpeta = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Farmatic", "eRecetaGallania");
             Assert.Contains(System.IO.Directory.GetFiles(carpeta, "Cotejo_*.pdf"), f => System.IO.File.GetLastWriteTime(f) >= inicio && System.IO.File.ReadAllText(f).Contains("698765"));
-            _V.Cerrar();
+            Cerrar(principal);
         }
     }
 }

@@ -330,6 +330,11 @@ namespace valsaVia
         /// </summary>
         void TimerRetardo_Tick(object sender, EventArgs e)
         {
+            // El formulario se crea y se muestra en su propio hilo: mientras no se haya mostrado, se espera al siguiente tic.
+            Form actual = tipo == TipoAnimacion.Web ? (Form)formulario : tipo == TipoAnimacion.BarraProgreso ? (Form)formulario2 : tipo == TipoAnimacion.Fichero ? (Form)formulario3 : formulario4;
+            if (thread != null && thread.IsAlive && (actual == null || !actual.IsHandleCreated))
+                return;
+
             if (TimerRetardo != null)
             {
                 TimerRetardo.Stop();

@@ -341,8 +341,21 @@ namespace DevExpress.XtraGrid
         private void EnlazarVista()
         {
             if (_Inicializando > 0) return;
+            // Un DataSet aún en BeginInit no tiene sus tablas: se enlaza cuando termine su EndInit.
+            ISupportInitializeNotification origen = _DataSource as ISupportInitializeNotification;
+            if (origen != null && !origen.IsInitialized)
+            {
+                origen.Initialized -= Reenlazar;
+                origen.Initialized += Reenlazar;
+                return;
+            }
             (_MainView as ColumnView)?.EnlazarOrigen();
             ActualizarNavegador();
+        }
+
+        private void Reenlazar(object sender, EventArgs e)
+        {
+            EnlazarVista();
         }
 
         private void RejillaMouseMove(object sender, MouseEventArgs e)

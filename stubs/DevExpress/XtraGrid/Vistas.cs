@@ -700,7 +700,7 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 string miembro = GridControl.DataMember ?? string.Empty;
                 var conjunto = origen as DataSet;
-                // Un DataSet sin miembro muestra su primera tabla; un miembro que no existe, nada.
+                // Un DataSet sin miembro muestra su primera tabla; un miembro que no existe, nada (en otro origen, la lista misma).
                 if (conjunto != null && miembro.Length == 0 && conjunto.Tables.Count > 0) miembro = conjunto.Tables[0].TableName;
                 try
                 {
@@ -710,8 +710,8 @@ namespace DevExpress.XtraGrid.Views.Base
                 {
                     _Lista = null;
                 }
-                if (_Lista == null && miembro.Length == 0 && ListBindingHelper.GetList(origen) is IEnumerable enumerable && !(origen is string))
-                    _Lista = enumerable.Cast<object>().ToList();
+                if (_Lista == null && (miembro.Length == 0 || conjunto == null) && ListBindingHelper.GetList(origen) is IEnumerable enumerable && !(origen is string))
+                    _Lista = enumerable as IList ?? enumerable.Cast<object>().ToList();
             }
             _Propiedades = _Lista == null ? new PropertyDescriptorCollection(null) : ListBindingHelper.GetListItemProperties(_Lista);
             _ListaConAvisos = _Lista as IBindingList;
