@@ -267,7 +267,7 @@ namespace Tests.Support
     {
       if (Principal != null && !Principal.IsDisposed)
       {
-        Principal.GetType().GetField("CERRAR_SIN_PREGUNTAR").SetValue(Principal, true);
+        Principal.GetType().GetField("CERRAR_SIN_PREGUNTAR", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(Principal, true);
         Principal.Close();
         Esperar(() => Principal.IsDisposed, 30000);
       }
