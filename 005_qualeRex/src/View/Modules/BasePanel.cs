@@ -231,5 +231,18 @@ namespace qualeRex.View.Modules
             _SuspendResizeEvent = false;
         }
 
+        /// <summary>
+        /// Columna de solo lectura de la parrilla, visible en la posición indicada.
+        /// </summary>
+        protected static DevExpress.XtraGrid.Columns.GridColumn Columna(string campo, string titulo, int posicion)
+        {
+            DevExpress.XtraGrid.Columns.GridColumn columna = new DevExpress.XtraGrid.Columns.GridColumn();
+            columna.FieldName = campo;
+            columna.Caption = titulo;
+            columna.Name = "gCol" + campo;
+            columna.Visible = true;
+            columna.VisibleIndex = posicion;
+            return columna;
+        }
     }
 }

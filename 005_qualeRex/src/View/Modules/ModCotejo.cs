@@ -301,20 +301,6 @@ namespace qualeRex.View.Modules
             this.ResumeLayout(false);
         }
 
-        /// <summary>
-        /// Columna de solo lectura de la parrilla, visible en la posición indicada.
-        /// </summary>
-        private static GridColumn Columna(string campo, string titulo, int posicion)
-        {
-            GridColumn columna = new GridColumn();
-            columna.FieldName = campo;
-            columna.Caption = titulo;
-            columna.Name = "gCol" + campo;
-            columna.Visible = true;
-            columna.VisibleIndex = posicion;
-            return columna;
-        }
-
         #endregion
 
         #region Métodos públicos
