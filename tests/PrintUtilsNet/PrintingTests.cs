@@ -32,17 +32,17 @@ namespace Tests.PrintUtilsNet
             return Out.Substring(4).Trim().Replace("${HOME}", Environment.GetFolderPath(Environment.SpecialFolder.UserProfile));
         }
 
-        /// <summary>Espera al primer PDF completo escrito desde Desde y devuelve su texto.</summary>
-        public static string Esperar(DateTime Desde)
-        {
-            return Esperar(Desde, "");
-        }
-
         /// <summary>
         /// Espera al PDF completo escrito desde Desde cuyo texto (pdftotext) contiene Esperado y devuelve
         /// ese texto, o null si no llega en un minuto.
         /// </summary>
         public static string Esperar(DateTime Desde, string Esperado)
+        {
+            return Esperar(Desde, Texto => Texto.Contains(Esperado));
+        }
+
+        /// <summary>Como Esperar(Desde, Esperado), con el PDF cuyo texto cumple Vale.</summary>
+        public static string Esperar(DateTime Desde, Func<string, bool> Vale)
         {
             for (int i = 0; i < 240; i++)
             {
@@ -61,7 +61,7 @@ namespace Tests.PrintUtilsNet
                     Process p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + Pdf.FullName + "\" -") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
                     string Texto = p.StandardOutput.ReadToEnd();
                     p.WaitForExit();
-                    if (Texto.Contains(Esperado))
+                    if (Vale(Texto))
                         return Texto;
                 }
                 Thread.Sleep(250);

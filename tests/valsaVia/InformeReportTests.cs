@@ -31,7 +31,8 @@ namespace Tests.valsaVia
             Assert.Contains("(CÓDIGO DE BARRAS: *00000000000052129252*)", pdf);
             Assert.Contains("EQ8006124502", pdf);
             Assert.True(File.Exists(Path.Combine(carpeta, "CodBarrasPie.jpg")));
-            Assert.NotNull(ColaPdf.Esperar(desde));
+            // El informe se imprime como imagen: un PDF sin texto.
+            Assert.NotNull(ColaPdf.Esperar(desde, texto => texto.Trim().Length == 0));
         }
 
         [Fact]

@@ -42,7 +42,8 @@ namespace Tests.valsaVia
             // La cola de impresión avanza con un temporizador de formularios: se procesan mensajes.
             for (int i = 0; i < 100; i++) { Application.DoEvents(); Thread.Sleep(50); }
 
-            string texto = ColaPdf.Esperar(desde);
+            string texto = ColaPdf.Esperar(desde, "FARMACIA DE PRUEBAS");
+            Assert.NotNull(texto);
             Assert.Contains("FARMACIA DE PRUEBAS", texto);
             Assert.Contains("IBUPROFENO 600 MG", texto);
             Assert.Contains("Gracias por su visita", texto);
