@@ -30,7 +30,8 @@ namespace qualeRex.Reports
         public ReportCotejo(SessionContext context, string filtro, DateTime desde, DateTime hasta)
         {
             _lineas.Add("Cotejo de dispensaciones de receta electrónica");
-            _lineas.Add("Periodo: " + desde.ToString("dd/MM/yyyy") + " - " + hasta.ToString("dd/MM/yyyy") + "    Filas: " + filtro);
+            // hasta es el límite exclusivo de la consulta (el día siguiente al último del periodo).
+            _lineas.Add("Periodo: " + desde.ToString("dd/MM/yyyy") + " - " + hasta.AddDays(-1).ToString("dd/MM/yyyy") + "    Filas: " + filtro);
             _lineas.Add(string.Empty);
             _lineas.Add(string.Format("{0,-11}{1,-14}{2,-9}{3,-32}{4,-9}{5}", "Fecha", "Prescripción", "Código", "Descripción", "Leído", "Estado"));
 

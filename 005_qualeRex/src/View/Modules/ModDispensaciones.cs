@@ -106,7 +106,7 @@ namespace qualeRex.View.Modules
             InitializeComponent();
 
             // Crear la instancia del binding source sobre una lista de e-tickets de dispensaciones OffLine
-            bsDispensaciones = new BindingSource(new System.Collections.Generic.List<qualeRex.Beans.Ncd.RespuestaPeticionDispensacionesOffLine.tipoEticket>(), null);
+            bsDispensaciones = new BindingSource(new System.Collections.Generic.List<qualeRex.Beans.Ncd.RespuestaPeticionDispensacionesOffLine.tipoEticket>(), string.Empty);
 
             // Must run after the replacement above, otherwise the grid would stay bound to the
             // designer's instance.

@@ -53,7 +53,7 @@ namespace qualeRex.View.Modules
         {
             InitializeComponent();
 
-            bindingHistorico = new BindingSource(new List<Historico>(), null);
+            bindingHistorico = new BindingSource(new List<Historico>(), string.Empty);
             this.gControlHistorico.DataSource = bindingHistorico;
         }
 
