@@ -80,6 +80,22 @@ namespace valsaVia
             }
         }
 
+        /// <summary>
+        /// La espera se abre con ShowDialog en su propio hilo y se cierra desde el hilo que la abrió. En Mono un
+        /// diálogo modal deshabilita las ventanas de todos los hilos, y una ventana deshabilitada no atiende
+        /// WM_CLOSE: aquí el cierre de la espera modal se hace siempre, como en Windows.
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            const int WM_CLOSE = 0x0010;
+            if (m.Msg == WM_CLOSE && this.Modal)
+            {
+                this.DialogResult = DialogResult.Cancel;
+                return;
+            }
+            base.WndProc(ref m);
+        }
+
         private void btnCancelar_Click(object sender, EventArgs e)
         {
             if (Cancelado != null)
