@@ -32,27 +32,6 @@ namespace Tests.qualeRex
             _V.Respuestas.Insert(0, new System.Collections.Generic.KeyValuePair<string, Action<Form>>(contiene, f => f.BeginInvoke(accion, f)));
         }
 
-        /// <summary>
-        /// Abre la ventana. Mono deja deshabilitada la ventana principal cuando la animación de espera (diálogo modal de
-        /// otro hilo) se cruza con los diálogos del arranque: se vuelve a habilitar desde un temporizador.
-        /// </summary>
-        private static Timer _Habilitar;
-
-        private Form Abrir(string tis)
-        {
-            if (_Habilitar == null)
-            {
-                _Habilitar = new Timer { Interval = 50 };
-                _Habilitar.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired && !f.Enabled).ToArray())
-                        f.Enabled = true;
-                };
-                _Habilitar.Start();
-            }
-            return _V.Abrir(tis);
-        }
-
         /// <summary>Cierra la ventana sin la pregunta de confirmación.</summary>
         private void Cerrar(Form principal)
         {
@@ -78,7 +57,7 @@ namespace Tests.qualeRex
         [Fact(Skip = "Espera el arreglo de la dispensación (issue 9): el escáner no prepara la prescripción y QualeRex_Ventas queda vacía")]
         public void DispensacionHecha_EnDispensaciones_Servidor_Historico_YCotejoConInforme()
         {
-            Form principal = Abrir("12345678");
+            Form principal = _V.Abrir("12345678");
             object contexto = Campo(principal, "Context");
             System.Collections.IList ventas = (System.Collections.IList)Campo(contexto, "Ventas");
             object pendientes = Campo(principal, "modPrescripcionesPendientes");
