@@ -391,8 +391,8 @@ namespace qualeRex.View.Modules
         /// </summary>
         private void MostrarDetalle()
         {
-            richTxtDetalle.Clear();
             RespuestaDispensacionesItem d = gViewDispensaciones.GetRow(gViewDispensaciones.FocusedRowHandle) as RespuestaDispensacionesItem;
+            richTxtDetalle.Clear();
             if (d == null)
                 return;
 

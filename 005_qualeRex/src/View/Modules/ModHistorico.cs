@@ -108,7 +108,7 @@ namespace qualeRex.View.Modules
             // 
             this.lblTsi.Location = new Point(3, 6);
             this.lblTsi.Size = new Size(155, 16);
-            this.lblTsi.Text = "TIS del paciente:";
+            this.lblTsi.Text = "TSI del paciente:";
             this.cBoxTsi.DropDownStyle = ComboBoxStyle.DropDown;
             this.cBoxTsi.Location = new Point(3, 24);
             this.cBoxTsi.Name = "cBoxTsi";
@@ -194,7 +194,7 @@ namespace qualeRex.View.Modules
             // 
             this.gViewHistorico.Columns.AddRange(new GridColumn[] {
                 Columna("Fecha", "Fecha", 0),
-                Columna("Tsi", "TIS", 1),
+                Columna("Tsi", "TSI", 1),
                 Columna("IdPrescripcion", "Prescripción", 2),
                 Columna("DescripcionPrescrito", "Prescrito", 3),
                 Columna("CodigoDispensado", "Código", 4),
@@ -338,8 +338,8 @@ namespace qualeRex.View.Modules
         /// </summary>
         private void MostrarDetalle()
         {
-            richTxtDetalle.Clear();
             Historico h = gViewHistorico.GetRow(gViewHistorico.FocusedRowHandle) as Historico;
+            richTxtDetalle.Clear();
             if (h == null)
                 return;
 
