@@ -30,6 +30,13 @@ namespace Tests.valsaVia
         [Fact]
         public void Animacion_ShowThreaded_MuestraLaEsperaLaActualizaYLaCierra()
         {
+            // Como al cargar las prescripciones: la espera de la consulta aún abierta cuando se abre la de la carga.
+            Form principal = new Form();
+            principal.Show();
+            Animacion consulta = new Animacion();
+            consulta.ShowThreaded(Animacion.TipoAnimacion.Web, "Llamando al Servicio Web", "Comunicación con el Servidor en curso...");
+            Assert.True(Esperar(() => Application.OpenForms.Cast<Form>().Any(f => f.Text == "Llamando al Servicio Web" && f.Visible)));
+            consulta.Close();
             Animacion animacion = new Animacion();
             animacion.ShowThreaded(Animacion.TipoAnimacion.Bloqueante, "Cargando Prescripciones", "Cargando Lista de Prescripciones...", 0.85, FormStartPosition.CenterScreen);
             Assert.True(Esperar(() => Espera() != null && Espera().Visible));
@@ -40,7 +47,9 @@ namespace Tests.valsaVia
             Assert.Contains(Dialogos.Buscar<Label>(ventana), l => l.Text == "Cargando la Prescripción 2 de 4");
 
             animacion.Close();
-            Assert.True(Esperar(() => Espera() == null));
+            Assert.True(Esperar(() => Espera() == null && Application.OpenForms.Count == 1));
+            Assert.True(principal.Enabled);
+            principal.Close();
         }
 
         [Fact]
