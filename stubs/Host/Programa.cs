@@ -72,9 +72,10 @@ namespace Host
             GuardarUltimoInicio(nodoBaseDatos.GetAttribute("valor"));
             GuardarVersion(version);
 
+            DateTime escrito = File.GetLastWriteTimeUtc(rutaTrabajo);
             eReceta_Gallania receta = new eReceta_Gallania();
             receta.FormDispensacion(rutaTrabajo);
-            bool abierta = version <= ULTIMA_VERSION_MISMO_HILO ? EsperarEnEsteHilo() : EsperarOtroHilo(receta, rutaTrabajo);
+            bool abierta = version <= ULTIMA_VERSION_MISMO_HILO ? EsperarEnEsteHilo(rutaTrabajo, escrito) : EsperarOtroHilo(receta, rutaTrabajo, escrito);
 
             // Si la ventana no llega a abrirse, el complemento borra el XML que recibió.
             if (!File.Exists(rutaTrabajo))
@@ -143,13 +144,18 @@ namespace Host
 
         /// <summary>
         /// Versiones antiguas: la ventana se ha mostrado (Show) en este hilo, que le da el bucle de mensajes hasta que
-        /// se cierra.
+        /// se cierra. Si ya se ha cerrado dentro de Show (un diálogo modal de la carga bombea los mensajes, y en él se
+        /// puede cancelar la identificación), basta con que haya escrito el XML.
         /// </summary>
-        private static bool EsperarEnEsteHilo()
+        private static bool EsperarEnEsteHilo(string rutaTrabajo, DateTime escrito)
         {
             Form ventana = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().FullName == "qualeRex.Frm_Principal");
             if (ventana == null)
             {
+                if (File.Exists(rutaTrabajo) && File.GetLastWriteTimeUtc(rutaTrabajo) != escrito)
+                {
+                    return true;
+                }
                 Console.Error.WriteLine("La ventana de receta electrónica no se ha abierto.");
                 return false;
             }
@@ -161,9 +167,8 @@ namespace Host
         /// Versiones nuevas: la ventana corre en su propio hilo; se espera a que se abra y después a que se cierre. Si se
         /// cierra antes de verla abierta (p. ej. al cancelar la identificación), basta con que haya escrito el XML.
         /// </summary>
-        private static bool EsperarOtroHilo(eReceta_Gallania receta, string rutaTrabajo)
+        private static bool EsperarOtroHilo(eReceta_Gallania receta, string rutaTrabajo, DateTime escrito)
         {
-            DateTime escrito = File.GetLastWriteTimeUtc(rutaTrabajo);
             bool vista = false;
             Stopwatch reloj = Stopwatch.StartNew();
             while (true)
