@@ -1,0 +1,124 @@
+using System;
+using System.Collections;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraGrid.Views.Grid;
+using Microsoft.Win32;
+using Tests.Support;
+using Xunit;
+using static Tests.Support.VentanaFixture;
+
+namespace Tests.qualeRex
+{
+    /// <summary>
+    /// Búsquedas de artículos desde las prescripciones pendientes (con la petición al robot) y la petición del NIF de los
+    /// psicótropos, con la ventana abierta como el anfitrión.
+    /// </summary>
+    public class ArticulosTests : IClassFixture<VentanaFixture>
+    {
+        private readonly VentanaFixture _V;
+
+        /// <summary>
+        /// Mono deja deshabilitada la ventana principal cuando la animación de espera (diálogo de otro hilo) se cruza con
+        /// los diálogos del arranque; se vuelve a habilitar desde un temporizador, como en VentanaTests.
+        /// </summary>
+        private static Timer _Habilitar;
+
+        public ArticulosTests(VentanaFixture v)
+        {
+            _V = v;
+            if (_Habilitar == null)
+            {
+                _Habilitar = new Timer { Interval = 50 };
+                _Habilitar.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired && !f.Enabled).ToArray())
+                        f.Enabled = true;
+                };
+                _Habilitar.Start();
+            }
+        }
+
+        private object Consulta(string sql)
+        {
+            using (SqlConnection c = new SqlConnection(_V.Sql.ConnectionString))
+            {
+                c.Open();
+                return new SqlCommand(sql, c).ExecuteScalar();
+            }
+        }
+
+        /// <summary>Abre la ventana con el paciente y enfoca la fila de la prescripción; devuelve el módulo.</summary>
+        private object AbrirEnPrescripcion(string tis, string idPrescripcion)
+        {
+            Form principal = _V.Abrir(tis);
+            IList lista = (IList)Campo(Campo(Campo(principal, "Context"), "Binding"), "Prescripciones");
+            Assert.True(Esperar(() => lista.Count > 0, 30000), string.Join("\n", _V.Dialogos));
+            object modulo = Campo(principal, "modPrescripcionesPendientes");
+            GridView vista = (GridView)Campo(modulo, "gViewPrescPendientes");
+            vista.FocusedRowHandle = vista.GetRowHandle(lista.Cast<object>().ToList().FindIndex(p => (string)Campo(p, "IdPrescripcion") == idPrescripcion));
+            Bombear(300);
+            return modulo;
+        }
+
+        /// <summary>Formulario abierto (no modal) del tipo dado.</summary>
+        private static Form Abierto(string tipo)
+        {
+            Form f = null;
+            Esperar(() => (f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.GetType().Name == tipo && x.Visible)) != null, 20000);
+            Tests.eRGenForms.Formularios.Esperar();
+            return f;
+        }
+
+        [Fact]
+        public void BusquedaArticulosF5_PideAlRobotElEscogido_YCtrlGMuestraSuGrupoHomogeneo()
+        {
+            // Robot configurado en el puesto, como lo deja el anfitrión en el registro.
+            Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Minetra\Farmatic\1.0").Dispose();
+            using (RegistryKey clave = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Minetra\Dispensadores"))
+            {
+                clave.SetValue("Enabled", "S");
+                clave.SetValue("Spool", "S");
+                clave.SetValue("ControlDll", "RowaCtrl.dll");
+            }
+            try
+            {
+                BusquedaArticulos();
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Minetra\Dispensadores");
+            }
+        }
+
+        private void BusquedaArticulos()
+        {
+            object modulo = AbrirEnPrescripcion("12345678", "1000001");
+            Control rejilla = (Control)Campo(modulo, "gridControlPendientes");
+
+            // Ctrl+G: el conjunto homogéneo del paracetamol prescrito, solo para consultar.
+            Invocar(modulo, "gridControlPendientes_KeyDown", rejilla, new KeyEventArgs(Keys.Control | Keys.G));
+            Form grupo = Abierto("SearchFrm_Generico");
+            GridView articulos = (GridView)Campo(grupo, "gViewArticulosConjunto");
+            Assert.Equal("698765", articulos.GetDataRow(0)["IdArticu"]);
+            Assert.False((bool)Campo(grupo, "EnableItemSelection"));
+            grupo.Close();
+
+            // F5: la búsqueda de artículos en el grupo de lo prescrito; el escogido está en el robot, que lo sirve, y su
+            // regla de envío queda como estaba (sin fila propia).
+            Invocar(modulo, "gridControlPendientes_KeyDown", rejilla, new KeyEventArgs(Keys.F5));
+            Form busqueda = Abierto("SearchFrm_Articulo");
+            Tests.eRGenForms.Formularios.Enfocar((GridView)Campo(busqueda, "gViewArticulosConjunto"), "IdArticu", "698765");
+            Tests.eRGenForms.Formularios.Pulsar(busqueda, "sBtnAceptar");
+            object presc = ((GridView)Campo(modulo, "gViewPrescPendientes")).GetFocusedRow();
+            global::valsaVia.Robot.Robot_Estado pedido = ((System.Collections.Generic.List<global::valsaVia.Robot.Robot_Estado>)Campo(presc, "ListaProductosSolicitados")).Single();
+            Assert.Equal("698765", pedido.CodigoDispensado);
+            Assert.Equal(0L, Convert.ToInt64(Consulta("SELECT COUNT(*) FROM InfoRowa WHERE IdArticu = '698765'")));
+            // El temporizador de F5 sigue la orden hasta servida.
+            Assert.True(Esperar(() => pedido.Ok, 20000), string.Join("\n", _V.Dialogos));
+            Assert.Equal(1L, Convert.ToInt64(Consulta("SELECT COUNT(*) FROM HistoRowa WHERE IdArticu = '698765' AND Estado = 4")));
+            _V.Cerrar();
+        }
+    }
+}
