@@ -164,6 +164,18 @@ namespace qualeRex.View.Modules
                 // selected.
                 this.bsMotivos.DataSource = Context.Binding.Diligencias;
                 this.bsTipos.DataSource = Context.Binding.Diligencias;
+                // Mono vacía el DataMember al cambiar el origen y lo resuelve una sola vez: se indica cuando ya hay
+                // diligencias, sin los eventos de los combos y sin selección.
+                if (this.bsTipos.DataMember == string.Empty && Context.Binding.Diligencias.Count > 0)
+                {
+                    this.comboBoxTipo.SelectedIndexChanged -= this.comboBoxTipo_SelectedIndexChanged;
+                    this.comboBoxMotivo.SelectedIndexChanged -= this.comboBoxMotivo_SelectedIndexChanged;
+                    this.bsMotivos.DataMember = "tablaMotivos";
+                    this.bsTipos.DataMember = "tablaTipos";
+                    this.comboBoxTipo.SelectedIndex = this.comboBoxMotivo.SelectedIndex = -1;
+                    this.comboBoxTipo.SelectedIndexChanged += this.comboBoxTipo_SelectedIndexChanged;
+                    this.comboBoxMotivo.SelectedIndexChanged += this.comboBoxMotivo_SelectedIndexChanged;
+                }
                 this.bsPrescripcionesDispensables.DataSource = Context.Binding.Prescripciones;
                 // With pending prescriptions the focus goes to the reader box, ready for the next
                 // scan; with none it goes to the add button.
