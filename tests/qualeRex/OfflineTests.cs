@@ -41,7 +41,6 @@ namespace Tests.qualeRex
                 Assert.True(Esperar(() => lista.Count > 0, 30000), string.Join("\n", _V.Dialogos));
                 Assert.Equal(ids, lista.Cast<object>().Select(p => (string)Campo(p, "IdPrescripcion")).Distinct().OrderBy(i => i).ToArray());
                 Assert.DoesNotContain(_V.Dialogos, d => d.Contains("Offline - Error"));
-                _V.Cerrar();
             }
             finally
             {

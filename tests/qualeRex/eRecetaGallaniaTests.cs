@@ -20,8 +20,7 @@ namespace Tests.qualeRex
             _Sql = sql;
         }
 
-        [Fact]
-        public void FormDispensacion_AbreLaVentanaPrincipalConLaSesionYAlCerrarDevuelveElXml()
+        private string EscribirConfiguracion()
         {
             string rutaXml = Path.Combine(Path.GetTempPath(), "eReceta_" + Guid.NewGuid().ToString("N") + ".xml");
             File.WriteAllText(rutaXml,
@@ -29,6 +28,13 @@ namespace Tests.qualeRex
                 "<impresora valor=\"PDF\"/><resguardo valor=\"N\"/></PARAMETROS>" +
                 "<identificacion><farmacia valor=\"480123\"/><usuario valor=\"MOSTRADOR1\"/><farmaceutico valor=\"4812345\"/><provincia valor=\"48\"/></identificacion>" +
                 "<vendedor><identificador valor=\"1\"/><nombre valor=\"MOSTRADOR 1\"/></vendedor></eRECETA></CONFIGURACION>");
+            return rutaXml;
+        }
+
+        [Fact]
+        public void FormDispensacion_AbreLaVentanaPrincipalConLaSesionYAlCerrarDevuelveElXml()
+        {
+            string rutaXml = EscribirConfiguracion();
             string carpetaTrabajo = Directory.GetCurrentDirectory();
             // Versión del anfitrión hasta 8.2.5051: la ventana se abre en el hilo que llama.
             RegistryKey clave = Registry.CurrentUser.CreateSubKey(@"Software\Minetra\Farmatic");
@@ -82,6 +88,58 @@ namespace Tests.qualeRex
                 Assert.Equal("480123", ((XmlElement)devuelto.SelectSingleNode("/CONFIGURACION/eRECETA/identificacion/farmacia")).GetAttribute("valor"));
                 Assert.NotNull(devuelto.SelectSingleNode("/CONFIGURACION/eRECETA/ventas"));
                 Assert.Null(devuelto.SelectSingleNode("//PARAMETROS"));
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(carpetaTrabajo);
+                clave.DeleteValue("Version", false);
+                clave.DeleteValue("Build", false);
+                clave.Dispose();
+                File.Delete(rutaXml);
+            }
+        }
+
+        [Fact]
+        public void FormDispensacion_VersionNueva_AbreLaVentanaEnSuHiloYAlCerrarDevuelveElXml()
+        {
+            string rutaXml = EscribirConfiguracion();
+            string carpetaTrabajo = Directory.GetCurrentDirectory();
+            // Versión del anfitrión posterior a 8.2.5051: la ventana corre en su propio hilo y la llamada vuelve enseguida.
+            RegistryKey clave = Registry.CurrentUser.CreateSubKey(@"Software\Minetra\Farmatic");
+            clave.SetValue("Version", "8.3");
+            clave.SetValue("Build", "1020");
+            try
+            {
+                Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+                global::qualeRex.eReceta_Gallania receta = new global::qualeRex.eReceta_Gallania();
+                receta.FormDispensacion(rutaXml);
+                Assert.Null(Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "Frm_Principal" && !f.InvokeRequired));
+
+                // Como el anfitrión: mira si la ventana está abierta hasta que se cierra. Los diálogos se contestan en el hilo
+                // de la ventana: el aviso de aportaciones se cierra y la identificación se cancela.
+                bool vista = false;
+                Stopwatch reloj = Stopwatch.StartNew();
+                while (reloj.ElapsedMilliseconds < 60000 && (!vista || receta.VentanaDispensacionAbierta()))
+                {
+                    vista |= receta.VentanaDispensacionAbierta();
+                    Form dialogo = null;
+                    try
+                    {
+                        dialogo = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" || f.GetType().Name == "Frm_Identificacion");
+                    }
+                    catch (InvalidOperationException)
+                    {
+                    }
+                    if (vista && dialogo != null && dialogo.IsHandleCreated)
+                        dialogo.BeginInvoke((Action)dialogo.Close);
+                    Thread.Sleep(200);
+                }
+                Assert.True(vista);
+                Assert.False(receta.VentanaDispensacionAbierta());
+                XmlDocument devuelto = new XmlDocument();
+                devuelto.Load(rutaXml);
+                Assert.Equal("480123", ((XmlElement)devuelto.SelectSingleNode("/CONFIGURACION/eRECETA/identificacion/farmacia")).GetAttribute("valor"));
+                Assert.NotNull(devuelto.SelectSingleNode("/CONFIGURACION/eRECETA/ventas"));
             }
             finally
             {
