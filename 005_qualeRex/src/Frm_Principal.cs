@@ -1813,7 +1813,7 @@ namespace qualeRex
                     if (venta.Paciente.PacienteAPI != null)
                     {
                         strMinetra.Append("<nombre valor=\"" + CVarias.ReemplazarCaracteresEspecialesXML(venta.Paciente.PacienteAPI.nombre) + " " +
-                            CVarias.ReemplazarCaracteresEspecialesXML(venta.Paciente.PacienteAPI.apellido1) + CVarias.ReemplazarCaracteresEspecialesXML(venta.Paciente.PacienteAPI.apellido2) + "\"/>");
+                            CVarias.ReemplazarCaracteresEspecialesXML(venta.Paciente.PacienteAPI.apellido1) + " " + CVarias.ReemplazarCaracteresEspecialesXML(venta.Paciente.PacienteAPI.apellido2) + "\"/>");
                     }
                 }
                 else

@@ -392,6 +392,7 @@ namespace qualeRex.Services
                 {
                     // Rellenamos la configuración del paciente
                     context.Configuracion.Paciente.CIP = tis;
+                    context.Configuracion.Paciente.TSI = tis;
                     if (context.Paciente.PacienteAPI != null)
                     {
                         context.Configuracion.Paciente.Nombre = context.Paciente.PacienteAPI.nombre + " " +
