@@ -96,6 +96,21 @@ namespace valsaVia
             base.WndProc(ref m);
         }
 
+        /// <summary>
+        /// En Mono, al terminar un diálogo modal de otro hilo su contexto puede quedar enganchado a esta espera y
+        /// fallar (NullReferenceException) cuando se destruye, lo que tumbaría el programa: la espera ya está cerrada.
+        /// </summary>
+        protected override void OnHandleDestroyed(EventArgs e)
+        {
+            try
+            {
+                base.OnHandleDestroyed(e);
+            }
+            catch (NullReferenceException)
+            {
+            }
+        }
+
         private void btnCancelar_Click(object sender, EventArgs e)
         {
             if (Cancelado != null)
