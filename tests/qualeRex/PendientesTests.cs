@@ -94,13 +94,23 @@ namespace Tests.qualeRex
             Assert.Contains(Pdfs(inicio), t => t.Contains("Hoja de tratamiento activo"));
         }
 
-        [Fact(Skip = "Issue 10 en curso: la animación de espera deja la ventana principal deshabilitada en Mono")]
+        [Fact]
         public void Diligencia_PreciosMenores_Encargo_LimpiarYPaneles()
         {
+            // Mono deja deshabilitada la ventana principal tras la animación de espera (otro hilo): se vuelve a habilitar.
+            Timer habilitar = new Timer { Interval = 50 };
+            habilitar.Tick += (s, e) => Array.ForEach(Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired && !f.Enabled).ToArray(), f => f.Enabled = true);
+            habilitar.Start();
             object modulo = AbrirEnPrescripcion("12345678", "1000001", "<gestionarencargos valor=\"true\"/>");
             object contexto = Campo(modulo, "Context");
             IList lista = (IList)Campo(Campo(contexto, "Binding"), "Prescripciones");
             object presc = lista.Cast<object>().First(p => (string)Campo(p, "IdPrescripcion") == "1000001");
+
+            // Pestaña de precios menores de la prescripción enfocada: su conjunto homogéneo, con el paracetamol prescrito.
+            object pestanas = Campo(modulo, "xTabInfoPrescripcion");
+            Poner(pestanas, "SelectedTabPage", Campo(modulo, "xTabPreciosMenores"));
+            Bombear(300);
+            Assert.Contains(((ListBox)Campo(modulo, "lstBoxPPrecioMenor")).Items.Cast<object>(), i => i.ToString().Contains("PARACETAMOL KERN"));
 
             // Se prepara el envase leyendo su código; la diligencia queda en la prescripción.
             Control lector = (Control)Campo(modulo, "txtBoxLectorCarga");
@@ -125,12 +135,6 @@ namespace Tests.qualeRex
             Assert.Equal("URG", Campo(Campo(diligencia, "motivo"), "codigo"));
             Assert.Equal("Sin existencias", Campo(diligencia, "observaciones"));
 
-            // Pestaña de precios menores de la prescripción enfocada.
-            object pestanas = Campo(modulo, "xTabInfoPrescripcion");
-            Poner(pestanas, "SelectedTabPage", Campo(modulo, "xTabPreciosMenores"));
-            Bombear(300);
-            Assert.True(((ListBox)Campo(modulo, "lstBoxPPrecioMenor")).Items.Count > 0);
-
             // Encargo del cliente (Ctrl+F8): se devuelve al anfitrión en el XML al cerrar.
             _V.Respuestas.Add(new System.Collections.Generic.KeyValuePair<string, Action<Form>>("Edición de encargos", f =>
             {
@@ -138,7 +142,8 @@ namespace Tests.qualeRex
                     Control(f, "txtDescripcion").Text = "PARACETAMOL KERN 1 G 40 COMP";
                 Control(f, "txtUnidades").Text = "2";
                 Control(f, "txtEntregaACuenta").Text = "0";
-                Boton(f, "sBtnAceptar").PerformClick();
+                // Fuera del tic que contesta, para que se conteste también el aviso que abre.
+                f.BeginInvoke((Action)(() => Boton(f, "sBtnAceptar").PerformClick()));
             }));
             Invocar(modulo, "SolicitarEncargo");
             Assert.Contains("698765", (string)Campo(contexto, "Encargos"));

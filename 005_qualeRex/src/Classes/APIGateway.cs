@@ -390,7 +390,7 @@ namespace qualeRex.Classes
                                         Model.CreditoPrescripcion c = (Model.CreditoPrescripcion)current;
                                         // Clears earlier alert text so only this failure shows on
                                         // the prescription.
-                                        c.AlertasServicio.Rtf = null;
+                                        c.AlertasServicio.Rtf = string.Empty;
                                         RtfManager.printAlerta(c.AlertasServicio, string.Format(qualeRex.Localization.StringResources.ElErrorDispProd, c.MedicamentoDISPENSADO.Codigo), true, RtfManager.ColorError);
                                         RtfManager.printAlerta(c.AlertasServicio, qualeRex.Localization.StringResources.ElCodigo, true);
                                         RtfManager.printAlerta(c.AlertasServicio, cod_err, false);

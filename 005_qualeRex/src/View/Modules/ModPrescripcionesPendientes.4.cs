@@ -88,7 +88,7 @@ namespace qualeRex.View.Modules
             if (gViewPrescPendientes.FocusedRowHandle >= 0)
             {
                 prescripcion = gViewPrescPendientes.GetRow(gViewPrescPendientes.FocusedRowHandle) as CreditoPrescripcion;
-                prescripcion.AlertasServicio.Rtf = null;
+                prescripcion.AlertasServicio.Rtf = string.Empty;
             }
         }
 
