@@ -120,5 +120,30 @@ namespace Tests.qualeRex
             Assert.Equal(1L, Convert.ToInt64(Consulta("SELECT COUNT(*) FROM HistoRowa WHERE IdArticu = '698765' AND Estado = 4")));
             _V.Cerrar();
         }
+
+        [Fact]
+        public void Psicotropo_PacienteSinNif_PideElNifDeQuienRecogeYLoValida()
+        {
+            // La paciente se identifica con otro documento; al preparar su alprazolam se pide el NIF, que se valida.
+            int intentos = 0;
+            _V.Respuestas.Add(new System.Collections.Generic.KeyValuePair<string, Action<Form>>("FrmSolicitarDNILibroRecet", f =>
+            {
+                Control(f, "txtBoxNIF").Text = ++intentos == 1 ? "12345678A" : "12345678Z";
+                // Fuera del tic que contesta, para que se conteste también el aviso del NIF no válido.
+                f.BeginInvoke((Action)(() => Boton(f, "Aceptar").PerformClick()));
+            }));
+            _V.Responder("Frm_Sustitucion", "sBtnAceptar");
+            object modulo = AbrirEnPrescripcion("11223344", "4000001");
+            Control lector = (Control)Campo(modulo, "txtBoxLectorCarga");
+            lector.Text = "700002";
+            Invocar(modulo, "txtBoxLectorCarga_OnReadedFromScanner", lector, EventArgs.Empty);
+            Bombear(300);
+            object presc = ((GridView)Campo(modulo, "gViewPrescPendientes")).GetFocusedRow();
+            Assert.Equal("700002", Campo(presc, "CodigoDispensado"));
+            Assert.Equal(2, intentos);
+            Assert.Contains(_V.Dialogos, d => d.Contains("NIF no válido"));
+            Assert.Equal("12345678Z", Campo(presc, "NIFRecoge"));
+            _V.Cerrar();
+        }
     }
 }

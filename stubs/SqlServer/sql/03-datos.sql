@@ -45,7 +45,7 @@ INSERT INTO Varios (IdEntorno, IdIdentificador, Entero, Real, Cadena, Memo) VALU
   ('CONF_RE_ROBOT', 'ERDBVersion', NULL, NULL, '1.0', NULL),
   ('CONF_RE_ROBOT', 'ROWA', NULL, NULL, 'RowaCtrl.dll', 'ROWA'),
   ('CONFIG_RE_VAS', 'Idioma', 0, NULL, 'ES', NULL),
-  ('CONFIG_RE_VAS', 'DNIPsicotropos', 1, NULL, 'True', NULL),
+  ('CONFIG_RE_VAS', 'DNIPsicotropos', 1, NULL, 'Sí', NULL),
   ('CONFIG_RE_VAS', 'PrintTicket', 1, NULL, 'True', NULL),
   ('CONFIG_RE_VAS', 'TimeOut', 30, NULL, '30', NULL),
   ('MACH4IDS', '1', 3, NULL, NULL, NULL),

@@ -57,6 +57,8 @@ namespace qualeRex.Beans.Ncd.API_NCD_ComunV3 {
         NIF,
         NIE,
         PASAPORTE,
+        /// <summary>Otro documento, que no sirve para el libro recetario (se pide el NIF de los psicótropos).</summary>
+        OTRO,
     }
 
     /// <summary>
