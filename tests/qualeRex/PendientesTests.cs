@@ -158,7 +158,7 @@ namespace Tests.qualeRex
             Invocar(modulo, "sBtnCleanErrors_Click", null, EventArgs.Empty);
             Assert.Equal("", errores.Text);
             Invocar(modulo, "sBtnLimpiarRP_Click", null, EventArgs.Empty);
-            Assert.Equal(0, lista.Count);
+            Assert.Empty(lista);
 
             Cerrar();
             Assert.Contains("<Encargos>", File.ReadAllText(_V.RutaXml));
