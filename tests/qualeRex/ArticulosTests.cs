@@ -19,25 +19,9 @@ namespace Tests.qualeRex
     {
         private readonly VentanaFixture _V;
 
-        /// <summary>
-        /// Mono deja deshabilitada la ventana principal cuando la animación de espera (diálogo de otro hilo) se cruza con
-        /// los diálogos del arranque; se vuelve a habilitar desde un temporizador, como en VentanaTests.
-        /// </summary>
-        private static Timer _Habilitar;
-
         public ArticulosTests(VentanaFixture v)
         {
             _V = v;
-            if (_Habilitar == null)
-            {
-                _Habilitar = new Timer { Interval = 50 };
-                _Habilitar.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired && !f.Enabled).ToArray())
-                        f.Enabled = true;
-                };
-                _Habilitar.Start();
-            }
         }
 
         private object Consulta(string sql)
@@ -74,7 +58,7 @@ namespace Tests.qualeRex
         [Fact]
         public void BusquedaArticulosF5_PideAlRobotElEscogido_YCtrlGMuestraSuGrupoHomogeneo()
         {
-            // Robot configurado en el puesto, como lo deja el anfitrión en el registro.
+            // Robot configurado en el puesto, como lo deja el anfitrión en el registro; la ventana lo lee al abrirse.
             Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Minetra\Farmatic\1.0").Dispose();
             using (RegistryKey clave = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Minetra\Dispensadores"))
             {
@@ -82,19 +66,15 @@ namespace Tests.qualeRex
                 clave.SetValue("Spool", "S");
                 clave.SetValue("ControlDll", "RowaCtrl.dll");
             }
+            object modulo;
             try
             {
-                BusquedaArticulos();
+                modulo = AbrirEnPrescripcion("12345678", "1000001");
             }
             finally
             {
                 Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Minetra\Dispensadores");
             }
-        }
-
-        private void BusquedaArticulos()
-        {
-            object modulo = AbrirEnPrescripcion("12345678", "1000001");
             Control rejilla = (Control)Campo(modulo, "gridControlPendientes");
 
             // Ctrl+G: el conjunto homogéneo del paracetamol prescrito, solo para consultar.

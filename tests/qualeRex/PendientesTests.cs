@@ -97,10 +97,6 @@ namespace Tests.qualeRex
         [Fact]
         public void Diligencia_PreciosMenores_Encargo_LimpiarYPaneles()
         {
-            // Mono deja deshabilitada la ventana principal tras la animación de espera (otro hilo): se vuelve a habilitar.
-            Timer habilitar = new Timer { Interval = 50 };
-            habilitar.Tick += (s, e) => Array.ForEach(Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired && !f.Enabled).ToArray(), f => f.Enabled = true);
-            habilitar.Start();
             object modulo = AbrirEnPrescripcion("12345678", "1000001", "<gestionarencargos valor=\"true\"/>");
             object contexto = Campo(modulo, "Context");
             IList lista = (IList)Campo(Campo(contexto, "Binding"), "Prescripciones");
