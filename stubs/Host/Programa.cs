@@ -1,6 +1,6 @@
 // Ejemplo del programa anfitrión (la aplicación de gestión de la farmacia que carga el complemento de receta
-// electrónica): hace la parte del anfitrión y nada más. Guarda en el registro su último inicio de sesión y su versión,
-// donde los lee el complemento; llama a eReceta_Gallania.FormDispensacion con una copia de config.xml; mantiene el
+// electrónica): hace la parte del anfitrión y nada más. Guarda en el registro su último inicio de sesión, su versión y
+// el robot de dispensación activo (el del sustituto de SQL Server), donde los lee el complemento; llama a eReceta_Gallania.FormDispensacion con una copia de config.xml; mantiene el
 // bucle de mensajes hasta que se cierra la ventana y escribe en la salida el XML que el complemento deja en la copia.
 // Uso: Host.exe [config.xml] [--version X.Y.Z] [--basededatos "cadena de conexión"]
 //   --version     versión del anfitrión; hasta 8.2.5051 la ventana se abre en el hilo del anfitrión, después en uno propio.
@@ -26,6 +26,7 @@ namespace Host
         #region Constantes
         private const string CLAVE_PROGRAMA = @"Software\Minetra\Farmatic";
         private const string CLAVE_ULTIMO_INICIO = @"Software\Minetra\Farmatic\Settings\LastLogin";
+        private const string CLAVE_ROBOT = @"SOFTWARE\Minetra\Dispensadores";
         private const string VERSION_POR_DEFECTO = "8.3.1020";
         private static readonly Version ULTIMA_VERSION_MISMO_HILO = new Version(8, 2, 5051);
         private const int SEGUNDOS_APERTURA = 120;
@@ -71,6 +72,7 @@ namespace Host
 
             GuardarUltimoInicio(nodoBaseDatos.GetAttribute("valor"));
             GuardarVersion(version);
+            GuardarRobot();
 
             DateTime escrito = File.GetLastWriteTimeUtc(rutaTrabajo);
             eReceta_Gallania receta = new eReceta_Gallania();
@@ -126,6 +128,19 @@ namespace Host
             {
                 clave.SetValue("Version", version.Major + "." + version.Minor);
                 clave.SetValue("Build", Math.Max(0, version.Build).ToString());
+            }
+        }
+
+        /// <summary>
+        /// Deja activo el robot de dispensación, con su cola de pedidos en la base de datos.
+        /// </summary>
+        private static void GuardarRobot()
+        {
+            using (RegistryKey clave = Registry.CurrentUser.CreateSubKey(CLAVE_ROBOT))
+            {
+                clave.SetValue("Enabled", "S");
+                clave.SetValue("Spool", "S");
+                clave.SetValue("ControlDll", "RowaCtrl.dll");
             }
         }
 
