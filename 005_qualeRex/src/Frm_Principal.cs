@@ -830,6 +830,14 @@ namespace qualeRex
                     return;
                 }
 
+                // Ctrl+T imprime el resguardo: el KeyDown del módulo no llega con el foco en uno de sus controles.
+                if (e.Control && e.KeyCode == Keys.T)
+                {
+                    modPrescripcionesPendientes.ImprimirResguardo(Context.Configuracion.Parametros.ImprimirPendientes);
+                    e.Handled = true;
+                    return;
+                }
+
                 // While the robot window is visible, Pause toggles the robot between play and
                 // pause, and F4 sends the prepared prescriptions to it. Ctrl+F8 sits in the else
                 // branch, so ordering works only while the robot window is hidden.

@@ -76,7 +76,7 @@ namespace Tests.qualeRex
         }
 
         [Fact]
-        public void Carga_PanelDeDetalleOcultoGuardado_PestanasOcultas_YTeclasEncargoYEscape()
+        public void Carga_PanelDeDetalleOcultoGuardado_PestanasOcultas_YTeclasEncargoResguardoYCierre()
         {
             using (RegistryKey clave = Registry.CurrentUser.CreateSubKey(@"Software\Minetra\Farmatic\eReceta\FrmPrincipal"))
                 clave.SetValue("HideProperties", "1");
@@ -86,19 +86,86 @@ namespace Tests.qualeRex
             foreach (string oculta in new[] { "xTPageDispensacionesAnulables", "xTPagePendientesFirmar", "xTPageFacturacion" })
                 Assert.False((bool)Campo(Campo(principal, oculta), "PageVisible"));
 
-            // Ctrl+F8 en la pestaña de pendientes pide un encargo.
+            // Ctrl+F8 en la pestaña de pendientes pide un encargo; Ctrl+T, el resguardo (sin ventas, avisa).
             Invocar(principal, "Frm_Principal_KeyDown", principal, new KeyEventArgs(Keys.Control | Keys.F8));
             Assert.Contains(_V.Dialogos, d => d.StartsWith("FrmEncargo"));
+            Invocar(principal, "Frm_Principal_KeyDown", principal, new KeyEventArgs(Keys.Control | Keys.T));
+            Dijo("No hay ni Ventas ni Anulaciones");
 
-            // Escape pide confirmación para cerrar; contestando que no, la ventana sigue abierta.
-            Invocar(principal, "Frm_Principal_KeyDown", principal, new KeyEventArgs(Keys.Escape));
-            Dijo("cerrar la ventana");
+            // Escape, F9 y F10 piden confirmación para cerrar; contestando que no, la ventana sigue abierta.
+            foreach (Keys tecla in new[] { Keys.Escape, Keys.F9, Keys.F10 })
+                Invocar(principal, "Frm_Principal_KeyDown", principal, new KeyEventArgs(tecla));
+            Assert.Equal(3, _V.Dialogos.Count(d => d.Contains("querer cerrar la ventana")));
             Assert.False(principal.IsDisposed);
             Cerrar(principal);
         }
 
-        [Fact(Skip = "Intermitente: Mono cae a veces en código nativo (XDrawLine en ShowCaret) con la animación abierta en otro hilo")]
-        public void RegistroYMenuOpciones_ImpresoraPuertoParametrosFacturacionPacienteAcercaDe()
+        [Fact]
+        public void Registro_InterruptoresImprimirCopiarGuardarEnlaceYLimpiar()
+        {
+            Form principal = Abrir("12345678");
+            object contexto = Campo(principal, "Context");
+            object parametros = Campo(Campo(contexto, "Configuracion"), "Parametros");
+            object registro = Campo(principal, "modRegistro");
+            RichTextBox texto = (RichTextBox)Campo(contexto, "LogRtf");
+
+            // Interruptores del menú: registro detallado y evitar el cierre, que cancela un cierre automático.
+            bool detallado = (bool)Campo(parametros, "RegistroDetallado");
+            Menu(principal, "MItemHabilitarDetalle");
+            Assert.Equal(!detallado, (bool)Campo(parametros, "RegistroDetallado"));
+            Menu(principal, "MItemEvitarCierre");
+            Assert.True((bool)Campo(parametros, "EvitarCierre"));
+            principal.GetType().GetField("CERRAR_SIN_PREGUNTAR", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(principal, true);
+            principal.Close();
+            Bombear(300);
+            Assert.False(principal.IsDisposed);
+            ((CheckEdit)Campo(registro, "chkEdNoClose")).Checked = false;
+            Assert.False((bool)Campo(parametros, "EvitarCierre"));
+
+            // El registro se imprime página a página (CRichTextBoxPrint) hasta el último carácter.
+            Assert.True(texto.TextLength > 0);
+            ((PrintDocument)Campo(principal, "printDocument1")).PrintController = new PreviewPrintController();
+            Menu(principal, "MItemImprimirRegistro");
+            Assert.Equal(texto.TextLength, (int)Campo(principal, "checkPrint"));
+            Menu(principal, "MItemCopiarTodoTexto");
+            Dijo("copiado al portapapeles");
+            Menu(principal, "MItemCopiarTextoSelecc");
+            Dijo("No hay ningún texto seleccionado");
+            texto.Select(0, 10);
+            string seleccion = texto.SelectedText;
+            Invocar(registro, "sBtnRegCopySel_Click", null, EventArgs.Empty);
+            Assert.Equal(seleccion, Clipboard.GetText());
+
+            // Guardar como rtf y como txt (filtro elegido en el diálogo).
+            foreach (int filtro in new[] { 0, 1 })
+            {
+                string ruta = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Registro" + Guid.NewGuid().ToString("N") + (filtro == 0 ? ".rtf" : ".txt"));
+                Responder("Registro_eReceta_[", f =>
+                {
+                    Todos(f).OfType<ComboBox>().First(c => c.Items.Cast<object>().Any(i => i.ToString().Contains("*.txt"))).SelectedIndex = filtro;
+                    Todos(f).OfType<ComboBox>().First(c => c.Text.StartsWith("Registro_eReceta_[")).Text = ruta;
+                    Boton(f, "Save").PerformClick();
+                });
+                Menu(principal, "MItemGuardarRegistro");
+                string guardado = System.IO.File.ReadAllText(ruta);
+                Assert.Equal(filtro == 0, guardado.StartsWith(@"{\rtf"));
+                Assert.Contains("Ventana principal de dispensaci", guardado);
+            }
+
+            // Un enlace del registro abre el programa asociado.
+            string marca = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "enlace" + Guid.NewGuid().ToString("N"));
+            System.IO.File.WriteAllText(marca + ".sh", "#!/bin/sh\ntouch " + marca + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + marca + ".sh").WaitForExit();
+            Invocar(Campo(registro, "richTxtBoxRegistro"), "OnLinkClicked", new LinkClickedEventArgs(marca + ".sh"));
+            Assert.True(Esperar(() => System.IO.File.Exists(marca), 10000));
+
+            Invocar(registro, "sBtnRegLimpiar_Click", null, EventArgs.Empty);
+            Assert.Equal(0, texto.TextLength);
+            Cerrar(principal);
+        }
+
+        [Fact]
+        public void MenuOpciones_ImpresoraPuertoParametrosFacturacionYAcercaDe()
         {
             // Con margen de aviso, al abrir avisa de que el cierre de la facturación (a 16 días en el servidor) está cerca.
             using (var conexion = new System.Data.SqlClient.SqlConnection(_V.Sql.ConnectionString))
@@ -107,40 +174,13 @@ namespace Tests.qualeRex
                 conexion.Open();
                 orden.ExecuteNonQuery();
             }
-            using (RegistryKey clave = Registry.CurrentUser.CreateSubKey(@"Software\Minetra\Farmatic\eReceta\FrmPrincipal"))
-                clave.SetValue("HideProperties", "0");
             Form principal = Abrir("12345678");
             object contexto = Campo(principal, "Context");
-            object parametros = Campo(Campo(contexto, "Configuracion"), "Parametros");
             RichTextBox registro = (RichTextBox)Campo(contexto, "LogRtf");
+            Assert.Contains("El cierre de facturación es el " + DateTime.Today.AddDays(16).ToString("dd/MM/yyyy"), ((ToolStripStatusLabel)Campo(principal, "toolStripStatusLabel1")).Text);
             // Ctrl+P imprime las prescripciones pendientes.
             Invocar(principal, "Frm_Principal_KeyDown", principal, new KeyEventArgs(Keys.Control | Keys.P));
             Assert.Contains("imprimir todas las Prescripciones pendientes", registro.Text);
-            Assert.Contains("El cierre de facturación es el " + DateTime.Today.AddDays(16).ToString("dd/MM/yyyy"), ((ToolStripStatusLabel)Campo(principal, "toolStripStatusLabel1")).Text);
-
-            bool detallado = (bool)Campo(parametros, "RegistroDetallado");
-            Menu(principal, "MItemHabilitarDetalle");
-            Assert.Equal(!detallado, (bool)Campo(parametros, "RegistroDetallado"));
-
-            // El registro se imprime página a página (CRichTextBoxPrint) hasta el último carácter.
-            Assert.True(registro.TextLength > 0);
-            ((PrintDocument)Campo(principal, "printDocument1")).PrintController = new PreviewPrintController();
-            Menu(principal, "MItemImprimirRegistro");
-            Assert.Equal(registro.TextLength, (int)Campo(principal, "checkPrint"));
-            Menu(principal, "MItemCopiarTodoTexto");
-            Dijo("copiado al portapapeles");
-            Menu(principal, "MItemCopiarTextoSelecc");
-            Dijo("No hay ningún texto seleccionado");
-            string ruta = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Registro" + Guid.NewGuid().ToString("N") + ".rtf");
-            Responder("Registro_eReceta_[", f =>
-            {
-                Todos(f).OfType<ComboBox>().First(c => c.Text.StartsWith("Registro_eReceta_[")).Text = ruta;
-                Boton(f, "Save").PerformClick();
-            });
-            Menu(principal, "MItemGuardarRegistro");
-            Assert.StartsWith(@"{\rtf", System.IO.File.ReadAllText(ruta));
-            Menu(principal, "MItemLimpiarRegistro");
-            Assert.Equal(0, registro.TextLength);
 
             // Impresora elegida en el menú.
             contexto.GetType().GetProperty("ImpresoraGenerica").SetValue(contexto, "otra");
@@ -182,17 +222,105 @@ namespace Tests.qualeRex
             Menu(principal, "contactoToolStripMenuItem");
             Assert.Contains(_V.Dialogos, d => d.StartsWith("FrmAbout"));
             Assert.Contains(_V.Dialogos, d => d.StartsWith("FrmContacto"));
+            Cerrar(principal);
+        }
 
-            // Cambio de profesional, auxiliares y fin de la sesión del paciente, en el servidor.
+        [Fact]
+        public void MenuOpciones_ProfesionalAuxiliaresCambioYFinDePaciente_YCerrar()
+        {
+            Form principal = Abrir("12345678");
+            object contexto = Campo(principal, "Context");
+            object paciente = Campo(contexto, "Paciente");
+
+            // Cambio de profesional y auxiliares, en el servidor.
             Menu(principal, "cambioDeUsuarioToolStripMenuItem");
             Menu(principal, "autorizarAuxiliaresToolStripMenuItem");
             Menu(principal, "desautorizarAuxiliarToolStripMenuItem");
             Dijo("Operación resetear usuario receta electrónica correcta");
             Dijo("Operación autorizar auxiliares correcta");
             Dijo("Operación desautorizar auxiliares correcta");
+
+            // Cambio de paciente: se identifica otro y se cargan sus prescripciones.
+            _V.Tis = "87654321";
+            typeof(VentanaFixture).GetField("_TisEscrito", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(_V, false);
+            Menu(principal, "MItemPaciente");
+            Assert.True(Esperar(() => (string)Campo(paciente, "TIS") == "87654321", 30000), string.Join("\n", _V.Dialogos));
+            BindingSource prescripciones = (BindingSource)Campo(Campo(contexto, "Binding"), "Prescripciones");
+            Assert.True(Esperar(() => prescripciones.Count > 0, 30000));
+
+            // Fin de la sesión del paciente y cierre desde el menú.
             Menu(principal, "finalizarSesiónPacienteToolStripMenuItem");
-            Assert.True(string.IsNullOrEmpty((string)Campo(Campo(contexto, "Paciente"), "TIS")));
+            Assert.True(string.IsNullOrEmpty((string)Campo(paciente, "TIS")));
+            Assert.Equal(0, prescripciones.Count);
+            _V.Responder("querer cerrar", "Yes");
+            Menu(principal, "MItemClose");
+            Assert.True(Esperar(() => principal.IsDisposed, 30000));
+        }
+
+        [Fact]
+        public void CotejoDeLasPreparadas_YTeclasDelRobotPausaYF4()
+        {
+            // Robot configurado en el puesto (registro de usuario, como en FarmaRobotTests), solo en esta prueba.
+            bool habiaFarmatic = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Minetra\Farmatic\1.0") != null;
+            Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Minetra\Farmatic\1.0").Dispose();
+            using (RegistryKey clave = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Minetra\Dispensadores"))
+            {
+                clave.SetValue("Enabled", "S");
+                clave.SetValue("Spool", "S");
+                clave.SetValue("Lotes", "S");
+                clave.SetValue("ControlDll", "RowaCtrl.dll");
+            }
+            _V.Responder("Frm_Sustitucion", "sBtnAceptar");
+            Form principal;
+            try
+            {
+                principal = Abrir("12345678");
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Minetra\Dispensadores");
+                if (!habiaFarmatic)
+                    Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Minetra\Farmatic\1.0");
+            }
+            object pendientes = Campo(principal, "modPrescripcionesPendientes");
+            Control lector = (Control)Campo(pendientes, "txtBoxLectorCarga");
+            lector.Text = "8470006987650";
+            Invocar(pendientes, "txtBoxLectorCarga_OnReadedFromScanner", lector, EventArgs.Empty);
+
+            // Cotejo de la preparada: el envase leído cuenta como correcto.
+            string correctos = null;
+            Responder("Frm_Cotejo", f =>
+            {
+                Control(f, "txtBoxLectorCotejo").Text = "698765";
+                Invocar(f, "sBtnCotejar_Click", null, EventArgs.Empty);
+                correctos = Control(f, "lblCorrectos").Text;
+                Invocar(f, "sBtnAceptar_Click", null, EventArgs.Empty);
+            });
+            Menu(principal, "MItemCotejo");
+            Assert.True(Esperar(() => correctos != null, 10000), string.Join("\n", _V.Dialogos));
+            Assert.Equal("1", correctos);
+
+            // Con el robot a la vista: Pausa lo detiene y lo reanuda; F4 le envía las preparadas (en modo lotes).
+            global::eRGenComponents.Robot.FarmaRobot robot = (global::eRGenComponents.Robot.FarmaRobot)Campo(pendientes, "fRobot");
+            Assert.True(robot.Visible);
+            Invocar(principal, "Frm_Principal_KeyDown", principal, new KeyEventArgs(Keys.Pause));
+            Assert.True(robot.Robot.RobotStandBy);
+            Invocar(principal, "Frm_Principal_KeyDown", principal, new KeyEventArgs(Keys.Pause));
+            Assert.False(robot.Robot.RobotStandBy);
+            int ordenes = Ordenes();
+            Invocar(principal, "Frm_Principal_KeyDown", principal, new KeyEventArgs(Keys.F4));
+            Assert.True(Ordenes() > ordenes, "órdenes " + ordenes);
             Cerrar(principal);
+        }
+
+        private int Ordenes()
+        {
+            using (var conexion = new System.Data.SqlClient.SqlConnection(_V.Sql.ConnectionString))
+            using (var orden = new System.Data.SqlClient.SqlCommand("SELECT COUNT(*) FROM HistoRowa", conexion))
+            {
+                conexion.Open();
+                return Convert.ToInt32(orden.ExecuteScalar());
+            }
         }
 
         [Fact]
