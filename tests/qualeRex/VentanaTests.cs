@@ -252,6 +252,8 @@ namespace Tests.qualeRex
             Menu(principal, "finalizarSesiónPacienteToolStripMenuItem");
             Assert.True(string.IsNullOrEmpty((string)Campo(paciente, "TIS")));
             Assert.Equal(0, prescripciones.Count);
+            // Vaciar la rejilla antes del diálogo de identificación no da errores al pintarla (que cerrarían la aplicación).
+            Assert.DoesNotContain(_V.Dialogos, d => d.Contains("querer cerrar"));
             _V.Responder("querer cerrar", "Yes");
             Menu(principal, "MItemClose");
             Assert.True(Esperar(() => principal.IsDisposed, 30000));

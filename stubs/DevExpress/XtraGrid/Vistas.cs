@@ -742,6 +742,12 @@ namespace DevExpress.XtraGrid.Views.Base
                 return;
             }
             _Sucio = true;
+            // Una lista vaciada deja la rejilla sin filas ya: Mono pinta al momento al deshabilitar la ventana para un diálogo.
+            if (e.ListChangedType == ListChangedType.Reset && _Lista != null && _Lista.Count == 0 && _Rejilla != null && _Rejilla.IsHandleCreated)
+            {
+                Actualizar();
+                return;
+            }
             ProgramarActualizacion();
         }
 
