@@ -98,6 +98,8 @@ namespace Tests.qualeRex
             Assert.Equal(3, _V.Dialogos.Count(d => d.Contains("querer cerrar la ventana")));
             Assert.False(principal.IsDisposed);
             Cerrar(principal);
+            using (RegistryKey clave = Registry.CurrentUser.CreateSubKey(@"Software\Minetra\Farmatic\eReceta\FrmPrincipal"))
+                clave.SetValue("HideProperties", "0");
         }
 
         [Fact]
