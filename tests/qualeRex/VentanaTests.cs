@@ -41,27 +41,6 @@ namespace Tests.qualeRex
             }));
         }
 
-        /// <summary>
-        /// Abre la ventana. Mono deja deshabilitada la ventana principal cuando un diálogo modal de otro hilo (la
-        /// animación de espera) se cruza con los del arranque (en Windows cada hilo deshabilita solo sus ventanas).
-        /// </summary>
-        private static Timer _Habilitar;
-
-        private Form Abrir(string tis, string parametros = "")
-        {
-            if (_Habilitar == null)
-            {
-                _Habilitar = new Timer { Interval = 50 };
-                _Habilitar.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired && !f.Enabled).ToArray())
-                        f.Enabled = true;
-                };
-                _Habilitar.Start();
-            }
-            return _V.Abrir(tis, parametros);
-        }
-
         /// <summary>Cierra la ventana sin la pregunta de confirmación.</summary>
         private void Cerrar(Form principal)
         {
@@ -80,7 +59,7 @@ namespace Tests.qualeRex
         {
             using (RegistryKey clave = Registry.CurrentUser.CreateSubKey(@"Software\Minetra\Farmatic\eReceta\FrmPrincipal"))
                 clave.SetValue("HideProperties", "1");
-            Form principal = Abrir("12345678", "<gestionarencargos valor=\"true\"/>");
+            Form principal = _V.Abrir("12345678", "<gestionarencargos valor=\"true\"/>");
             object modulo = Campo(principal, "modPrescripcionesPendientes");
             Assert.Equal(SplitPanelVisibility.Panel1, ((SplitContainerControl)Campo(modulo, "PendientesSubSplitContainerControl")).PanelVisibility);
             foreach (string oculta in new[] { "xTPageDispensacionesAnulables", "xTPagePendientesFirmar", "xTPageFacturacion" })
@@ -105,7 +84,7 @@ namespace Tests.qualeRex
         [Fact]
         public void Registro_InterruptoresImprimirCopiarGuardarEnlaceYLimpiar()
         {
-            Form principal = Abrir("12345678");
+            Form principal = _V.Abrir("12345678");
             object contexto = Campo(principal, "Context");
             object parametros = Campo(Campo(contexto, "Configuracion"), "Parametros");
             object registro = Campo(principal, "modRegistro");
@@ -176,7 +155,7 @@ namespace Tests.qualeRex
                 conexion.Open();
                 orden.ExecuteNonQuery();
             }
-            Form principal = Abrir("12345678");
+            Form principal = _V.Abrir("12345678");
             object contexto = Campo(principal, "Context");
             RichTextBox registro = (RichTextBox)Campo(contexto, "LogRtf");
             Assert.Contains("El cierre de facturación es el " + DateTime.Today.AddDays(16).ToString("dd/MM/yyyy"), ((ToolStripStatusLabel)Campo(principal, "toolStripStatusLabel1")).Text);
@@ -230,7 +209,7 @@ namespace Tests.qualeRex
         [Fact]
         public void MenuOpciones_ProfesionalAuxiliaresCambioYFinDePaciente_YCerrar()
         {
-            Form principal = Abrir("12345678");
+            Form principal = _V.Abrir("12345678");
             object contexto = Campo(principal, "Context");
             object paciente = Campo(contexto, "Paciente");
 
@@ -278,7 +257,7 @@ namespace Tests.qualeRex
             Form principal;
             try
             {
-                principal = Abrir("12345678");
+                principal = _V.Abrir("12345678");
             }
             finally
             {
@@ -330,7 +309,7 @@ namespace Tests.qualeRex
         [Fact]
         public void InformeDeErrores_EnviaLosRegistrosComprimidosAlSoporte()
         {
-            Form principal = Abrir("12345678");
+            Form principal = _V.Abrir("12345678");
             using (ServidorSmtp servidor = new ServidorSmtp(0, null))
             {
                 global::valsaVia.Properties.Settings.Default["ServidorSmtp"] = "127.0.0.1";
