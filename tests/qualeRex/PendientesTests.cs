@@ -58,7 +58,7 @@ namespace Tests.qualeRex
                 .Select(f => File.ReadAllText(f)).ToArray() : new string[0];
         }
 
-        [Fact(Skip = "Issue 10 en curso: la animación de espera deja la ventana principal deshabilitada en Mono")]
+        [Fact]
         public void InformacionAdicional_HojaTratamientoEnElIdiomaElegido_YPlantillaCupones_EnPdf()
         {
             object modulo = AbrirEnPrescripcion("12345678", "1000001");
@@ -159,7 +159,7 @@ namespace Tests.qualeRex
             Assert.Contains("<Encargos>", File.ReadAllText(_V.RutaXml));
         }
 
-        [Fact(Skip = "Issue 10 en curso: la ruta del ticket llega a lp con barras invertidas")]
+        [Fact]
         public void DispensacionesDeLaPrescripcion_Lista_Imprime_Exporta_YFiltra()
         {
             new Tests.PrintUtilsNet.ColaPdf();
@@ -207,9 +207,12 @@ namespace Tests.qualeRex
             Assert.True(filtro);
             Assert.False(sinFiltro);
             Assert.Contains("698765", File.ReadAllText(fichero));
-            Assert.NotNull(Tests.PrintUtilsNet.ColaPdf.Esperar(inicio, "698765"));
+            Assert.NotNull(Tests.PrintUtilsNet.ColaPdf.Esperar(inicio, t => t.Contains("Id. Dispensación") && t.Contains("698765")));
             File.Delete(fichero);
-            Cerrar();
+            // Con "evitar cierre" la ventana se cierra confirmándolo.
+            _V.Responder("cerrar la ventana", "Yes");
+            _V.Principal.Close();
+            Assert.True(Esperar(() => _V.Principal.IsDisposed, 30000), string.Join("\n", _V.Dialogos));
         }
     }
 }
