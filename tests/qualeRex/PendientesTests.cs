@@ -209,7 +209,8 @@ namespace Tests.qualeRex
             Assert.Contains("698765", File.ReadAllText(fichero));
             Assert.NotNull(Tests.PrintUtilsNet.ColaPdf.Esperar(inicio, t => t.Contains("Id. Dispensación") && t.Contains("698765")));
             File.Delete(fichero);
-            // Con "evitar cierre" la ventana se cierra confirmándolo.
+            // Con "evitar cierre" la ventana se cierra confirmándolo, cuando las esperas (en su hilo) ya se han cerrado.
+            Assert.True(Esperar(() => _V.Principal.Enabled && Application.OpenForms.Count == 1, 15000));
             _V.Responder("cerrar la ventana", "Yes");
             _V.Principal.Close();
             Assert.True(Esperar(() => _V.Principal.IsDisposed, 30000), string.Join("\n", _V.Dialogos));
