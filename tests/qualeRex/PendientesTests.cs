@@ -188,6 +188,8 @@ namespace Tests.qualeRex
             DateTime inicio = DateTime.Now;
             _V.Respuestas.Add(new System.Collections.Generic.KeyValuePair<string, Action<Form>>("Dispensaciones de la Prescripción", f =>
             {
+                // Una sola vez: mientras imprime y exporta el diálogo sigue abierto.
+                if (filas >= 0) return;
                 object vista = Campo(f, "gView");
                 filas = (int)Campo(vista, "RowCount");
                 Invocar(f, "gView_EditorKeyDown", vista, new KeyEventArgs(Keys.A));
