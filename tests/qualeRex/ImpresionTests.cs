@@ -85,7 +85,8 @@ namespace Tests.qualeRex
             Invocar(modulo, "ModPrescripcionesPendientes_KeyDown", modulo, new KeyEventArgs(Keys.Control | Keys.T));
             Assert.NotNull(Pdf(inicio, t => t.Contains("Resguardo de ventas realizadas") && t.Contains("600001")));
 
-            // Con "evitar cierre" la ventana se cierra confirmándolo.
+            // Con "evitar cierre" la ventana se cierra confirmándolo, cuando las esperas (en su hilo) ya se han cerrado.
+            Assert.True(Esperar(() => principal.Enabled && Application.OpenForms.Count == 1, 15000));
             _V.Responder("cerrar la ventana", "Yes");
             principal.Close();
             Assert.True(Esperar(() => principal.IsDisposed, 30000), string.Join("\n", _V.Dialogos));
