@@ -284,7 +284,7 @@ namespace Tests.eRGenForms
             }
         }
 
-        [Fact(Skip = "Intermitente: a veces el trabajo del ticket no llega a CUPS; sin diagnosticar")]
+        [Fact]
         public void Encargo_ImprimeSuResguardoEnLaColaDeTickets()
         {
             new Tests.PrintUtilsNet.ColaPdf();
@@ -298,6 +298,8 @@ namespace Tests.eRGenForms
                 Campo<Control>(encargo, "txtEntregaACuenta").Text = "5";
                 Assert.Equal("", Contestar(() => Pulsar(encargo, "sBtnPrinter")));
             }
+            // La cola de impresión avanza con un temporizador de formularios: se procesan mensajes.
+            for (int i = 0; i < 40; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
             Assert.Contains("712345", Tests.PrintUtilsNet.ColaPdf.Esperar(desde, "712345"));
         }
     }
