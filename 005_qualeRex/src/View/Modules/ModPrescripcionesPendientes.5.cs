@@ -219,8 +219,9 @@ namespace qualeRex.View.Modules
                 if (e.Column.Name.Equals(this.gColCodigoDispensado.Name))
                 {
                     // A code typed or scanned into the dispensed-code cell loads the medicine data
-                    // for dispensing.
-                    CtrlCreditoPrescripcion.LoadDispensacionData(currentPrescription, e.Value.ToString(), Context);
+                    // for dispensing, with one unit as a scan gives (the units cell is read-only).
+                    if (CtrlCreditoPrescripcion.LoadDispensacionData(currentPrescription, e.Value.ToString(), Context) && currentPrescription.UnidadesDispensado <= 0)
+                        currentPrescription.UnidadesDispensado = 1;
                 }
                 else if (e.Column.Name.Equals(this.gColUnidadesDispensado.Name) && ((int)e.Value) <= 0)
                 {
