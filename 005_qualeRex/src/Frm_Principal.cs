@@ -961,6 +961,19 @@ namespace qualeRex
             }
         }
 
+        /// <summary>
+        /// En Mono la espera modal de otro hilo (que se cierra medio segundo después de pedirlo) deshabilita esta
+        /// ventana, y una ventana deshabilitada no atiende WM_CLOSE: el cierre tras dispensar se atiende siempre,
+        /// como en Windows.
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            const int WM_CLOSE = 0x0010;
+            if (m.Msg == WM_CLOSE && !this.Enabled)
+                this.Enabled = true;
+            base.WndProc(ref m);
+        }
+
         private void Frm_Principal_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Closing follows three cases. With EvitarCierre and CERRAR_SIN_PREGUNTAR both set,

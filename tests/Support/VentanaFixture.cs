@@ -122,6 +122,7 @@ namespace Tests.Support
       }
       Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
       bool identificado = false;
+      _Temporizador?.Dispose();
       _Temporizador = new System.Windows.Forms.Timer { Interval = 150 };
       _Temporizador.Tick += (s, e) =>
       {

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 using DevExpress.XtraGrid.Views.Grid;
+using Microsoft.Win32;
 using Tests.Support;
 using Xunit;
 using static Tests.Support.VentanaFixture;
@@ -35,7 +36,7 @@ namespace Tests.qualeRex
             }
         }
 
-        [Fact(Skip = "Issue 9 en curso: la carga de las prescripciones aún no se ve en la rejilla")]
+        [Fact]
         public void Apertura_CreaSuConfiguracionYCargaLasPrescripcionesConAvisosYCopago()
         {
             _V.Abrir("12345678");
@@ -48,7 +49,7 @@ namespace Tests.qualeRex
             _V.Cerrar();
         }
 
-        [Theory(Skip = "Issue 9 en curso: un TIS desconocido muestra el error de artículos, no el del servicio")]
+        [Theory]
         [InlineData("12AB", "Formato de CIP incorrecto")]
         [InlineData("99999999", "Paciente no encontrado")]
         public void Identificacion_RechazaElTisVacioMalFormadoODesconocido(string tis, string mensaje)
@@ -59,20 +60,30 @@ namespace Tests.qualeRex
             _V.Cerrar();
         }
 
-        [Fact(Skip = "Issue 9 en curso: el escáner no prepara la prescripción en la rejilla")]
+        [Fact]
         public void Dispensacion_PreparaPorEscanerYPorCeldaYAlDispensarRegistraVentasYRobot()
         {
             _V.Responder("Frm_Sustitucion", "sBtnAceptar");
+            _V.Responder("Existen Prescripciones No preparadas", "Sí");
+            // Robot configurado en el puesto, como lo deja el anfitrión en el registro.
+            Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Minetra\Farmatic\1.0").Dispose();
+            using (RegistryKey clave = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Minetra\Dispensadores"))
+            {
+                clave.SetValue("Enabled", "S");
+                clave.SetValue("Spool", "S");
+                clave.SetValue("ControlDll", "RowaCtrl.dll");
+            }
             _V.Abrir("12345678");
+            Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Minetra\Dispensadores");
             object modulo = Pendientes;
             GridView vista = (GridView)Campo(modulo, "gViewPrescPendientes");
             Control lector = (Control)Campo(modulo, "txtBoxLectorCarga");
-            int prescripciones = Prescripciones.Count;
 
             // Por el escáner: el código de barras del envase.
             lector.Text = "8470006987650";
             Invocar(modulo, "txtBoxLectorCarga_OnReadedFromScanner", lector, EventArgs.Empty);
             Assert.Single(Prescripciones, p => p.IsReadyForDispensing);
+            Assert.Contains(_V.Dialogos, d => d.StartsWith("Frm_Sustitucion"));
 
             // Quitar "preparada" la vacía.
             int fila = vista.GetRowHandle(Prescripciones.FindIndex(p => p.IsReadyForDispensing));
@@ -87,14 +98,18 @@ namespace Tests.qualeRex
             vista.FocusedRowHandle = fila;
             vista.SetRowCellValue(fila, (DevExpress.XtraGrid.Columns.GridColumn)Campo(modulo, "gColCodigoDispensado"), "654321");
             Assert.Equal(2, Prescripciones.Count(p => p.IsReadyForDispensing));
+            // Al salir de la rejilla se pide al robot lo preparado en la fila.
+            Invocar(modulo, "gViewPrescPendientes_LostFocus", vista, EventArgs.Empty);
 
             ((ToolStripMenuItem)Campo(_V.Principal, "MItemDispensarTodas")).PerformClick();
             Assert.True(Esperar(() => _V.Principal.IsDisposed), string.Join("\n", _V.Dialogos));
-            Assert.Equal(2, Convert.ToInt32(Consulta("SELECT COUNT(*) FROM QualeRex_Ventas")));
-            Assert.Equal(2, Convert.ToInt32(Consulta("SELECT COUNT(*) FROM HistoRowa")));
+            Assert.Equal("2 ventas, 2 artículos pedidos al robot", Consulta("SELECT COUNT(*) FROM QualeRex_Ventas") + " ventas, " +
+                Consulta("SELECT COUNT(DISTINCT IdArticu) FROM HistoRowa WHERE IdArticu IN ('698765', '654321')") + " artículos pedidos al robot");
+            // Al cerrar: la sesión del paciente se da por terminada en la pasarela y las ventas vuelven en el XML.
+            Assert.Empty(Prescripciones);
             XmlDocument devuelto = new XmlDocument();
             devuelto.Load(_V.RutaXml);
-            Assert.NotNull(devuelto.SelectSingleNode("//ventas/*[.//*[contains(., '698765')] or contains(., '698765')]"));
+            Assert.Equal(2, devuelto.SelectNodes("//ventas/venta[codigoproducto/@valor='698765' or codigoproducto/@valor='654321']").Count);
         }
     }
 }
