@@ -39,7 +39,9 @@ namespace Tests.qualeRex
         [Fact]
         public void Apertura_CreaSuConfiguracionYCargaLasPrescripcionesConAvisosYCopago()
         {
-            _V.Abrir("12345678");
+            // El paciente por la banda de su tarjeta (formato nacional: centinela, CIP, código SNS, comunidad y nombre).
+            _V.Abrir(("%" + "12345678".PadRight(16) + " BBBB000000000001 16 DIAZ/MORENO/CARMEN").PadRight(77) + "?");
+            Assert.Contains("Identificación: 12345678", _V.Dialogos);
             Assert.True(File.Exists(global::qualeRex.Classes.SessionContext.XMLCONF));
             Assert.Equal("ES", Consulta("SELECT Cadena FROM Varios WHERE IdEntorno = 'CONFIG_RE_VAS' AND IdIdentificador = 'Idioma'"));
             Assert.True(Prescripciones.Count > 0, string.Join("\n", _V.Dialogos));
@@ -51,8 +53,8 @@ namespace Tests.qualeRex
 
         [Theory]
         [InlineData("12AB", "Formato de CIP incorrecto")]
-        [InlineData("99999999", "Paciente no encontrado")]
-        public void Identificacion_RechazaElTisVacioMalFormadoODesconocido(string tis, string mensaje)
+        [InlineData("99999999", "No existe ningún paciente con la TIS '99999999'")]
+        public void Identificacion_RechazaElTisMalFormadoODesconocido(string tis, string mensaje)
         {
             _V.Abrir(tis);
             Assert.True(_V.Dialogos.Any(d => d.Contains(mensaje)), string.Join("\n", _V.Dialogos));

@@ -414,6 +414,16 @@ namespace eRGenFunctions.Formularios
 					// an empty value is written unwrapped.
 					NewValue = "<div><font color=\"#000000\" size=\"2\" face=\"verdana\">" + NewValue.Replace("\n", "<br>") + "</font></div>";
 				}
+				if (this.webBrowser1.Document == null)
+				{
+					// Sin motor de navegador (Mono) no hay documento: el texto, sin etiquetas, va en un cuadro de texto en su lugar.
+					Control cuadro = this.Controls["txtBoxExtendido"] ?? new TextBox { Name = "txtBoxExtendido", Multiline = true, ReadOnly = true,
+						ScrollBars = ScrollBars.Vertical, Bounds = webBrowser1.Bounds, Anchor = webBrowser1.Anchor, BackColor = this.BackColor };
+					cuadro.Text = System.Text.RegularExpressions.Regex.Replace((NewValue ?? string.Empty).Replace("<br>", Environment.NewLine), "<[^>]*>", string.Empty);
+					this.Controls.Add(cuadro);
+					this.webBrowser1.Visible = false;
+					return;
+				}
 				this.webBrowser1.Document.Write(NewValue);
 				this.webBrowser1.Document.BackColor = this.BackColor;
 				FinalB = this.Height - webBrowser1.Height;
