@@ -67,6 +67,11 @@ namespace Tests.qualeRex
         {
             _V.Responder("Frm_Sustitucion", "sBtnAceptar");
             _V.Responder("Existen Prescripciones No preparadas", "Sí");
+            _V.Respuestas.Add(new KeyValuePair<string, Action<Form>>("Frm_CambioPVP", f =>
+            {
+                Control(f, "txtBoxNuevoPvp").Text = "3,10";
+                Boton(f, "BAceptar").PerformClick();
+            }));
             // Robot configurado en el puesto, como lo deja el anfitrión en el registro.
             Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Minetra\Farmatic\1.0").Dispose();
             using (RegistryKey clave = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Minetra\Dispensadores"))
@@ -100,6 +105,9 @@ namespace Tests.qualeRex
             vista.FocusedRowHandle = fila;
             vista.SetRowCellValue(fila, (DevExpress.XtraGrid.Columns.GridColumn)Campo(modulo, "gColCodigoDispensado"), "654321");
             Assert.Equal(2, Prescripciones.Count(p => p.IsReadyForDispensing));
+            // F3: el PVP del medicamento preparado se cambia en Frm_CambioPVP.
+            Invocar(modulo, "gridControlPendientes_KeyDown", Campo(modulo, "gridControlPendientes"), new KeyEventArgs(Keys.F3));
+            Assert.Equal(3.10m, Prescripciones.Single(p => p.CodigoPrescrito == "654321").PvpComerDispensado);
             // Al salir de la rejilla se pide al robot lo preparado en la fila.
             Invocar(modulo, "gViewPrescPendientes_LostFocus", vista, EventArgs.Empty);
 
