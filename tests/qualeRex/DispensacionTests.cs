@@ -48,6 +48,13 @@ namespace Tests.qualeRex
             Assert.All(Prescripciones, p => Assert.NotNull(p.IconoTipoReceta));
             Assert.Contains(_V.Dialogos, d => d.Contains("Existen Advertencias"));
             Assert.Contains(_V.Dialogos, d => d.Contains("Datos copago"));
+
+            // Segunda identificación en la misma ventana (Cambiar de Paciente), con el TIS escrito.
+            _V.Tis = "12345";
+            typeof(VentanaFixture).GetField("_TisEscrito", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(_V, false);
+            ((ToolStripMenuItem)Campo(_V.Principal, "MItemPaciente")).PerformClick();
+            Assert.True(Esperar(() => Prescripciones.Any(p => p.CodigoPrescrito == "700002"), 30000), string.Join("\n", _V.Dialogos));
+            Assert.Contains("Identificación: 00012345", _V.Dialogos);
             _V.Cerrar();
         }
 
