@@ -72,6 +72,7 @@ namespace Tests.qualeRex
         [Fact]
         public void Dispensacion_PreparaPorEscanerYPorCeldaYAlDispensarRegistraVentasYRobot()
         {
+            DateTime inicio = DateTime.UtcNow;
             _V.Responder("Frm_Sustitucion", "sBtnAceptar");
             _V.Responder("Existen Prescripciones No preparadas", "Sí");
             _V.Respuestas.Add(new KeyValuePair<string, Action<Form>>("Frm_CambioPVP", f =>
@@ -122,8 +123,11 @@ namespace Tests.qualeRex
             Assert.True(Esperar(() => _V.Principal.IsDisposed), string.Join("\n", _V.Dialogos));
             Assert.Equal("2 ventas, 2 artículos pedidos al robot", Consulta("SELECT COUNT(*) FROM QualeRex_Ventas") + " ventas, " +
                 Consulta("SELECT COUNT(DISTINCT IdArticu) FROM HistoRowa WHERE IdArticu IN ('698765', '654321')") + " artículos pedidos al robot");
-            // Al cerrar: la sesión del paciente se da por terminada en la pasarela y las ventas vuelven en el XML.
+            // Al cerrar: la sesión del paciente se da por terminada en la pasarela, el registro se guarda y las ventas
+            // vuelven en el XML.
             Assert.Empty(Prescripciones);
+            Assert.Contains(Directory.GetFiles(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Farmatic", "eRecetaLogs"),
+                "*.rtf", SearchOption.AllDirectories), f => File.GetLastWriteTimeUtc(f) >= inicio);
             XmlDocument devuelto = new XmlDocument();
             devuelto.Load(_V.RutaXml);
             Assert.Equal(2, devuelto.SelectNodes("//ventas/venta[codigoproducto/@valor='698765' or codigoproducto/@valor='654321']").Count);
