@@ -45,7 +45,7 @@ namespace Tests.qualeRex
             Assert.True(File.Exists(global::qualeRex.Classes.SessionContext.XMLCONF));
             Assert.Equal("ES", Consulta("SELECT Cadena FROM Varios WHERE IdEntorno = 'CONFIG_RE_VAS' AND IdIdentificador = 'Idioma'"));
             Assert.True(Prescripciones.Count > 0, string.Join("\n", _V.Dialogos));
-            Assert.All(Prescripciones, p => Assert.NotNull(p.IconoTipoReceta));
+            Assert.All(Prescripciones, p => { Assert.NotNull(p.IconoTipoReceta); Assert.NotNull(p.IconosCred); });
             Assert.Contains(_V.Dialogos, d => d.Contains("Existen Advertencias"));
             Assert.Contains(_V.Dialogos, d => d.Contains("Datos copago"));
 
