@@ -19,25 +19,9 @@ namespace Tests.qualeRex
     {
         private readonly VentanaFixture _V;
 
-        /// <summary>
-        /// Mono deja deshabilitada la ventana principal cuando la animación de espera (diálogo de otro hilo) se cruza con
-        /// los diálogos del arranque; se vuelve a habilitar desde un temporizador, como en VentanaTests.
-        /// </summary>
-        private static Timer _Habilitar;
-
         public ArticulosTests(VentanaFixture v)
         {
             _V = v;
-            if (_Habilitar == null)
-            {
-                _Habilitar = new Timer { Interval = 50 };
-                _Habilitar.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired && !f.Enabled).ToArray())
-                        f.Enabled = true;
-                };
-                _Habilitar.Start();
-            }
         }
 
         private object Consulta(string sql)
@@ -74,7 +58,7 @@ namespace Tests.qualeRex
         [Fact]
         public void BusquedaArticulosF5_PideAlRobotElEscogido_YCtrlGMuestraSuGrupoHomogeneo()
         {
-            // Robot configurado en el puesto, como lo deja el anfitrión en el registro.
+            // Robot configurado en el puesto, como lo deja el anfitrión en el registro; la ventana lo lee al abrirse.
             Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Minetra\Farmatic\1.0").Dispose();
             using (RegistryKey clave = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Minetra\Dispensadores"))
             {
@@ -82,19 +66,15 @@ namespace Tests.qualeRex
                 clave.SetValue("Spool", "S");
                 clave.SetValue("ControlDll", "RowaCtrl.dll");
             }
+            object modulo;
             try
             {
-                BusquedaArticulos();
+                modulo = AbrirEnPrescripcion("12345678", "1000001");
             }
             finally
             {
                 Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Minetra\Dispensadores");
             }
-        }
-
-        private void BusquedaArticulos()
-        {
-            object modulo = AbrirEnPrescripcion("12345678", "1000001");
             Control rejilla = (Control)Campo(modulo, "gridControlPendientes");
 
             // Ctrl+G: el conjunto homogéneo del paracetamol prescrito, solo para consultar.
@@ -118,6 +98,31 @@ namespace Tests.qualeRex
             // El temporizador de F5 sigue la orden hasta servida.
             Assert.True(Esperar(() => pedido.Ok, 20000), string.Join("\n", _V.Dialogos));
             Assert.Equal(1L, Convert.ToInt64(Consulta("SELECT COUNT(*) FROM HistoRowa WHERE IdArticu = '698765' AND Estado = 4")));
+            _V.Cerrar();
+        }
+
+        [Fact]
+        public void Psicotropo_PacienteSinNif_PideElNifDeQuienRecogeYLoValida()
+        {
+            // La paciente se identifica con otro documento; al preparar su alprazolam se pide el NIF, que se valida.
+            int intentos = 0;
+            _V.Respuestas.Add(new System.Collections.Generic.KeyValuePair<string, Action<Form>>("FrmSolicitarDNILibroRecet", f =>
+            {
+                Control(f, "txtBoxNIF").Text = ++intentos == 1 ? "12345678A" : "12345678Z";
+                // Fuera del tic que contesta, para que se conteste también el aviso del NIF no válido.
+                f.BeginInvoke((Action)(() => Boton(f, "Aceptar").PerformClick()));
+            }));
+            _V.Responder("Frm_Sustitucion", "sBtnAceptar");
+            object modulo = AbrirEnPrescripcion("11223344", "4000001");
+            Control lector = (Control)Campo(modulo, "txtBoxLectorCarga");
+            lector.Text = "700002";
+            Invocar(modulo, "txtBoxLectorCarga_OnReadedFromScanner", lector, EventArgs.Empty);
+            Bombear(300);
+            object presc = ((GridView)Campo(modulo, "gViewPrescPendientes")).GetFocusedRow();
+            Assert.Equal("700002", Campo(presc, "CodigoDispensado"));
+            Assert.Equal(2, intentos);
+            Assert.Contains(_V.Dialogos, d => d.Contains("NIF no válido"));
+            Assert.Equal("12345678Z", Campo(presc, "NIFRecoge"));
             _V.Cerrar();
         }
     }
