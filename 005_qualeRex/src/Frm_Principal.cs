@@ -963,13 +963,13 @@ namespace qualeRex
 
         /// <summary>
         /// En Mono la espera modal de otro hilo (que se cierra medio segundo después de pedirlo) deshabilita esta
-        /// ventana, y una ventana deshabilitada no atiende WM_CLOSE: el cierre tras dispensar se atiende siempre,
-        /// como en Windows.
+        /// ventana, y una ventana deshabilitada no atiende WM_CLOSE: el cierre que pide el propio programa (tras
+        /// dispensar todas) se atiende igualmente, como en Windows.
         /// </summary>
         protected override void WndProc(ref Message m)
         {
             const int WM_CLOSE = 0x0010;
-            if (m.Msg == WM_CLOSE && !this.Enabled)
+            if (m.Msg == WM_CLOSE && CERRAR_SIN_PREGUNTAR && !this.Enabled)
                 this.Enabled = true;
             base.WndProc(ref m);
         }
