@@ -59,11 +59,14 @@ namespace Tests.qualeRex
         }
 
         [Theory]
+        [InlineData("", "No se ha identificado a ningún Paciente")]
         [InlineData("12AB", "Formato de CIP incorrecto")]
         [InlineData("99999999", "No existe ningún paciente con la TIS '99999999'")]
-        public void Identificacion_RechazaElTisMalFormadoODesconocido(string tis, string mensaje)
+        public void Identificacion_RechazaElTisVacioMalFormadoODesconocido(string tis, string mensaje)
         {
             _V.Abrir(tis);
+            // Sin paciente leído, pedir las prescripciones lo avisa.
+            ((Button)Campo(Pendientes, "sBtnAdd")).PerformClick();
             Assert.True(_V.Dialogos.Any(d => d.Contains(mensaje)), string.Join("\n", _V.Dialogos));
             Assert.Empty(Prescripciones);
             _V.Cerrar();
