@@ -91,7 +91,7 @@ namespace Tests.qualeRex
                 clave.SetValue("Spool", "S");
                 clave.SetValue("ControlDll", "RowaCtrl.dll");
             }
-            _V.Abrir("12345678");
+            _V.Abrir("12345678", "<resguardo valor=\"P\"/>");
             Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Minetra\Dispensadores");
             object modulo = Pendientes;
             GridView vista = (GridView)Campo(modulo, "gViewPrescPendientes");
@@ -126,8 +126,9 @@ namespace Tests.qualeRex
             Assert.True(Esperar(() => _V.Principal.IsDisposed), string.Join("\n", _V.Dialogos));
             Assert.Equal("2 ventas, 2 artículos pedidos al robot", Consulta("SELECT COUNT(*) FROM QualeRex_Ventas") + " ventas, " +
                 Consulta("SELECT COUNT(DISTINCT IdArticu) FROM HistoRowa WHERE IdArticu IN ('698765', '654321')") + " artículos pedidos al robot");
-            // Al cerrar: la sesión del paciente se da por terminada en la pasarela, el registro se guarda y las ventas
-            // vuelven en el XML.
+            // Al cerrar: el resguardo según su ajuste (preguntar), la sesión del paciente terminada en la pasarela, el
+            // registro guardado y las ventas de vuelta en el XML.
+            Assert.Contains(_V.Dialogos, d => d.Contains("Imprimir resguardo de la operación"));
             Assert.Empty(Prescripciones);
             Assert.Contains(Directory.GetFiles(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Farmatic", "eRecetaLogs"),
                 "*.rtf", SearchOption.AllDirectories), f => File.GetLastWriteTimeUtc(f) >= inicio);
