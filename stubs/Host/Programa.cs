@@ -27,6 +27,7 @@ namespace Host
         private const string CLAVE_PROGRAMA = @"Software\Minetra\Farmatic";
         private const string CLAVE_ULTIMO_INICIO = @"Software\Minetra\Farmatic\Settings\LastLogin";
         private const string CLAVE_ROBOT = @"SOFTWARE\Minetra\Dispensadores";
+        private const string CLAVE_CONFIGURACION = @"SOFTWARE\Minetra\Farmatic\1.0";
         private const string VERSION_POR_DEFECTO = "8.3.1020";
         private static readonly Version ULTIMA_VERSION_MISMO_HILO = new Version(8, 2, 5051);
         private const int SEGUNDOS_APERTURA = 120;
@@ -132,10 +133,12 @@ namespace Host
         }
 
         /// <summary>
-        /// Deja activo el robot de dispensación, con su cola de pedidos en la base de datos.
+        /// Deja activo el robot de dispensación, con su cola de pedidos en la base de datos; su configuración se lee del
+        /// registro del usuario cuando existe la clave de configuración del anfitrión.
         /// </summary>
         private static void GuardarRobot()
         {
+            Registry.CurrentUser.CreateSubKey(CLAVE_CONFIGURACION).Dispose();
             using (RegistryKey clave = Registry.CurrentUser.CreateSubKey(CLAVE_ROBOT))
             {
                 clave.SetValue("Enabled", "S");

@@ -192,6 +192,19 @@ namespace Tests.Support
       return false;
     }
 
+    /// <summary>Robot de dispensación configurado en el puesto, como lo deja el anfitrión en el registro; Lotes S o N.</summary>
+    public static void ActivarRobot(string lotes)
+    {
+      Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Minetra\Farmatic\1.0").Dispose();
+      using (RegistryKey clave = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Minetra\Dispensadores"))
+      {
+        clave.SetValue("Enabled", "S");
+        clave.SetValue("Spool", "S");
+        clave.SetValue("Lotes", lotes);
+        clave.SetValue("ControlDll", "RowaCtrl.dll");
+      }
+    }
+
     /// <summary>Añade una respuesta: si el diálogo contiene el texto, se pulsa el botón (nombre o texto).</summary>
     public void Responder(string contiene, string boton)
     {

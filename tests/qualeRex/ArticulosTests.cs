@@ -59,13 +59,7 @@ namespace Tests.qualeRex
         public void BusquedaArticulosF5_PideAlRobotElEscogido_YCtrlGMuestraSuGrupoHomogeneo()
         {
             // Robot configurado en el puesto, como lo deja el anfitrión en el registro; la ventana lo lee al abrirse.
-            Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Minetra\Farmatic\1.0").Dispose();
-            using (RegistryKey clave = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Minetra\Dispensadores"))
-            {
-                clave.SetValue("Enabled", "S");
-                clave.SetValue("Spool", "S");
-                clave.SetValue("ControlDll", "RowaCtrl.dll");
-            }
+            ActivarRobot("N");
             object modulo;
             try
             {

@@ -84,13 +84,7 @@ namespace Tests.qualeRex
                 Boton(f, "BAceptar").PerformClick();
             }));
             // Robot configurado en el puesto, como lo deja el anfitrión en el registro.
-            Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Minetra\Farmatic\1.0").Dispose();
-            using (RegistryKey clave = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Minetra\Dispensadores"))
-            {
-                clave.SetValue("Enabled", "S");
-                clave.SetValue("Spool", "S");
-                clave.SetValue("ControlDll", "RowaCtrl.dll");
-            }
+            ActivarRobot("N");
             _V.Abrir("12345678", "<resguardo valor=\"P\"/>");
             Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Minetra\Dispensadores");
             object modulo = Pendientes;

@@ -245,14 +245,7 @@ namespace Tests.qualeRex
         {
             // Robot configurado en el puesto (registro de usuario, como en FarmaRobotTests), solo en esta prueba.
             bool habiaFarmatic = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Minetra\Farmatic\1.0") != null;
-            Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Minetra\Farmatic\1.0").Dispose();
-            using (RegistryKey clave = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Minetra\Dispensadores"))
-            {
-                clave.SetValue("Enabled", "S");
-                clave.SetValue("Spool", "S");
-                clave.SetValue("Lotes", "S");
-                clave.SetValue("ControlDll", "RowaCtrl.dll");
-            }
+            ActivarRobot("S");
             _V.Responder("Frm_Sustitucion", "sBtnAceptar");
             Form principal;
             try
