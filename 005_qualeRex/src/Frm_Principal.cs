@@ -830,6 +830,14 @@ namespace qualeRex
                     return;
                 }
 
+                // Ctrl+T imprime el resguardo: el KeyDown del módulo no llega con el foco en uno de sus controles.
+                if (e.Control && e.KeyCode == Keys.T)
+                {
+                    modPrescripcionesPendientes.ImprimirResguardo(Context.Configuracion.Parametros.ImprimirPendientes);
+                    e.Handled = true;
+                    return;
+                }
+
                 // While the robot window is visible, Pause toggles the robot between play and
                 // pause, and F4 sends the prepared prescriptions to it. Ctrl+F8 sits in the else
                 // branch, so ordering works only while the robot window is hidden.
@@ -959,6 +967,19 @@ namespace qualeRex
                     GestionarMenuVisible(MenuVisible.Ninguno);
                     break;
             }
+        }
+
+        /// <summary>
+        /// En Mono la espera modal de otro hilo (que se cierra medio segundo después de pedirlo) deshabilita esta
+        /// ventana, y una ventana deshabilitada no atiende WM_CLOSE: el cierre que pide el propio programa (tras
+        /// dispensar todas) se atiende igualmente, como en Windows.
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            const int WM_CLOSE = 0x0010;
+            if (m.Msg == WM_CLOSE && CERRAR_SIN_PREGUNTAR && !this.Enabled)
+                this.Enabled = true;
+            base.WndProc(ref m);
         }
 
         private void Frm_Principal_FormClosing(object sender, FormClosingEventArgs e)

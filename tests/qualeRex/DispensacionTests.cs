@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 using DevExpress.XtraGrid.Views.Grid;
+using Microsoft.Win32;
 using Tests.Support;
 using Xunit;
 using static Tests.Support.VentanaFixture;
@@ -35,44 +36,66 @@ namespace Tests.qualeRex
             }
         }
 
-        [Fact(Skip = "Issue 9 en curso: la carga de las prescripciones aún no se ve en la rejilla")]
+        [Fact]
         public void Apertura_CreaSuConfiguracionYCargaLasPrescripcionesConAvisosYCopago()
         {
-            _V.Abrir("12345678");
+            // El paciente por la banda de su tarjeta (formato nacional: centinela, CIP, código SNS, comunidad y nombre).
+            _V.Abrir(("%" + "12345678".PadRight(16) + " BBBB000000000001 16 DIAZ/MORENO/CARMEN").PadRight(77) + "?");
+            Assert.Contains("Identificación: 12345678", _V.Dialogos);
             Assert.True(File.Exists(global::qualeRex.Classes.SessionContext.XMLCONF));
             Assert.Equal("ES", Consulta("SELECT Cadena FROM Varios WHERE IdEntorno = 'CONFIG_RE_VAS' AND IdIdentificador = 'Idioma'"));
             Assert.True(Prescripciones.Count > 0, string.Join("\n", _V.Dialogos));
-            Assert.All(Prescripciones, p => Assert.NotNull(p.IconoTipoReceta));
+            Assert.All(Prescripciones, p => { Assert.NotNull(p.IconoTipoReceta); Assert.NotNull(p.IconosCred); });
             Assert.Contains(_V.Dialogos, d => d.Contains("Existen Advertencias"));
             Assert.Contains(_V.Dialogos, d => d.Contains("Datos copago"));
+
+            // Segunda identificación en la misma ventana (Cambiar de Paciente), con el TIS escrito.
+            _V.Tis = "12345";
+            typeof(VentanaFixture).GetField("_TisEscrito", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(_V, false);
+            ((ToolStripMenuItem)Campo(_V.Principal, "MItemPaciente")).PerformClick();
+            Assert.True(Esperar(() => Prescripciones.Any(p => p.CodigoPrescrito == "700002"), 30000), string.Join("\n", _V.Dialogos));
+            Assert.Contains("Identificación: 00012345", _V.Dialogos);
             _V.Cerrar();
         }
 
-        [Theory(Skip = "Issue 9 en curso: un TIS desconocido muestra el error de artículos, no el del servicio")]
+        [Theory]
+        [InlineData("", "No se ha identificado a ningún Paciente")]
         [InlineData("12AB", "Formato de CIP incorrecto")]
-        [InlineData("99999999", "Paciente no encontrado")]
+        [InlineData("99999999", "No existe ningún paciente con la TIS '99999999'")]
         public void Identificacion_RechazaElTisVacioMalFormadoODesconocido(string tis, string mensaje)
         {
             _V.Abrir(tis);
+            // Sin paciente leído, pedir las prescripciones lo avisa.
+            ((Button)Campo(Pendientes, "sBtnAdd")).PerformClick();
             Assert.True(_V.Dialogos.Any(d => d.Contains(mensaje)), string.Join("\n", _V.Dialogos));
             Assert.Empty(Prescripciones);
             _V.Cerrar();
         }
 
-        [Fact(Skip = "Issue 9 en curso: el escáner no prepara la prescripción en la rejilla")]
+        [Fact]
         public void Dispensacion_PreparaPorEscanerYPorCeldaYAlDispensarRegistraVentasYRobot()
         {
+            DateTime inicio = DateTime.UtcNow;
             _V.Responder("Frm_Sustitucion", "sBtnAceptar");
-            _V.Abrir("12345678");
+            _V.Responder("Existen Prescripciones No preparadas", "Sí");
+            _V.Respuestas.Add(new KeyValuePair<string, Action<Form>>("Frm_CambioPVP", f =>
+            {
+                Control(f, "txtBoxNuevoPvp").Text = "3,10";
+                Boton(f, "BAceptar").PerformClick();
+            }));
+            // Robot configurado en el puesto, como lo deja el anfitrión en el registro.
+            ActivarRobot("N");
+            _V.Abrir("12345678", "<resguardo valor=\"P\"/>");
+            Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Minetra\Dispensadores");
             object modulo = Pendientes;
             GridView vista = (GridView)Campo(modulo, "gViewPrescPendientes");
             Control lector = (Control)Campo(modulo, "txtBoxLectorCarga");
-            int prescripciones = Prescripciones.Count;
 
             // Por el escáner: el código de barras del envase.
             lector.Text = "8470006987650";
             Invocar(modulo, "txtBoxLectorCarga_OnReadedFromScanner", lector, EventArgs.Empty);
             Assert.Single(Prescripciones, p => p.IsReadyForDispensing);
+            Assert.Contains(_V.Dialogos, d => d.StartsWith("Frm_Sustitucion"));
 
             // Quitar "preparada" la vacía.
             int fila = vista.GetRowHandle(Prescripciones.FindIndex(p => p.IsReadyForDispensing));
@@ -87,14 +110,25 @@ namespace Tests.qualeRex
             vista.FocusedRowHandle = fila;
             vista.SetRowCellValue(fila, (DevExpress.XtraGrid.Columns.GridColumn)Campo(modulo, "gColCodigoDispensado"), "654321");
             Assert.Equal(2, Prescripciones.Count(p => p.IsReadyForDispensing));
+            // F3: el PVP del medicamento preparado se cambia en Frm_CambioPVP.
+            Invocar(modulo, "gridControlPendientes_KeyDown", Campo(modulo, "gridControlPendientes"), new KeyEventArgs(Keys.F3));
+            Assert.Equal(3.10m, Prescripciones.Single(p => p.CodigoPrescrito == "654321").PvpComerDispensado);
+            // Al salir de la rejilla se pide al robot lo preparado en la fila.
+            Invocar(modulo, "gViewPrescPendientes_LostFocus", vista, EventArgs.Empty);
 
             ((ToolStripMenuItem)Campo(_V.Principal, "MItemDispensarTodas")).PerformClick();
             Assert.True(Esperar(() => _V.Principal.IsDisposed), string.Join("\n", _V.Dialogos));
-            Assert.Equal(2, Convert.ToInt32(Consulta("SELECT COUNT(*) FROM QualeRex_Ventas")));
-            Assert.Equal(2, Convert.ToInt32(Consulta("SELECT COUNT(*) FROM HistoRowa")));
+            Assert.Equal("2 ventas, 2 artículos pedidos al robot", Consulta("SELECT COUNT(*) FROM QualeRex_Ventas") + " ventas, " +
+                Consulta("SELECT COUNT(DISTINCT IdArticu) FROM HistoRowa WHERE IdArticu IN ('698765', '654321')") + " artículos pedidos al robot");
+            // Al cerrar: el resguardo según su ajuste (preguntar), la sesión del paciente terminada en la pasarela, el
+            // registro guardado y las ventas de vuelta en el XML.
+            Assert.Contains(_V.Dialogos, d => d.Contains("Imprimir resguardo de la operación"));
+            Assert.Empty(Prescripciones);
+            Assert.Contains(Directory.GetFiles(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Farmatic", "eRecetaLogs"),
+                "*.rtf", SearchOption.AllDirectories), f => File.GetLastWriteTimeUtc(f) >= inicio);
             XmlDocument devuelto = new XmlDocument();
             devuelto.Load(_V.RutaXml);
-            Assert.NotNull(devuelto.SelectSingleNode("//ventas/*[.//*[contains(., '698765')] or contains(., '698765')]"));
+            Assert.Equal(2, devuelto.SelectNodes("//ventas/venta[codigoproducto/@valor='698765' or codigoproducto/@valor='654321']").Count);
         }
     }
 }

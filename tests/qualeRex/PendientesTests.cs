@@ -58,7 +58,7 @@ namespace Tests.qualeRex
                 .Select(f => File.ReadAllText(f)).ToArray() : new string[0];
         }
 
-        [Fact(Skip = "Issue 10 en curso: la animación de espera deja la ventana principal deshabilitada en Mono")]
+        [Fact]
         public void InformacionAdicional_HojaTratamientoEnElIdiomaElegido_YPlantillaCupones_EnPdf()
         {
             object modulo = AbrirEnPrescripcion("12345678", "1000001");
@@ -160,7 +160,7 @@ namespace Tests.qualeRex
             Assert.Contains("<Encargos>", File.ReadAllText(_V.RutaXml));
         }
 
-        [Fact(Skip = "Issue 10 en curso: la ruta del ticket llega a lp con barras invertidas")]
+        [Fact]
         public void DispensacionesDeLaPrescripcion_Lista_Imprime_Exporta_YFiltra()
         {
             new Tests.PrintUtilsNet.ColaPdf();
@@ -189,6 +189,8 @@ namespace Tests.qualeRex
             DateTime inicio = DateTime.Now;
             _V.Respuestas.Add(new System.Collections.Generic.KeyValuePair<string, Action<Form>>("Dispensaciones de la Prescripción", f =>
             {
+                // Una sola vez: mientras imprime y exporta el diálogo sigue abierto.
+                if (filas >= 0) return;
                 object vista = Campo(f, "gView");
                 filas = (int)Campo(vista, "RowCount");
                 Invocar(f, "gView_EditorKeyDown", vista, new KeyEventArgs(Keys.A));
@@ -208,9 +210,13 @@ namespace Tests.qualeRex
             Assert.True(filtro);
             Assert.False(sinFiltro);
             Assert.Contains("698765", File.ReadAllText(fichero));
-            Assert.NotNull(Tests.PrintUtilsNet.ColaPdf.Esperar(inicio, "698765"));
+            Assert.NotNull(Tests.PrintUtilsNet.ColaPdf.Esperar(inicio, t => t.Contains("Id. Dispensación") && t.Contains("698765")));
             File.Delete(fichero);
-            Cerrar();
+            // Con "evitar cierre" la ventana se cierra confirmándolo, cuando las esperas (en su hilo) ya se han cerrado.
+            Assert.True(Esperar(() => _V.Principal.Enabled && Application.OpenForms.Count == 1, 15000));
+            _V.Responder("cerrar la ventana", "Yes");
+            _V.Principal.Close();
+            Assert.True(Esperar(() => _V.Principal.IsDisposed, 30000), string.Join("\n", _V.Dialogos));
         }
     }
 }
