@@ -49,14 +49,11 @@ namespace Tests.qualeRex
             return Campo(principal, modulo);
         }
 
-        private void Dijo(string texto)
-        {
-            Assert.True(_V.Dialogos.Any(d => d.Contains(texto)), texto + " no está en:\n" + string.Join("\n", _V.Dialogos));
-        }
-
-        [Fact(Skip = "Espera el arreglo de la dispensación (issue 9): el escáner no prepara la prescripción y QualeRex_Ventas queda vacía")]
+        [Fact]
         public void DispensacionHecha_EnDispensaciones_Servidor_Historico_YCotejoConInforme()
         {
+            _V.Responder("Frm_Sustitucion", "sBtnAceptar");
+            _V.Responder("Existen Prescripciones No preparadas", "Sí");
             Form principal = _V.Abrir("12345678");
             object contexto = Campo(principal, "Context");
             System.Collections.IList ventas = (System.Collections.IList)Campo(contexto, "Ventas");
@@ -96,7 +93,7 @@ namespace Tests.qualeRex
             object cotejo = Campo(principal, "modCotejo");
             Assert.Equal(1, ((BindingSource)Campo(cotejo, "bindingSource")).Count);
 
-            // Histórico local por TIS.
+            // Histórico local por TSI.
             object historico = Pestana(principal, "xTPageHistorico", "modHistorico");
             ComboBox tsi = (ComboBox)Campo(historico, "cBoxTsi");
             Assert.Equal(2, tsi.Items.Count);
@@ -128,6 +125,7 @@ namespace Tests.qualeRex
             Invocar(cotejo, "sBtnImprimir_Click", null, EventArgs.Empty);
             string carpeta = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Farmatic", "eRecetaGallania");
             Assert.Contains(System.IO.Directory.GetFiles(carpeta, "Cotejo_*.pdf"), f => System.IO.File.GetLastWriteTime(f) >= inicio && System.IO.File.ReadAllText(f).Contains("698765"));
+            Menu(principal, "MItemEvitarCierre");
             Cerrar(principal);
         }
     }
