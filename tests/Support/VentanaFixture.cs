@@ -276,15 +276,26 @@ namespace Tests.Support
       throw new MissingMethodException(objeto.GetType().Name, metodo);
     }
 
-    /// <summary>Cierra la ventana (contestando los diálogos) y espera a que se cierre.</summary>
+    /// <summary>Cierra la ventana abierta (contestando los diálogos) y espera a que se cierre.</summary>
     public void Cerrar()
     {
       if (Principal != null && !Principal.IsDisposed)
-      {
-        Principal.GetType().GetField("CERRAR_SIN_PREGUNTAR", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(Principal, true);
-        Principal.Close();
-        Esperar(() => Principal.IsDisposed, 30000);
-      }
+        Cerrar(Principal);
+    }
+
+    /// <summary>Cierra la ventana sin la pregunta de confirmación y espera a que se cierre.</summary>
+    public static void Cerrar(Form principal)
+    {
+      principal.GetType().GetField("CERRAR_SIN_PREGUNTAR", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(principal, true);
+      principal.Close();
+      Xunit.Assert.True(Esperar(() => principal.IsDisposed, 30000));
+    }
+
+    /// <summary>Pulsa la opción del menú de la ventana y procesa mensajes.</summary>
+    public static void Menu(Form principal, string item)
+    {
+      ((ToolStripMenuItem)Campo(principal, item)).PerformClick();
+      Bombear(300);
     }
 
     #endregion

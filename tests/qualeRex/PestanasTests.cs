@@ -20,24 +20,10 @@ namespace Tests.qualeRex
             _V = v;
         }
 
-        private static void Menu(Form principal, string item)
-        {
-            ((ToolStripMenuItem)Campo(principal, item)).PerformClick();
-            Bombear(300);
-        }
-
         /// <summary>Contesta el diálogo que contenga el texto con la acción, fuera del temporizador.</summary>
         private void Responder(string contiene, Action<Form> accion)
         {
             _V.Respuestas.Insert(0, new System.Collections.Generic.KeyValuePair<string, Action<Form>>(contiene, f => f.BeginInvoke(accion, f)));
-        }
-
-        /// <summary>Cierra la ventana sin la pregunta de confirmación.</summary>
-        private void Cerrar(Form principal)
-        {
-            principal.GetType().GetField("CERRAR_SIN_PREGUNTAR", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(principal, true);
-            principal.Close();
-            Assert.True(Esperar(() => principal.IsDisposed, 30000));
         }
 
         /// <summary>Elige la pestaña como el usuario y devuelve su módulo.</summary>

@@ -23,12 +23,6 @@ namespace Tests.qualeRex
             _V = v;
         }
 
-        private static void Menu(Form principal, string item)
-        {
-            ((ToolStripMenuItem)Campo(principal, item)).PerformClick();
-            Bombear(300);
-        }
-
         /// <summary>Contesta el diálogo que contenga el texto con la acción, fuera del temporizador (puede abrir otros).</summary>
         private void Responder(string contiene, Action<Form> accion)
         {
@@ -39,14 +33,6 @@ namespace Tests.qualeRex
                 if (hechos.Add(f)) f.BeginInvoke(accion, f);
                 else f.Close();
             }));
-        }
-
-        /// <summary>Cierra la ventana sin la pregunta de confirmación.</summary>
-        private void Cerrar(Form principal)
-        {
-            principal.GetType().GetField("CERRAR_SIN_PREGUNTAR", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(principal, true);
-            principal.Close();
-            Assert.True(Esperar(() => principal.IsDisposed, 30000));
         }
 
         private void Dijo(string texto)
