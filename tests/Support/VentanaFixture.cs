@@ -102,12 +102,7 @@ namespace Tests.Support
       Tis = tis;
       _TisEscrito = false;
       Dialogos.Clear();
-      RutaXml = Path.Combine(Path.GetTempPath(), "eReceta_" + Guid.NewGuid().ToString("N") + ".xml");
-      File.WriteAllText(RutaXml,
-          "<CONFIGURACION><eRECETA><PARAMETROS><webservice valor=\"\"/><basededatos valor=\"" + Sql.ConnectionString + "\"/>" +
-          "<impresora valor=\"PDF\"/><resguardo valor=\"N\"/>" + parametros + "</PARAMETROS>" +
-          "<identificacion><farmacia valor=\"480123\"/><usuario valor=\"MOSTRADOR1\"/><farmaceutico valor=\"4812345\"/><provincia valor=\"48\"/></identificacion>" +
-          "<vendedor><identificador valor=\"1\"/><nombre valor=\"MOSTRADOR 1\"/></vendedor></eRECETA></CONFIGURACION>");
+      RutaXml = EscribirConfiguracion(Sql.ConnectionString, parametros);
       using (RegistryKey clave = Registry.CurrentUser.CreateSubKey(@"Software\Minetra\Farmatic"))
       {
         clave.SetValue("Version", "8.2");
@@ -142,6 +137,21 @@ namespace Tests.Support
       Esperar(() => identificado || Principal == null || Principal.IsDisposed);
       Bombear(1500);
       return Principal;
+    }
+
+    /// <summary>
+    /// Escribe en un fichero temporal el XML de configuración que el anfitrión da al complemento (base de datos del
+    /// sustituto, API en esta máquina, farmacia de prueba), con los parámetros añadidos; devuelve su ruta.
+    /// </summary>
+    public static string EscribirConfiguracion(string cadenaConexion, string parametros = "")
+    {
+      string rutaXml = Path.Combine(Path.GetTempPath(), "eReceta_" + Guid.NewGuid().ToString("N") + ".xml");
+      File.WriteAllText(rutaXml,
+          "<CONFIGURACION><eRECETA><PARAMETROS><webservice valor=\"\"/><basededatos valor=\"" + cadenaConexion + "\"/>" +
+          "<impresora valor=\"PDF\"/><resguardo valor=\"N\"/>" + parametros + "</PARAMETROS>" +
+          "<identificacion><farmacia valor=\"480123\"/><usuario valor=\"MOSTRADOR1\"/><farmaceutico valor=\"4812345\"/><provincia valor=\"48\"/></identificacion>" +
+          "<vendedor><identificador valor=\"1\"/><nombre valor=\"MOSTRADOR 1\"/></vendedor></eRECETA></CONFIGURACION>");
+      return rutaXml;
     }
 
     /// <summary>Contesta el diálogo modal abierto, si lo hay; true si era la identificación.</summary>

@@ -20,21 +20,10 @@ namespace Tests.qualeRex
             _Sql = sql;
         }
 
-        private string EscribirConfiguracion()
-        {
-            string rutaXml = Path.Combine(Path.GetTempPath(), "eReceta_" + Guid.NewGuid().ToString("N") + ".xml");
-            File.WriteAllText(rutaXml,
-                "<CONFIGURACION><eRECETA><PARAMETROS><webservice valor=\"\"/><basededatos valor=\"" + _Sql.ConnectionString + "\"/>" +
-                "<impresora valor=\"PDF\"/><resguardo valor=\"N\"/></PARAMETROS>" +
-                "<identificacion><farmacia valor=\"480123\"/><usuario valor=\"MOSTRADOR1\"/><farmaceutico valor=\"4812345\"/><provincia valor=\"48\"/></identificacion>" +
-                "<vendedor><identificador valor=\"1\"/><nombre valor=\"MOSTRADOR 1\"/></vendedor></eRECETA></CONFIGURACION>");
-            return rutaXml;
-        }
-
         [Fact]
         public void FormDispensacion_AbreLaVentanaPrincipalConLaSesionYAlCerrarDevuelveElXml()
         {
-            string rutaXml = EscribirConfiguracion();
+            string rutaXml = VentanaFixture.EscribirConfiguracion(_Sql.ConnectionString);
             string carpetaTrabajo = Directory.GetCurrentDirectory();
             // Versión del anfitrión hasta 8.2.5051: la ventana se abre en el hilo que llama.
             RegistryKey clave = Registry.CurrentUser.CreateSubKey(@"Software\Minetra\Farmatic");
@@ -102,7 +91,7 @@ namespace Tests.qualeRex
         [Fact]
         public void FormDispensacion_VersionNueva_AbreLaVentanaEnSuHiloYAlCerrarDevuelveElXml()
         {
-            string rutaXml = EscribirConfiguracion();
+            string rutaXml = VentanaFixture.EscribirConfiguracion(_Sql.ConnectionString);
             string carpetaTrabajo = Directory.GetCurrentDirectory();
             // Versión del anfitrión posterior a 8.2.5051: la ventana corre en su propio hilo y la llamada vuelve enseguida.
             RegistryKey clave = Registry.CurrentUser.CreateSubKey(@"Software\Minetra\Farmatic");
