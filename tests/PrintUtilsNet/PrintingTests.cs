@@ -64,6 +64,8 @@ namespace Tests.PrintUtilsNet
                     if (Vale(Texto))
                         return Texto;
                 }
+                // Las colas de impresión del programa avanzan con temporizadores de formularios: se procesan mensajes.
+                Application.DoEvents();
                 Thread.Sleep(250);
             }
             return null;
