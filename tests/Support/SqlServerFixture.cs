@@ -36,6 +36,21 @@ namespace Tests.Support
 
     #region Constructor
 
+    /// <summary>
+    /// Deja en el registro el último inicio de sesión de Farmatic apuntando a este servidor, como hace el anfitrión: lo
+    /// leen la configuración y las ventanas que cargan datos antes de recibir la cadena de conexión.
+    /// </summary>
+    public void GuardarUltimoInicio()
+    {
+      using (Microsoft.Win32.RegistryKey clave = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Minetra\Farmatic\Settings\LastLogin"))
+      {
+        clave.SetValue("ServerName", "127.0.0.1," + Puerto);
+        clave.SetValue("DataBaseName", "Farmatic");
+        clave.SetValue("UserName", "sa");
+        clave.SetValue("PassWord", "x");
+      }
+    }
+
     public SqlServerFixture()
     {
       string raiz = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", ".."));

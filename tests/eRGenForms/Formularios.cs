@@ -68,21 +68,6 @@ namespace Tests.eRGenForms
             return textos;
         }
 
-        /// <summary>
-        /// Deja en el registro el último inicio de sesión de Farmatic apuntando al sustituto de SQL Server, como hace el
-        /// anfitrión: lo usan las ventanas que cargan datos antes de recibir la cadena de conexión.
-        /// </summary>
-        public static void UltimoLogin(SqlServerFixture sql)
-        {
-            using (Microsoft.Win32.RegistryKey clave = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Minetra\Farmatic\Settings\LastLogin"))
-            {
-                clave.SetValue("ServerName", "127.0.0.1," + sql.Puerto);
-                clave.SetValue("DataBaseName", "Farmatic");
-                clave.SetValue("UserName", "sa");
-                clave.SetValue("PassWord", "x");
-            }
-        }
-
         /// <summary>Ejecuta una orden SQL en la base de datos de la prueba.</summary>
         public static int Ejecutar(string conexion, string sql)
         {

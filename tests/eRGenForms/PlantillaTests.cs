@@ -18,7 +18,7 @@ namespace Tests.eRGenForms
         public PlantillaTests(SqlServerFixture sql)
         {
             Conexion = sql.ConnectionString;
-            UltimoLogin(sql);
+            sql.GuardarUltimoInicio();
         }
 
         [Fact]

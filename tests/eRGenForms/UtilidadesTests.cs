@@ -29,7 +29,7 @@ namespace Tests.eRGenForms
         public UtilidadesTests(SqlServerFixture sql)
         {
             Conexion = sql.ConnectionString;
-            UltimoLogin(sql);
+            sql.GuardarUltimoInicio();
         }
 
         /// <summary>Pulsa en el diálogo el primer botón que tenga uno de los textos dados, o si no Aceptar.</summary>

@@ -1,11 +1,17 @@
 using System.Data.SqlClient;
 using Minetra.eRGenCommons;
+using Tests.Support;
 using Xunit;
 
 namespace Tests.eRGenFunctions
 {
-    public class ConexionTests
+    public class ConexionTests : IClassFixture<SqlServerFixture>
     {
+        public ConexionTests(SqlServerFixture sql)
+        {
+            sql.GuardarUltimoInicio();
+        }
+
         [Fact]
         public void CadenaDelUltimoLogin_LaAceptaElClienteSqlYVaPorTCP()
         {

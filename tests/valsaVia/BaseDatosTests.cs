@@ -26,6 +26,7 @@ namespace Tests.valsaVia
         public BaseDatosTests(SqlServerFixture sql)
         {
             _Cs = sql.ConnectionString;
+            sql.GuardarUltimoInicio();
         }
 
         private int Ejecutar(string sql)

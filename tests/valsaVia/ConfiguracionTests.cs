@@ -3,12 +3,18 @@ using System.IO;
 using System.Windows.Forms;
 using valsaVia;
 using valsaVia.Configuracion;
+using Tests.Support;
 using Xunit;
 
 namespace Tests.valsaVia
 {
-    public class ConfiguracionTests
+    public class ConfiguracionTests : IClassFixture<SqlServerFixture>
     {
+        public ConfiguracionTests(SqlServerFixture sql)
+        {
+            sql.GuardarUltimoInicio();
+        }
+
         [Fact]
         public void CConfig_CargaParametrosIdentificacionVendedorYClienteDelXml()
         {
