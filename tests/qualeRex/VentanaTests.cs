@@ -70,11 +70,24 @@ namespace Tests.qualeRex
         [Fact]
         public void Registro_InterruptoresImprimirCopiarGuardarEnlaceYLimpiar()
         {
-            Form principal = _V.Abrir("12345678");
+            Form principal = _V.Abrir("12345678", "<registrodetallado valor=\"true\"/>");
             object contexto = Campo(principal, "Context");
             object parametros = Campo(Campo(contexto, "Configuracion"), "Parametros");
             object registro = Campo(principal, "modRegistro");
             RichTextBox texto = (RichTextBox)Campo(contexto, "LogRtf");
+
+            // Vista la pestaña Registro, una llamada al servicio (con la espera en su propio hilo) escribe el registro
+            // detallado sin colgar la ventana; si se cuelga, el proceso termina al minuto.
+            object pestanas = Campo(principal, "xTabControl");
+            foreach (string pagina in new[] { "xTPageRegistro", "xTPageDispensaciones" })
+            {
+                pestanas.GetType().GetProperty("SelectedTabPage").SetValue(pestanas, Campo(principal, pagina));
+                Bombear(300);
+            }
+            int escrito = texto.TextLength;
+            using (new System.Threading.Timer(_ => Environment.FailFast("La ventana se ha colgado al escribir el registro."), null, 60000, System.Threading.Timeout.Infinite))
+                Invocar(Campo(principal, "modDispensaciones"), "sBtnGetDispensaciones_Click", null, EventArgs.Empty);
+            Assert.Contains("Datos enviados", texto.Text.Substring(escrito));
 
             // Interruptores del menú: registro detallado y evitar el cierre, que cancela un cierre automático.
             bool detallado = (bool)Campo(parametros, "RegistroDetallado");

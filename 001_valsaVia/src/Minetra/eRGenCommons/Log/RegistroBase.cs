@@ -367,6 +367,12 @@ namespace Minetra.eRGenCommons.Log
         /// </summary>
         private Color _Color;
 
+        /// <summary>
+        /// Cerrojo de Xlib del Windows Forms de Mono (no existe en .NET). Al desplazarse, el cuadro espera un evento del
+        /// servidor X que el bucle de mensajes de otro hilo (la espera de Animacion) le quitaría sin él.
+        /// </summary>
+        private static readonly FieldInfo _CerrojoXlib = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11")?.GetField("XlibLock", BindingFlags.Static | BindingFlags.NonPublic);
+
         private RichTextBox _RichTextBox;
         /// <summary>
         /// Control RichText para destino del registro
@@ -829,11 +835,19 @@ namespace Minetra.eRGenCommons.Log
 
         public void AppendTextNormal(string pt_Text, FontStyle pt_FontStyle, Color pt_Color)
         {
+            // Desde otro hilo (el aviso de fin de una impresión llega en el de la cola) el texto se añade en el hilo del
+            // cuadro, como haría Windows con sus mensajes: el cuadro de Mono no admite cambios desde otros hilos.
+            if (this.RichTextBox.InvokeRequired)
+            {
+                this.RichTextBox.BeginInvoke(new Action<string, FontStyle, Color>(AppendTextNormal), pt_Text, pt_FontStyle, pt_Color);
+                return;
+            }
             // Font and colour are set on the current selection before appending, so the new text
             // takes them. Only the style changes; family and size are kept.
             this.RichTextBox.SelectionFont = new Font(this.RichTextBox.SelectionFont.FontFamily, this.RichTextBox.SelectionFont.Size, pt_FontStyle);
             this.RichTextBox.SelectionColor = pt_Color;
-            this.RichTextBox.AppendText(pt_Text);
+            lock (_CerrojoXlib?.GetValue(null) ?? this)
+                this.RichTextBox.AppendText(pt_Text);
         }
 
         /// <summary>
