@@ -45,6 +45,10 @@ namespace Tests.qualeRex
         public void ListaDePendientesEnCadaModo_YResguardo_EnLaImpresoraElegida()
         {
             new ColaPdf();
+            // En una máquina donde nunca ha existido la carpeta de los ficheros de impresión.
+            string carpeta = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Galleno");
+            if (System.IO.Directory.Exists(carpeta))
+                System.IO.Directory.Delete(carpeta, true);
             Form principal = _V.Abrir("87654321", "<evitarcierre valor=\"true\"/>");
             object modulo = Campo(principal, "modPrescripcionesPendientes");
             object contexto = Campo(principal, "Context");

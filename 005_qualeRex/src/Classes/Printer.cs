@@ -102,6 +102,7 @@ namespace qualeRex.Classes
                     // Path.Combine keeps the relative part intact, so the file always lands in a
                     // fixed subfolder of CommonApplicationData shared by every Windows user.
                     GlobalProperties.PATH_DEFAULT_PRINTER_FILE = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData), "Galleno", "eRecetaGallania", "eRPrinter.txt");
+                    Directory.CreateDirectory(Path.GetDirectoryName(GlobalProperties.PATH_DEFAULT_PRINTER_FILE));
                 }
             }
             catch (System.Exception Ex)
