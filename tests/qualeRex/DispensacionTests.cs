@@ -76,7 +76,13 @@ namespace Tests.qualeRex
         public void Dispensacion_PreparaPorEscanerYPorCeldaYAlDispensarRegistraVentasYRobot()
         {
             DateTime inicio = DateTime.UtcNow;
-            _V.Responder("Frm_Sustitucion", "sBtnAceptar");
+            // En la sustitución se elige el segundo crédito del paracetamol.
+            _V.Respuestas.Add(new KeyValuePair<string, Action<Form>>("Frm_Sustitucion", f =>
+            {
+                GridView creditos = (GridView)Campo(f, "gViewPrescripciones");
+                global::eRGenForms.Clases.XtraGridUtils.SelectRowByHandle(creditos, Enumerable.Range(0, creditos.RowCount).First(i => Equals(creditos.GetRowCellValue(i, (DevExpress.XtraGrid.Columns.GridColumn)Campo(f, "gColPrescripcion")), "100102")), null);
+                Boton(f, "sBtnAceptar").PerformClick();
+            }));
             _V.Responder("Existen Prescripciones No preparadas", "Sí");
             _V.Respuestas.Add(new KeyValuePair<string, Action<Form>>("Frm_CambioPVP", f =>
             {
@@ -94,8 +100,10 @@ namespace Tests.qualeRex
             // Por el escáner: el código de barras del envase.
             lector.Text = "8470006987650";
             Invocar(modulo, "txtBoxLectorCarga_OnReadedFromScanner", lector, EventArgs.Empty);
-            Assert.Single(Prescripciones, p => p.IsReadyForDispensing);
             Assert.Contains(_V.Dialogos, d => d.StartsWith("Frm_Sustitucion"));
+            // El crédito elegido queda preparado y se pide su envase al robot.
+            Assert.Equal("100102", Prescripciones.Single(p => p.IsReadyForDispensing).IdCredito);
+            Assert.Equal(1L, Convert.ToInt64(Consulta("SELECT COUNT(*) FROM HistoRowa WHERE IdArticu = '698765'")));
 
             // Quitar "preparada" la vacía.
             int fila = vista.GetRowHandle(Prescripciones.FindIndex(p => p.IsReadyForDispensing));

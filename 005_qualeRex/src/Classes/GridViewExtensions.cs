@@ -11,10 +11,11 @@ namespace qualeRex.Classes
     public static class GridViewExtensions
     {
         /// <summary>
-        /// Selecciona la primera fila visible cuya celda en la columna indicada (por su Name) vale
-        /// lo mismo que valor, y deja el foco en esa columna. Si ninguna coincide no cambia nada.
+        /// Selecciona la primera fila visible cuya celda en la columna indicada (por su Name), o en
+        /// el campo indicado, vale lo mismo que valor, y deja el foco en esa columna. Si ninguna
+        /// coincide no cambia nada.
         /// </summary>
-        public static void SelectRowByValue(this GridView view, object valor, string columnName)
+        public static void SelectRowByValue(this GridView view, object valor, string columnName, string campo = null)
         {
             GridColumn columna = view.Columns.ColumnByName(columnName);
             if (columna == null)
@@ -23,7 +24,7 @@ namespace qualeRex.Classes
             for (int i = 0; i < view.RowCount; i++)
             {
                 int handle = view.GetVisibleRowHandle(i);
-                if (Equals(view.GetRowCellValue(handle, columna), valor))
+                if (Equals(view.GetRowCellValue(handle, campo ?? columna.FieldName), valor))
                 {
                     XtraGridUtils.SelectRowByHandle(view, handle, columnName);
                     return;

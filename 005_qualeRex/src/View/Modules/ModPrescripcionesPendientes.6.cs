@@ -400,7 +400,7 @@ namespace qualeRex.View.Modules
                     // The return value of LoadInPrescription is not checked; a chosen row counts
                     // as loaded.
                     LoadInPrescription(form.IdPrescripcion, codigo, codigoSinonimo); 
-                    gViewPrescPendientes.SelectRowByValue(form.IdPrescripcion, gColIdPrescripcion.Name);
+                    gViewPrescPendientes.SelectRowByValue(form.IdPrescripcion, gColIdPrescripcion.Name, "IdCredito");
                 }
                 else
                 {
