@@ -64,7 +64,11 @@ namespace Tests.qualeRex
             Assert.False(principal.IsDisposed);
             Cerrar(principal);
             using (RegistryKey clave = Registry.CurrentUser.CreateSubKey(@"Software\Minetra\Farmatic\eReceta\FrmPrincipal"))
+            {
+                // Al cerrar se guarda el panel como está: oculto.
+                Assert.Equal("1", clave.GetValue("HideProperties"));
                 clave.SetValue("HideProperties", "0");
+            }
         }
 
         [Fact]

@@ -198,12 +198,14 @@ namespace qualeRex.View.Modules
             {
                 (sender as SimpleButton).Image = qualeRex.Properties.Resources.x16NavUp;
                 (sender as SimpleButton).ToolTip = "Mostrar Panel de Detalles";
+                (sender as SimpleButton).Tag = "1";
                 splitControl.PanelVisibility = SplitPanelVisibility.Panel1;
             }
             else
             {
                 (sender as SimpleButton).Image = qualeRex.Properties.Resources.x16NavDown;
                 (sender as SimpleButton).ToolTip = "Ocultar Panel de Detalles";
+                (sender as SimpleButton).Tag = "0";
                 splitControl.PanelVisibility = SplitPanelVisibility.Both;
             }
             _SuspendResizeEvent = false;
