@@ -1,7 +1,8 @@
 // Ejemplo del programa anfitrión (la aplicación de gestión de la farmacia que carga el complemento de receta
 // electrónica): hace la parte del anfitrión y nada más. Guarda en el registro su último inicio de sesión, su versión y
 // el robot de dispensación activo (el del sustituto de SQL Server), donde los lee el complemento; llama a eReceta_Gallania.FormDispensacion con una copia de config.xml; mantiene el
-// bucle de mensajes hasta que se cierra la ventana y escribe en la salida el XML que el complemento deja en la copia.
+// bucle de mensajes hasta que se cierra la ventana y salen sus impresiones pendientes, y escribe en la salida el XML
+// que el complemento deja en la copia.
 // Uso: Host.exe [config.xml] [--version X.Y.Z] [--basededatos "cadena de conexión"]
 //   --version     versión del anfitrión; hasta 8.2.5051 la ventana se abre en el hilo del anfitrión, después en uno propio.
 //   --basededatos sustituye la cadena de conexión de la configuración (p. ej. otro puerto del sustituto de SQL Server).
@@ -31,6 +32,7 @@ namespace Host
         private const string VERSION_POR_DEFECTO = "8.3.1020";
         private static readonly Version ULTIMA_VERSION_MISMO_HILO = new Version(8, 2, 5051);
         private const int SEGUNDOS_APERTURA = 120;
+        private const int SEGUNDOS_IMPRESION = 60;
         #endregion
 
         #region Métodos
@@ -79,6 +81,7 @@ namespace Host
             eReceta_Gallania receta = new eReceta_Gallania();
             receta.FormDispensacion(rutaTrabajo);
             bool abierta = version <= ULTIMA_VERSION_MISMO_HILO ? EsperarEnEsteHilo(rutaTrabajo, escrito) : EsperarOtroHilo(receta, rutaTrabajo, escrito);
+            DejarSalirImpresiones();
 
             // Si la ventana no llega a abrirse, el complemento borra el XML que recibió.
             if (!File.Exists(rutaTrabajo))
@@ -182,8 +185,9 @@ namespace Host
         }
 
         /// <summary>
-        /// Versiones nuevas: la ventana corre en su propio hilo; se espera a que se abra y después a que se cierre. Si se
-        /// cierra antes de verla abierta (p. ej. al cancelar la identificación), basta con que haya escrito el XML.
+        /// Versiones nuevas: la ventana corre en su propio hilo; se espera a que se abra y después a que se cierre,
+        /// atendiendo los mensajes de este hilo. Si se cierra antes de verla abierta (p. ej. al cancelar la
+        /// identificación), basta con que haya escrito el XML.
         /// </summary>
         private static bool EsperarOtroHilo(eReceta_Gallania receta, string rutaTrabajo, DateTime escrito)
         {
@@ -204,7 +208,32 @@ namespace Host
                     Console.Error.WriteLine("La ventana de receta electrónica no se ha abierto.");
                     return false;
                 }
+                Application.DoEvents();
                 Thread.Sleep(50);
+            }
+        }
+
+        /// <summary>
+        /// Cerrada la ventana, el anfitrión sigue atendiendo los mensajes de este hilo hasta que salen las impresiones
+        /// pendientes del complemento: su cola la vacía un temporizador creado aquí con el contexto de la sesión y cada
+        /// trabajo se imprime en el grupo de subprocesos. Termina tras un segundo seguido sin trabajo en el grupo, o a los
+        /// SEGUNDOS_IMPRESION.
+        /// </summary>
+        private static void DejarSalirImpresiones()
+        {
+            Stopwatch reloj = Stopwatch.StartNew();
+            Stopwatch libre = Stopwatch.StartNew();
+            while (libre.ElapsedMilliseconds < 1000 && reloj.Elapsed.TotalSeconds < SEGUNDOS_IMPRESION)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+                int libres, maximo, puertos;
+                ThreadPool.GetAvailableThreads(out libres, out puertos);
+                ThreadPool.GetMaxThreads(out maximo, out puertos);
+                if (libres < maximo)
+                {
+                    libre.Restart();
+                }
             }
         }
         #endregion
