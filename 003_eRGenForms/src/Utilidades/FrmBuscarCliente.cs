@@ -323,7 +323,7 @@ namespace eRGenForms.Utilidades
 				// accepted.
 				IdCliente = localGridView.GetDataRow(localGridView.FocusedRowHandle)["IdCliente"].ToString();
 
-				Close();
+				DialogResult = DialogResult.OK;
 			}
 			else
 				eRGenFunctions.CMessageFunctions.ShowAlertMessage("No existe ningún cliente seleccionado", "Cliente no seleccionado");
@@ -1270,7 +1270,6 @@ namespace eRGenForms.Utilidades
 			// BAceptar
 			// 
 			this.BAceptar.Anchor = ((System.Windows.Forms.AnchorStyles) ((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right))); ;
-			this.BAceptar.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.BAceptar.Image = (System.Drawing.Image)(eRGenForms.Properties.Resources.x16Aceptar);
 			this.BAceptar.Location = new System.Drawing.Point(354, 238);
 			this.BAceptar.Name = "BAceptar";
