@@ -349,10 +349,10 @@ namespace eRGenForms
             if (e.KeyValue == (int)Keys.Decimal || e.KeyValue == (int)Keys.OemPeriod)
             {
                 e.SuppressKeyPress = true;
-                // Period and numeric-keypad decimal keys are swallowed and resent as a comma, so
-                // whichever separator is typed, the text stays parseable as es-ES, where the comma
-                // is the decimal mark.
-                SendKeys.Send(",");
+                // Period and numeric-keypad decimal keys are swallowed and a comma is typed in their
+                // place, so whichever separator is typed, the text stays parseable as es-ES, where
+                // the comma is the decimal mark.
+                txtBoxNuevoPvp.SelectedText = ",";
             }
         }
 
