@@ -114,8 +114,6 @@ namespace Tests.eRGenForms
         [Fact]
         public void BusquedaConjuntos_DevuelveElGrupoDePrecioMenorEscogido()
         {
-            // El código oficial de la agrupación es el que llevan las etiquetas de su descripción ("(DOE:2345)").
-            Ejecutar(Conexion, "UPDATE GrupoGenerico SET CodigoOficial = '2345' WHERE IdGrupoGen = 500001");
             using (SearchFrm_Conjuntos busqueda = new SearchFrm_Conjuntos(Conexion))
             {
                 Abrir(busqueda);

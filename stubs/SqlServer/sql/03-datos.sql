@@ -74,7 +74,7 @@ INSERT INTO ChgCodigoArt (IdArticu, CodigoOld) VALUES ('654321', '654320')
 INSERT INTO GrupoGenerico (IdGrupoGen, Descripcion, Unidades, FFarmaceutica, PrecioRef, Libre, CodigoOficial, PrecioMenor, Via, NumeroPA) VALUES
   (1001, 'IBUPROFENO 600 MG 40 COMPRIMIDOS (Cod:2345)', 40, 1, 2.6, 0, 'H2345', 2.3, 'ORAL', 1),
   (1002, 'PARACETAMOL 1 G 40 COMPRIMIDOS (Cod:3456)', 40, 1, 1.95, 0, 'H3456', 1.9, 'ORAL', 1),
-  (500001, 'IBUPROFENO 600 MG ORAL (P1) (DOE:2345) (Cod:2345)', 40, 1, 2.6, 32, 'PM2345', 2.3, 'ORAL', 1)
+  (500001, 'IBUPROFENO 600 MG ORAL (P1) (DOE:2345) (Cod:2345)', 40, 1, 2.6, 32, '2345', 2.3, 'ORAL', 1)
 
 INSERT INTO GeneArti (IdGrupoGen, IdArticu, Libre) VALUES
   (1001, '654321', 0), (1001, '712345', 32), (1002, '698765', 0), (500001, '654321', 0), (500001, '712345', 32)
