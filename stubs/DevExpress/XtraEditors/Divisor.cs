@@ -52,7 +52,6 @@ namespace DevExpress.XtraEditors
         private bool _Arrastrando;
         private int _OrigenArrastre;
         private int _PosicionInicial;
-        private int _Inicializando;
 
         public SplitContainerControl()
         {
@@ -101,10 +100,13 @@ namespace DevExpress.XtraEditors
 
         private bool PosicionDesdeElFinal { get { return _FixedPanel == SplitFixedPanel.Panel2; } }
 
-        /// <summary>Coloca los paneles según la orientación, la visibilidad y la posición del divisor.</summary>
+        /// <summary>
+        /// Coloca los paneles según la orientación, la visibilidad y la posición del divisor; también entre
+        /// BeginInit y EndInit, porque el diseñador pone después la posición y el tamaño de los controles anclados
+        /// de cada panel, que toman sus márgenes del panel en ese momento.
+        /// </summary>
         private void Recolocar()
         {
-            if (_Inicializando > 0) return;
             Rectangle r = ClientRectangle;
             if (_PanelVisibility != SplitPanelVisibility.Both)
             {
@@ -194,11 +196,10 @@ namespace DevExpress.XtraEditors
             if (!d.IsEmpty) ControlPaint.DrawBorder3D(e.Graphics, d, Border3DStyle.Raised);
         }
 
-        public void BeginInit() { _Inicializando++; }
+        public void BeginInit() { }
 
         public void EndInit()
         {
-            if (_Inicializando > 0) _Inicializando--;
             Recolocar();
         }
     }
