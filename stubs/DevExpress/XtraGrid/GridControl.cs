@@ -20,6 +20,18 @@ namespace DevExpress.XtraGrid
     {
         internal ColumnView Vista { get; set; }
 
+        /// <summary>
+        /// El doble clic, cuando el DataGridView ya lo ha atendido: el de Mono, tras lanzar DoubleClick,
+        /// busca la celda bajo el ratón, y un manejador que cierra el formulario ya habría destruido la rejilla.
+        /// </summary>
+        internal event EventHandler DobleClic;
+
+        protected override void OnDoubleClick(EventArgs e)
+        {
+            base.OnDoubleClick(e);
+            DobleClic?.Invoke(this, e);
+        }
+
         public RejillaDatos()
         {
             VirtualMode = true;
@@ -44,6 +56,8 @@ namespace DevExpress.XtraGrid
 
         protected override bool ProcessDialogKey(Keys keyData)
         {
+            // Intro en el editor de una celda es del editor, que cierra la edición guardando el valor.
+            if (Vista != null && Vista.IsEditing && keyData == Keys.Return) return false;
             if (Vista != null && Vista.ProcesarTecla(keyData, true)) return true;
             return base.ProcessDialogKey(keyData);
         }
@@ -214,7 +228,7 @@ namespace DevExpress.XtraGrid
             Rejilla.KeyDown += (s, e) => OnKeyDown(e);
             Rejilla.KeyUp += (s, e) => OnKeyUp(e);
             Rejilla.KeyPress += (s, e) => OnKeyPress(e);
-            Rejilla.DoubleClick += (s, e) => OnDoubleClick(e);
+            Rejilla.DobleClic += (s, e) => OnDoubleClick(e);
             Rejilla.Click += (s, e) => OnClick(e);
             Rejilla.MouseDown += (s, e) => OnMouseDown(e);
             Rejilla.MouseUp += (s, e) => OnMouseUp(e);

@@ -1502,7 +1502,7 @@ namespace DevExpress.XtraGrid.Views.Base
             rejilla.KeyDown += RejillaKeyDown;
             rejilla.KeyUp += RejillaKeyUp;
             rejilla.KeyPress += RejillaKeyPress;
-            rejilla.DoubleClick += RejillaDoubleClick;
+            rejilla.DobleClic += RejillaDoubleClick;
             rejilla.Click += RejillaClick;
             rejilla.MouseDown += RejillaMouseDown;
             rejilla.MouseUp += RejillaMouseUp;
@@ -1531,7 +1531,7 @@ namespace DevExpress.XtraGrid.Views.Base
             rejilla.KeyDown -= RejillaKeyDown;
             rejilla.KeyUp -= RejillaKeyUp;
             rejilla.KeyPress -= RejillaKeyPress;
-            rejilla.DoubleClick -= RejillaDoubleClick;
+            rejilla.DobleClic -= RejillaDoubleClick;
             rejilla.Click -= RejillaClick;
             rejilla.MouseDown -= RejillaMouseDown;
             rejilla.MouseUp -= RejillaMouseUp;
