@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -215,6 +216,37 @@ namespace Tests.valsaVia
                     Assert.Equal(6, new DbQueryManager(_Cs).ExecuteScalar("SELECT Stock FROM ArticuRowa WHERE IdArticu = '654321'", null));
                 }
             });
+        }
+
+        [Fact]
+        public void CRobot_RefrescaElEstadoTrasUnaLineaDeVariosEnvases()
+        {
+            DbQueryManager db = new DbQueryManager(_Cs);
+            object stock1 = db.ExecuteScalar("SELECT Stock FROM ArticuRowa WHERE IdArticu = '654321'", null);
+            object stock2 = db.ExecuteScalar("SELECT Stock FROM ArticuRowa WHERE IdArticu = '698765'", null);
+            ConRobotEnElPuesto(() =>
+            {
+                using (cRobot robot = new cRobot(_Cs))
+                {
+                    BindingList<Robot_Estado> lineas = new BindingList<Robot_Estado>
+                    {
+                        new Robot_Estado { CodigoDispensado = "654321", UnidadesDispensado = 2 },
+                        new Robot_Estado { CodigoDispensado = "698765", UnidadesDispensado = 1 }
+                    };
+                    robot.DispensaRobotLote(lineas);
+
+                    Stopwatch reloj = Stopwatch.StartNew();
+                    while (!lineas.All(l => l.Ok) && reloj.ElapsedMilliseconds < 15000)
+                    {
+                        System.Threading.Thread.Sleep(200);
+                        robot.RefrescarEstadoRobot(lineas);
+                    }
+                    Assert.Equal(new object[] { true, 2, true, 1 }, new object[] { lineas[0].Ok, lineas[0].Servidas, lineas[1].Ok, lineas[1].Servidas });
+                    Assert.Equal(new[] { 2, 1 }, lineas.Select(l => l.SolicitadasReales));
+                }
+            });
+            Ejecutar("UPDATE ArticuRowa SET Stock = " + stock1 + " WHERE IdArticu = '654321'");
+            Ejecutar("UPDATE ArticuRowa SET Stock = " + stock2 + " WHERE IdArticu = '698765'");
         }
 
         /// <summary>

@@ -1647,16 +1647,15 @@ namespace valsaVia.Robot
                     {
                         lRobotEstado = (Robot_Estado)Dispensaciones[lIndices[i]]["Robot_Estado"];
                         // The i-th returned id is appended to the row's IdSpools. Only real orders
-                        // (not "-1") add UltimasSolicitadas to SolicitadasReales. A row with no
+                        // (not "-1") add their own quantity to SolicitadasReales. A row with no
                         // matching id has its IdSpools cleared.
                         if (i < lSpoolsCreadas.Count)
                         {
-                            if (!string.IsNullOrEmpty(lRobotEstado.IdSpools))
-                                lsAux1 = ",";
+                            lsAux1 = string.IsNullOrEmpty(lRobotEstado.IdSpools) ? string.Empty : ",";
                             
                             lRobotEstado.IdSpools = lRobotEstado.IdSpools + lsAux1 + lSpoolsCreadas[i];
                             if (lSpoolsCreadas[i] != "-1")
-                                lRobotEstado.SolicitadasReales = lRobotEstado.SolicitadasReales + lRobotEstado.UltimasSolicitadas;
+                                lRobotEstado.SolicitadasReales = lRobotEstado.SolicitadasReales + int.Parse(cantidades.Split(';')[i]);
                         }
                         else
                         {
@@ -1801,12 +1800,11 @@ namespace valsaVia.Robot
                         lRobotEstado = Dispensaciones[lIndices[i]];
                         if (i < lSpoolsCreadas.Count)
                         {
-                            if (!string.IsNullOrEmpty(lRobotEstado.IdSpools))
-                                lsAux1 = ",";
+                            lsAux1 = string.IsNullOrEmpty(lRobotEstado.IdSpools) ? string.Empty : ",";
 
                             lRobotEstado.IdSpools = lRobotEstado.IdSpools + lsAux1 + lSpoolsCreadas[i];
                             if (lSpoolsCreadas[i] != "-1")
-                                lRobotEstado.SolicitadasReales = lRobotEstado.SolicitadasReales + lRobotEstado.UltimasSolicitadas;
+                                lRobotEstado.SolicitadasReales = lRobotEstado.SolicitadasReales + int.Parse(cantidades.Split(';')[i]);
                         }
                         else
                         {
@@ -1950,12 +1948,11 @@ namespace valsaVia.Robot
                         lRobotEstado = Dispensaciones[lIndices[i]];
                         if (i < lSpoolsCreadas.Count)
                         {
-                            if (!string.IsNullOrEmpty(lRobotEstado.IdSpools))
-                                lsAux1 = ",";
+                            lsAux1 = string.IsNullOrEmpty(lRobotEstado.IdSpools) ? string.Empty : ",";
 
                             lRobotEstado.IdSpools = lRobotEstado.IdSpools + lsAux1 + lSpoolsCreadas[i];
                             if (lSpoolsCreadas[i] != "-1")
-                                lRobotEstado.SolicitadasReales = lRobotEstado.SolicitadasReales + lRobotEstado.UltimasSolicitadas;
+                                lRobotEstado.SolicitadasReales = lRobotEstado.SolicitadasReales + int.Parse(cantidades.Split(';')[i]);
                         }
                         else
                         {
