@@ -66,10 +66,10 @@ static void guardar(const char *ai, const char *valor, int n)
     }
     if (strcmp(ai, "01") == 0) {
         /* Un GTIN-14 que empieza por 0 es un EAN-13; los españoles 847000 llevan el código
-           nacional (6 cifras y el dígito de control) en sus 7 últimas cifras. */
+           nacional de 6 cifras (el de Articu) antes del dígito de control del EAN-13. */
         if (campo[0] == '0') {
             strcpy(g_ean13, campo + 1);
-            if (strncmp(g_ean13, "847000", 6) == 0) strcpy(g_cn, g_ean13 + 6);
+            if (strncmp(g_ean13, "847000", 6) == 0) { strncpy(g_cn, g_ean13 + 6, 6); g_cn[6] = 0; }
         }
     } else if (strcmp(ai, "17") == 0) {
         /* AAMMDD pasa a MM/AA */

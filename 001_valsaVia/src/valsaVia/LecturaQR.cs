@@ -100,8 +100,9 @@ namespace valsaVia
                 DateTime result = new DateTime();
                 try
                 {
-                    // A null value also throws here, so the getter returns null unchanged.
-                    result = DateTime.ParseExact(this.vCaducidad, "MM/yy", null);
+                    // A null value also throws here, so the getter returns null unchanged. The
+                    // two-digit year is read in this century (yy is 20yy).
+                    result = DateTime.ParseExact(this.vCaducidad.Insert(3, "20"), "MM/yyyy", null);
                 }
                 catch 
                 {
@@ -164,7 +165,7 @@ namespace valsaVia
                 // expired.
                 if (!string.IsNullOrEmpty(vCaducidad) && vCaducidad.Length == 5)
                 {
-                    result = DateTime.ParseExact(vCaducidad, "MM/yy", null);
+                    result = DateTime.ParseExact(vCaducidad.Insert(3, "20"), "MM/yyyy", null);
                     // An expiry month stays valid through that month. The product is only expired
                     // from the following month on.
                     if (result.Year == now.Year && result.Month < now.Month  || result.Year < now.Year)
