@@ -40,6 +40,15 @@ INSERT INTO Parametro (IdEntorno, IdParametro, IdHostName, Valor, ValorDef) VALU
   ('Configuración General', 'HostParamPrtUnidosis', HOST_NAME(), '0', '0'),
   ('Configuración Tickets', 'HostPBGCorte', HOST_NAME(), '27,105', '')
 
+-- Tickets gráficos de este equipo: apagados (Logo_Gestion) y, para cuando se enciendan, las fuentes de cada parte del
+-- ticket (nombre, tamaño, formato, efecto y color FromArgb(rojo,verde,azul)), en negro.
+INSERT INTO Parametro (IdEntorno, IdParametro, IdHostName, Valor, ValorDef) VALUES
+  ('Configuración Tickets', 'Logo_Gestion', HOST_NAME(), 'False', 'False'),
+  ('Configuración Tickets', 'Logo_FormatCabecera', HOST_NAME(), 'Arial,10,Negrita,Sin efectos,FromArgb(0,0,0)', ''),
+  ('Configuración Tickets', 'Logo_FormatDetalle', HOST_NAME(), 'Arial,9,Normal,Sin efectos,FromArgb(0,0,0)', ''),
+  ('Configuración Tickets', 'Logo_FormatInfoAux', HOST_NAME(), 'Arial,9,Normal,Sin efectos,FromArgb(0,0,0)', ''),
+  ('Configuración Tickets', 'Logo_FormatPie', HOST_NAME(), 'Arial,8,Normal,Sin efectos,FromArgb(0,0,0)', '')
+
 -- Ajustes en Varios: versión de la base de datos del robot (ya preparada) y el robot ROWA.
 INSERT INTO Varios (IdEntorno, IdIdentificador, Entero, Real, Cadena, Memo) VALUES
   ('CONF_RE_ROBOT', 'ERDBVersion', NULL, NULL, '1.0', NULL),

@@ -605,28 +605,28 @@ namespace valsaVia.Tools
                     FontCabecera.FontSize = 10;
                     FontCabecera.FontFormat = "Negrita";
                     FontCabecera.FontEfect = "Sin efectos";
-                    FontCabecera.FontColor = "0";
+                    FontCabecera.FontColor = "ff000000";
                     FontCabecera.Alineacion = "C";
 
                     FontDetalle.FontName = "Arial";
                     FontDetalle.FontSize = 9;
                     FontDetalle.FontFormat = "Normal";
                     FontDetalle.FontEfect = "Sin efectos";
-                    FontDetalle.FontColor = "0";
+                    FontDetalle.FontColor = "ff000000";
                     FontDetalle.Alineacion = "L";
 
                     FontAgrupacion.FontName = "Arial";
                     FontAgrupacion.FontSize = 9;
                     FontAgrupacion.FontFormat = "Normal";
                     FontAgrupacion.FontEfect = "Sin efectos";
-                    FontAgrupacion.FontColor = "0";
+                    FontAgrupacion.FontColor = "ff000000";
                     FontAgrupacion.Alineacion = "L";
 
                     FontPie.FontName = "Arial";
                     FontPie.FontSize = 8;
                     FontPie.FontFormat = "Normal";
                     FontPie.FontEfect = "Sin efectos";
-                    FontPie.FontColor = "0";
+                    FontPie.FontColor = "ff000000";
                     FontPie.Alineacion = "C";
                 }
             }
