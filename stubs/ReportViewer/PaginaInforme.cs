@@ -26,81 +26,121 @@ namespace Microsoft.Reporting.WinForms
     /// </summary>
     internal class PaginaInforme
     {
-        private const double TAMAÑO_TEXTO = 9, INTERLINEA = 12, TAMAÑO_TITULO = 12;
+        private const double TAMAÑO_TEXTO = 9, INTERLINEA = 12, TAMAÑO_TITULO = 12, SEPARACION = 6;
         private const float PPP_IMAGEN = 100f;
 
         public List<TextoColocado> Textos = new List<TextoColocado>();
 
         #region Maquetación
         /// <summary>
-        /// Reparte título, cabecera y filas en páginas; la fila de títulos de columna se repite en cada una.
+        /// Reparte título, cabecera y filas en páginas; la fila de títulos de columna se repite en cada una. Cada
+        /// columna toma el ancho de su texto más largo (título o celda); si no caben todas, las más anchas se
+        /// quedan con lo que dejan las demás a partes iguales y su texto sigue en más líneas de la misma fila, como
+        /// un cuadro de texto que crece: ningún valor se corta ni pisa al de al lado.
         /// </summary>
         public static List<PaginaInforme> Maquetar(string titulo, List<string> cabecera, List<string> columnas, List<string[]> filas, InfoDispositivo info)
         {
             double izquierda = info.MargenIzquierdo * 72, arriba = info.MargenSuperior * 72;
             double ancho = (info.AnchoPagina - info.MargenIzquierdo - info.MargenDerecho) * 72;
             double abajo = (info.AltoPagina - info.MargenInferior) * 72;
-            // Cada columna recibe un ancho proporcional a su texto más largo (título o celda).
-            double[] pesos = new double[columnas.Count];
+            double[] anchos = new double[columnas.Count];
             for (int c = 0; c < columnas.Count; c++)
             {
-                pesos[c] = Math.Max(4, columnas[c].Length);
+                anchos[c] = Medir(columnas[c], TAMAÑO_TEXTO, true) + SEPARACION;
                 foreach (string[] fila in filas)
-                    if (c < fila.Length && fila[c] != null) pesos[c] = Math.Max(pesos[c], fila[c].Trim().Length);
+                    if (c < fila.Length) anchos[c] = Math.Max(anchos[c], Medir(fila[c], TAMAÑO_TEXTO, false) + SEPARACION);
             }
-            double totalPesos = 0;
-            foreach (double peso in pesos) totalPesos += peso;
+            double[] ordenados = (double[])anchos.Clone();
+            Array.Sort(ordenados);
+            double resto = ancho, tope = ancho;
+            for (int c = 0; c < ordenados.Length && ordenados[c] <= (tope = resto / (ordenados.Length - c)); c++) resto -= ordenados[c];
             double[] xColumna = new double[columnas.Count + 1];
             xColumna[0] = izquierda;
-            for (int c = 0; c < columnas.Count; c++) xColumna[c + 1] = xColumna[c] + ancho * pesos[c] / totalPesos;
+            for (int c = 0; c < columnas.Count; c++) xColumna[c + 1] = xColumna[c] + Math.Min(anchos[c], tope);
 
             List<PaginaInforme> paginas = new List<PaginaInforme>();
             PaginaInforme pagina = new PaginaInforme();
             paginas.Add(pagina);
             double y = arriba;
             if (!string.IsNullOrEmpty(titulo))
-            {
-                pagina.Añadir(izquierda, y, TAMAÑO_TITULO, true, titulo, ancho);
-                y += INTERLINEA * 1.5;
-            }
+                y += pagina.Añadir(new[] { izquierda, izquierda + ancho }, y, TAMAÑO_TITULO, true, new[] { titulo }) + INTERLINEA / 2;
             foreach (string linea in cabecera)
             {
                 if (y + INTERLINEA > abajo) { pagina = new PaginaInforme(); paginas.Add(pagina); y = arriba; }
-                pagina.Añadir(izquierda, y, TAMAÑO_TEXTO, false, linea, ancho);
-                y += INTERLINEA;
+                y += pagina.Añadir(new[] { izquierda, izquierda + ancho }, y, TAMAÑO_TEXTO, false, new[] { linea });
             }
             y += INTERLINEA;
 
-            bool titulosPuestos = false;
-            int i = 0;
-            while (i < filas.Count || !titulosPuestos)
+            string[] titulos = columnas.ToArray();
+            y += pagina.Añadir(xColumna, y, TAMAÑO_TEXTO, true, titulos);
+            double yPrimeraFila = y;
+            foreach (string[] fila in filas)
             {
-                if (!titulosPuestos || y + INTERLINEA > abajo)
+                // Una fila que no cabe pasa entera a la página siguiente (salvo que no quepa ni sola en una página).
+                if (y > yPrimeraFila && y + new PaginaInforme().Añadir(xColumna, y, TAMAÑO_TEXTO, false, fila) > abajo)
                 {
-                    if (titulosPuestos) { pagina = new PaginaInforme(); paginas.Add(pagina); y = arriba; }
-                    for (int c = 0; c < columnas.Count; c++)
-                        pagina.Añadir(xColumna[c], y, TAMAÑO_TEXTO, true, columnas[c], xColumna[c + 1] - xColumna[c]);
-                    y += INTERLINEA;
-                    titulosPuestos = true;
-                    continue;
+                    pagina = new PaginaInforme();
+                    paginas.Add(pagina);
+                    y = arriba + pagina.Añadir(xColumna, arriba, TAMAÑO_TEXTO, true, titulos);
+                    yPrimeraFila = y;
                 }
-                for (int c = 0; c < filas[i].Length && c < columnas.Count; c++)
-                    pagina.Añadir(xColumna[c], y, TAMAÑO_TEXTO, false, (filas[i][c] ?? string.Empty).Trim(), xColumna[c + 1] - xColumna[c]);
-                y += INTERLINEA;
-                i++;
+                y += pagina.Añadir(xColumna, y, TAMAÑO_TEXTO, false, fila);
             }
             return paginas;
         }
 
         /// <summary>
-        /// Coloca un texto recortado al ancho disponible (media eme por carácter).
+        /// Coloca una fila de celdas, la c-ésima entre xColumna[c] y xColumna[c + 1], cada una partida en las líneas
+        /// que caben en su ancho (por palabras, y por caracteres la palabra que no cabe sola). Devuelve el alto de la
+        /// fila: el de su celda con más líneas.
         /// </summary>
-        private void Añadir(double x, double y, double tamaño, bool negrita, string texto, double ancho)
+        private double Añadir(double[] xColumna, double y, double tamaño, bool negrita, string[] celdas)
         {
-            texto = (texto ?? string.Empty).Replace('\n', ' ').Replace('\r', ' ');
-            int maximo = Math.Max(1, (int)(ancho / (tamaño * 0.6)) - 1);
-            if (texto.Length > maximo) texto = texto.Substring(0, maximo);
-            Textos.Add(new TextoColocado { X = x, Y = y, Tamaño = tamaño, Negrita = negrita, Texto = texto });
+            int lineasFila = 1;
+            double interlinea = INTERLINEA * tamaño / TAMAÑO_TEXTO;
+            for (int c = 0; c < celdas.Length && c < xColumna.Length - 1; c++)
+            {
+                double ancho = xColumna[c + 1] - xColumna[c] - SEPARACION;
+                string linea = string.Empty;
+                int lineas = 0;
+                foreach (string palabra in (celdas[c] ?? string.Empty).Replace('\n', ' ').Replace('\r', ' ').Trim().Split(' '))
+                {
+                    string prueba = linea.Length == 0 ? palabra : linea + " " + palabra;
+                    if (linea.Length > 0 && Medir(prueba, tamaño, negrita) > ancho)
+                    {
+                        Textos.Add(new TextoColocado { X = xColumna[c], Y = y + interlinea * lineas++, Tamaño = tamaño, Negrita = negrita, Texto = linea });
+                        prueba = palabra;
+                    }
+                    while (prueba.Length > 1 && Medir(prueba, tamaño, negrita) > ancho)
+                    {
+                        int largo = prueba.Length - 1;
+                        while (largo > 1 && Medir(prueba.Substring(0, largo), tamaño, negrita) > ancho) largo--;
+                        Textos.Add(new TextoColocado { X = xColumna[c], Y = y + interlinea * lineas++, Tamaño = tamaño, Negrita = negrita, Texto = prueba.Substring(0, largo) });
+                        prueba = prueba.Substring(largo);
+                    }
+                    linea = prueba;
+                }
+                Textos.Add(new TextoColocado { X = xColumna[c], Y = y + interlinea * lineas++, Tamaño = tamaño, Negrita = negrita, Texto = linea });
+                lineasFila = Math.Max(lineasFila, lineas);
+            }
+            return interlinea * lineasFila;
+        }
+
+        /// <summary>
+        /// Ancho en puntos del texto con la fuente de la imagen de la página, que es más ancha que la Helvetica del PDF.
+        /// </summary>
+        private static double Medir(string texto, double tamaño, bool negrita)
+        {
+            lock (Medidor)
+                using (Font fuente = Fuente(tamaño, negrita))
+                    return Medidor.MeasureString(texto ?? string.Empty, fuente, PointF.Empty, StringFormat.GenericTypographic).Width * 72 / Medidor.DpiX;
+        }
+
+        private static readonly Graphics Medidor = Graphics.FromImage(new Bitmap(1, 1));
+
+        private static Font Fuente(double tamaño, bool negrita)
+        {
+            return new Font(FontFamily.GenericSansSerif, (float)tamaño, negrita ? FontStyle.Bold : FontStyle.Regular, GraphicsUnit.Point);
         }
         #endregion
 
@@ -173,10 +213,11 @@ namespace Microsoft.Reporting.WinForms
             using (Graphics g = Graphics.FromImage(imagen))
             {
                 g.Clear(Color.White);
-                g.PageUnit = GraphicsUnit.Point;
+                // Posiciones en píxeles: el GDI+ de Mono no aplica PageUnit a la posición de DrawString, solo al tamaño.
+                g.PageUnit = GraphicsUnit.Pixel;
                 foreach (TextoColocado t in Textos)
-                    using (Font fuente = new Font(FontFamily.GenericSansSerif, (float)t.Tamaño, t.Negrita ? FontStyle.Bold : FontStyle.Regular, GraphicsUnit.Point))
-                        g.DrawString(t.Texto, fuente, Brushes.Black, (float)t.X, (float)t.Y);
+                    using (Font fuente = Fuente(t.Tamaño, t.Negrita))
+                        g.DrawString(t.Texto, fuente, Brushes.Black, (float)(t.X * PPP_IMAGEN / 72), (float)(t.Y * PPP_IMAGEN / 72));
             }
             return imagen;
         }
