@@ -227,7 +227,7 @@ namespace PrintUtilsNet
                                         {
                                             foreach (System.Diagnostics.Process p in System.Diagnostics.Process.GetProcesses())
                                             {
-                                                if (p.ProcessName.Equals(name2))
+                                                if (name2.Equals(PrintUtilsNet.Utils.PrintTools.NombreProceso(p)))
                                                 {
                                                     PrintUtilsNet.Utils.PrintTools.KillProcess(p);
                                                     break;

@@ -188,8 +188,8 @@ namespace PrintUtilsNet
 		//Draw ticket
 		private void pr_PrintPage (object sender, PrintPageEventArgs e)
 		{
-			//set measure unit
-			e.Graphics.PageUnit = GraphicsUnit.Millimeter;
+			// Measure unit: points, the unit in which Mono places the text whatever PageUnit is.
+			e.Graphics.PageUnit = GraphicsUnit.Point;
 			//extract graphics from e
 			this.gfx = e.Graphics;
 			//print ticket
@@ -211,9 +211,10 @@ namespace PrintUtilsNet
 
         private float YPosition()
         {
-            // Page unit is millimetres, so Y = topMargin + count × line height + imageHeight, all
-            // in mm; e.g. 3 + 4 × 3.5 + 0 = 17.
-            return this.topMargin + (count * this.printFont.GetHeight(gfx) + this.imageHeight);
+            // Page unit is points; topMargin and imageHeight are in mm (72 / 25.4 points each),
+            // so Y = (topMargin + imageHeight) × 72 / 25.4 + count × line height; e.g.
+            // 3 mm + 4 × 9.2 = 8.5 + 36.8 = 45.3.
+            return (this.topMargin + this.imageHeight) * 72 / 25.4f + count * this.printFont.GetHeight(gfx);
         }
 
         private void DrawImage()

@@ -50,7 +50,7 @@ namespace Tests.PrintUtilsNet
                 {
                     try
                     {
-                        // cups-pdf puede estar escribiendo o sustituyendo el archivo.
+                        // cups-pdf puede estar escribiendo el archivo.
                         if (Pdf.LastWriteTime < Desde || !File.ReadAllText(Pdf.FullName).TrimEnd().EndsWith("%%EOF"))
                             continue;
                     }
@@ -159,13 +159,46 @@ namespace Tests.PrintUtilsNet
         [Fact]
         public void ImprimeTicketDeTextoEnVariasPaginas()
         {
-            string Lineas = string.Join("\n", Enumerable.Range(1, 120).Select(i => "Linea " + i));
-            OpImpresion Op = new OpImpresion(Archivo(".txt", Lineas), ColaPdf.Cola);
+            // La marca distingue este trabajo de los de otras ejecuciones en la misma cola.
+            string Marca = Guid.NewGuid().ToString("N");
+            List<string> Lineas = Enumerable.Range(1, 122).Select(i => "Linea " + i).ToList();
+            Lineas.Insert(0, Marca);
+            OpImpresion Op = new OpImpresion(Archivo(".txt", string.Join("\n", Lineas)), ColaPdf.Cola);
             Op.TipoImpresion = ETipoImpresion.TEXTO;
-            string Texto = ImprimirEnPdf(Op, "Linea 120");
-            Assert.Contains("Linea 1\n", Texto);
-            // Más de una página: un salto de página antes del final.
+            string Texto = ImprimirEnPdf(Op, Marca);
+            // Todas las líneas, en orden, y más de una página: un salto de página antes del final.
+            Assert.Equal(Lineas, Texto.Split('\n', '\f').Select(l => l.Trim()).Where(l => l.Length > 0));
             Assert.Contains("\f", Texto.TrimEnd('\f'));
+        }
+
+        /// <summary>
+        /// Cada trabajo de la tanda busca el programa de impresión entre los procesos: los que terminan mientras
+        /// los recorre (los de la impresión anterior y los que arranca aquí otro hilo) no cortan la tanda.
+        /// </summary>
+        [Fact]
+        public void LaTandaSigueAunqueTerminenProcesosEntreTrabajos()
+        {
+            string Marca = Guid.NewGuid().ToString("N");
+            OpImpresion Asociado = new OpImpresion(Archivo(".txt", "Tanda " + Marca + " 1\n"), ColaPdf.Cola);
+            OpImpresion Crudo = new OpImpresion(Archivo(".ps", "%!PS\n/Helvetica findfont 12 scalefont setfont\n72 700 moveto (Tanda " + Marca + " 2) show\nshowpage\n"), ColaPdf.Cola);
+            Crudo.TipoImpresion = ETipoImpresion.DirectToPrinter;
+            DateTime Desde = DateTime.Now.AddSeconds(-1);
+            bool Fin = false;
+            Thread Procesos = new Thread(() => { while (!Fin) Process.Start(new ProcessStartInfo("true") { UseShellExecute = false }).WaitForExit(); });
+            Procesos.Start();
+            List<JobCompletedEventArgs> Resultados;
+            try
+            {
+                Resultados = Encolar(Asociado, Crudo);
+            }
+            finally
+            {
+                Fin = true;
+                Procesos.Join();
+            }
+            Assert.Equal(2, Resultados.Count);
+            Assert.All(Resultados, r => Assert.Equal(PrintErrors.Success, r.Result));
+            Assert.NotNull(ColaPdf.Esperar(Desde, "Tanda " + Marca + " 2"));
         }
 
         [Fact]

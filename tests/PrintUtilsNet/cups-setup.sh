@@ -14,5 +14,8 @@ for cola in "${colas[@]}"; do
     lpstat -p "$cola" >/dev/null 2>&1 || lpadmin -p "$cola" -E -v cups-pdf:/ -P "$ppd" 2>/dev/null
     # Con pdftocairo los PDF que pasan a PostScript conservan el texto legible (pdftotext).
     lpadmin -p "$cola" -o pdftops-renderer-default=pdftocairo
+    # Cada PDF lleva el número de su trabajo (…-job_N.pdf): cups-pdf da el mismo nombre a los trabajos de
+    # título igual (los de Mono, todos) y uno de otra prueba o de otra ejecución sustituiría al que se espera.
+    lpadmin -p "$cola" -o Label-default=2
 done
 lpstat -p "${colas[@]}"

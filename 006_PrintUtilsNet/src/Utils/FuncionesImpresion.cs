@@ -99,16 +99,19 @@ namespace PrintUtilsNet.Utils
                         (int)(MisMargenes.Superior / 0.254), (int)(MisMargenes.Inferior / 0.254));
                     Documento.PrintPage += delegate (object sender, PrintPageEventArgs e)
                     {
+                        // Se imprime en puntos (72 por pulgada), la unidad en que Mono coloca el texto
+                        // sea cual sea PageUnit; los márgenes de la página vienen en centésimas de pulgada.
+                        e.Graphics.PageUnit = System.Drawing.GraphicsUnit.Point;
                         float Alto = Letra.GetHeight(e.Graphics);
-                        float Y = e.MarginBounds.Top;
+                        float Y = e.MarginBounds.Top * 0.72f;
                         // Al menos una línea por página, aunque no quepa entera.
                         do
                         {
                             if (LineaActual < Lineas.Length)
-                                e.Graphics.DrawString(Lineas[LineaActual], Letra, System.Drawing.Brushes.Black, e.MarginBounds.Left, Y);
+                                e.Graphics.DrawString(Lineas[LineaActual], Letra, System.Drawing.Brushes.Black, e.MarginBounds.Left * 0.72f, Y);
                             LineaActual++;
                             Y += Alto;
-                        } while (LineaActual < Lineas.Length && Y + Alto <= e.MarginBounds.Bottom);
+                        } while (LineaActual < Lineas.Length && Y + Alto <= e.MarginBounds.Bottom * 0.72f);
                         e.HasMorePages = LineaActual < Lineas.Length;
                     };
                     Documento.Print();
@@ -176,7 +179,7 @@ namespace PrintUtilsNet.Utils
                             {
                                 foreach (Process MyProcess1 in Process.GetProcesses())
                                 {
-                                    if (MyProcess1.ProcessName.Equals(NameAsociatedProcess))
+                                    if (NameAsociatedProcess.Equals(PrintTools.NombreProceso(MyProcess1)))
                                     {
                                         PrintTools.KillProcess(MyProcess1);
                                         break;

@@ -100,14 +100,32 @@ namespace PrintUtilsNet.Utils
             foreach (Process p in System.Diagnostics.Process.GetProcesses())
             {
                 // Substring match, case-sensitive. An empty name matches every process, so an
-                // unresolved association reports a running process.
-                if (p.ProcessName.Contains(processName))
+                // unresolved association reports a running process. A process that has exited
+                // is not the one looked for.
+                string Nombre = NombreProceso(p);
+                if (Nombre != null && Nombre.Contains(processName))
                 {
                     ret = true;
                     break;
                 }
             }
             return ret;
+        }
+
+        /// <summary>
+        /// Nombre del proceso, o null si ya ha terminado: Mono lo lee al pedirlo y lanza
+        /// InvalidOperationException con los procesos que han terminado desde GetProcesses.
+        /// </summary>
+        static public string NombreProceso(Process p)
+        {
+            try
+            {
+                return p.ProcessName;
+            }
+            catch (InvalidOperationException)
+            {
+                return null;
+            }
         }
 
         static public bool ExistPrintCommand(string Extension)
