@@ -40,6 +40,15 @@ INSERT INTO Parametro (IdEntorno, IdParametro, IdHostName, Valor, ValorDef) VALU
   ('Configuración General', 'HostParamPrtUnidosis', HOST_NAME(), '0', '0'),
   ('Configuración Tickets', 'HostPBGCorte', HOST_NAME(), '27,105', '')
 
+-- Tickets gráficos de este equipo: apagados (Logo_Gestion) y, para cuando se enciendan, las fuentes de cada parte del
+-- ticket (nombre, tamaño, formato, efecto y color FromArgb(rojo,verde,azul)), en negro.
+INSERT INTO Parametro (IdEntorno, IdParametro, IdHostName, Valor, ValorDef) VALUES
+  ('Configuración Tickets', 'Logo_Gestion', HOST_NAME(), 'False', 'False'),
+  ('Configuración Tickets', 'Logo_FormatCabecera', HOST_NAME(), 'Arial,10,Negrita,Sin efectos,FromArgb(0,0,0)', ''),
+  ('Configuración Tickets', 'Logo_FormatDetalle', HOST_NAME(), 'Arial,9,Normal,Sin efectos,FromArgb(0,0,0)', ''),
+  ('Configuración Tickets', 'Logo_FormatInfoAux', HOST_NAME(), 'Arial,9,Normal,Sin efectos,FromArgb(0,0,0)', ''),
+  ('Configuración Tickets', 'Logo_FormatPie', HOST_NAME(), 'Arial,8,Normal,Sin efectos,FromArgb(0,0,0)', '')
+
 -- Ajustes en Varios: versión de la base de datos del robot (ya preparada) y el robot ROWA.
 INSERT INTO Varios (IdEntorno, IdIdentificador, Entero, Real, Cadena, Memo) VALUES
   ('CONF_RE_ROBOT', 'ERDBVersion', NULL, NULL, '1.0', NULL),
@@ -74,7 +83,7 @@ INSERT INTO ChgCodigoArt (IdArticu, CodigoOld) VALUES ('654321', '654320')
 INSERT INTO GrupoGenerico (IdGrupoGen, Descripcion, Unidades, FFarmaceutica, PrecioRef, Libre, CodigoOficial, PrecioMenor, Via, NumeroPA) VALUES
   (1001, 'IBUPROFENO 600 MG 40 COMPRIMIDOS (Cod:2345)', 40, 1, 2.6, 0, 'H2345', 2.3, 'ORAL', 1),
   (1002, 'PARACETAMOL 1 G 40 COMPRIMIDOS (Cod:3456)', 40, 1, 1.95, 0, 'H3456', 1.9, 'ORAL', 1),
-  (500001, 'IBUPROFENO 600 MG ORAL (P1) (DOE:2345) (Cod:2345)', 40, 1, 2.6, 32, 'PM2345', 2.3, 'ORAL', 1)
+  (500001, 'IBUPROFENO 600 MG ORAL (P1) (DOE:2345) (Cod:2345)', 40, 1, 2.6, 32, '2345', 2.3, 'ORAL', 1)
 
 INSERT INTO GeneArti (IdGrupoGen, IdArticu, Libre) VALUES
   (1001, '654321', 0), (1001, '712345', 32), (1002, '698765', 0), (500001, '654321', 0), (500001, '712345', 32)
