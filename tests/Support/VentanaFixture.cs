@@ -59,6 +59,11 @@ namespace Tests.Support
 
     public VentanaFixture()
     {
+      // Lo que deja en el registro un uso anterior desde stubs/start (robot activo, panel de detalle oculto) no pasa a
+      // las pruebas: cada una parte de un puesto sin robot y con el panel a la vista, o los pone ella.
+      Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Minetra\Dispensadores", false);
+      using (RegistryKey clave = Registry.CurrentUser.CreateSubKey(@"Software\Minetra\Farmatic\eReceta\FrmPrincipal"))
+        clave.SetValue("HideProperties", "0");
       Sql = new SqlServerFixture();
       string raiz = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", ".."));
       string carpetaApi = Path.Combine(raiz, "stubs", "API", "bin", "Debug");
