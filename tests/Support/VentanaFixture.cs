@@ -113,13 +113,7 @@ namespace Tests.Support
         clave.SetValue("Version", "8.2");
         clave.SetValue("Build", "5000");
       }
-      using (RegistryKey clave = Registry.CurrentUser.CreateSubKey(@"Software\Minetra\Farmatic\Settings\LastLogin"))
-      {
-        clave.SetValue("ServerName", "127.0.0.1," + Sql.Puerto);
-        clave.SetValue("DataBaseName", "Farmatic");
-        clave.SetValue("UserName", "sa");
-        clave.SetValue("PassWord", "x");
-      }
+      Sql.GuardarUltimoInicio();
       Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
       bool identificado = false;
       _Temporizador?.Dispose();
