@@ -103,24 +103,26 @@ namespace Microsoft.Reporting.WinForms
                 double ancho = xColumna[c + 1] - xColumna[c] - SEPARACION;
                 string linea = string.Empty;
                 int lineas = 0;
+                double x = xColumna[c];
+                void Poner(string texto) => Textos.Add(new TextoColocado { X = x, Y = y + interlinea * lineas++, Tamaño = tamaño, Negrita = negrita, Texto = texto });
                 foreach (string palabra in (celdas[c] ?? string.Empty).Replace('\n', ' ').Replace('\r', ' ').Trim().Split(' '))
                 {
                     string prueba = linea.Length == 0 ? palabra : linea + " " + palabra;
                     if (linea.Length > 0 && Medir(prueba, tamaño, negrita) > ancho)
                     {
-                        Textos.Add(new TextoColocado { X = xColumna[c], Y = y + interlinea * lineas++, Tamaño = tamaño, Negrita = negrita, Texto = linea });
+                        Poner(linea);
                         prueba = palabra;
                     }
                     while (prueba.Length > 1 && Medir(prueba, tamaño, negrita) > ancho)
                     {
                         int largo = prueba.Length - 1;
                         while (largo > 1 && Medir(prueba.Substring(0, largo), tamaño, negrita) > ancho) largo--;
-                        Textos.Add(new TextoColocado { X = xColumna[c], Y = y + interlinea * lineas++, Tamaño = tamaño, Negrita = negrita, Texto = prueba.Substring(0, largo) });
+                        Poner(prueba.Substring(0, largo));
                         prueba = prueba.Substring(largo);
                     }
                     linea = prueba;
                 }
-                Textos.Add(new TextoColocado { X = xColumna[c], Y = y + interlinea * lineas++, Tamaño = tamaño, Negrita = negrita, Texto = linea });
+                Poner(linea);
                 lineasFila = Math.Max(lineasFila, lineas);
             }
             return interlinea * lineasFila;
