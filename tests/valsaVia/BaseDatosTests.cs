@@ -245,8 +245,9 @@ namespace Tests.valsaVia
                     Assert.Equal(new[] { 2, 1 }, lineas.Select(l => l.SolicitadasReales));
                 }
             });
-            Ejecutar("UPDATE ArticuRowa SET Stock = " + stock1 + " WHERE IdArticu = '654321'");
-            Ejecutar("UPDATE ArticuRowa SET Stock = " + stock2 + " WHERE IdArticu = '698765'");
+            foreach (var stock in new[] { Tuple.Create("654321", stock1), Tuple.Create("698765", stock2) })
+                db.ExecuteNonQueryCommand("UPDATE ArticuRowa SET Stock = @Stock WHERE IdArticu = @IdArticu",
+                    new List<System.Data.SqlClient.SqlParameter> { new System.Data.SqlClient.SqlParameter("@Stock", stock.Item2), new System.Data.SqlClient.SqlParameter("@IdArticu", stock.Item1) });
         }
 
         /// <summary>
