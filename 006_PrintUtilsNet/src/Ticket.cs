@@ -223,9 +223,11 @@ namespace PrintUtilsNet
             {
                 try
                 {
-                    this.gfx.DrawImage(this.headerImage, new Point((int)this.leftMargin, (int)this.YPosition()));
                     //Calculo del alto de la imagen
                     double temp = (this.headerImage.Height / 58.0) * 15.0;
+                    // Se dibuja con ese alto (mm, en puntos) y el ancho en proporción.
+                    float alto = (float)temp * 72 / 25.4f;
+                    this.gfx.DrawImage(this.headerImage, this.leftMargin, this.YPosition(), this.headerImage.Width * alto / this.headerImage.Height, alto);
                     this.imageHeight = (int)Math.Round(temp) + 3;   //Se le da un espacio de una linea
                 }
                 catch (Exception)

@@ -71,11 +71,14 @@ namespace PrintUtilsNet.Utils
         protected override void OnPrintPage(System.Drawing.Printing.PrintPageEventArgs e)
         {
             base.OnPrintPage(e);
+            // Se imprime en puntos (72 por pulgada), la unidad en que Mono coloca el texto sea cual
+            // sea PageUnit; los márgenes y el ancho de la hoja cuentan en centésimas de pulgada.
+            e.Graphics.PageUnit = GraphicsUnit.Point;
             float height = 0; // Altura del cursor
             float width = 0; //Longitud del ultimo caracter colocado 
             float xPos = 0;
             float xPosAux = 0;
-            float hightestFont=this._topMargin;
+            float hightestFont=this._topMargin * 0.72f;
             SizeF sizeString;
 
             int tempInteger = 0;
@@ -85,15 +88,15 @@ namespace PrintUtilsNet.Utils
 
             String _string = String.Empty;
             // Cached for Draw_String, which caps column widths at the printable width; both values
-            // are in the page's default units. Mono leaves PrintableArea empty, so the page width
-            // stands in for it there.
-            _printPaperWidth = DefaultPageSettings.PrintableArea.Width > 0 ? DefaultPageSettings.PrintableArea.Width : e.PageBounds.Width;
+            // are in hundredths of an inch, turned into points. Mono leaves PrintableArea empty, so
+            // the page width stands in for it there.
+            _printPaperWidth = (DefaultPageSettings.PrintableArea.Width > 0 ? DefaultPageSettings.PrintableArea.Width : e.PageBounds.Width) * 0.72f;
             foreach(string linea in this._lineas)
             {
                 // Moves down by the height of the previous line. On the first line xPosAux is
                 // still 0, so drawing starts at TopMargin.
                 hightestFont += xPosAux;
-                xPos = this._leftMargin;
+                xPos = this._leftMargin * 0.72f;
                 string[] lineaTemp = linea.Split('|');
                 for (int j = 0; j < lineaTemp.Length; j++)
                 {
@@ -122,7 +125,7 @@ namespace PrintUtilsNet.Utils
                     
                     height = hightestFont + xPosAux;
                     if (customFont.FontEfect == "Subrayado")
-                        Subrayar(xPos+1, height-2, xPos + width-1, height-2, e);
+                        Subrayar(xPos+0.72f, height-1.44f, xPos + width-0.72f, height-1.44f, e);
 
                     sizeString = e.Graphics.MeasureString(" ", printFont);
                     // Draw_String returns the column width, not the text width. The next segment
@@ -139,7 +142,7 @@ namespace PrintUtilsNet.Utils
         private void Subrayar(float x1, float y1, float x2, float y2, PrintPageEventArgs e)
         {
             Pen lapiz = new Pen(Brushes.Black);
-            lapiz.Width = 0.7F;
+            lapiz.Width = 0.5F;
             e.Graphics.DrawLine(lapiz, x1, y1, x2, y2);
         }
 
