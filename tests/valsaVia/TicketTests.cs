@@ -37,8 +37,9 @@ namespace Tests.valsaVia
             string fichero = Path.Combine(InformesDCPTests.CarpetaNueva(), "ticket.txt");
             DateTime desde = DateTime.Now.AddSeconds(-1);
 
+            // A la cola de la prueba, como el programa cuando elige la impresora (no la de tickets del anfitrión).
             new CObjetoTicket.GenerarTicket(cabeceras, columnas, lineas.Select(), new List<CObjetoTicket.Pies> { new CObjetoTicket.Pies("Gracias por su visita") },
-                                            SIN_BD, fichero, ColaPdf.Cola, true, 40).Imprimir();
+                                            SIN_BD, fichero, ColaPdf.Cola, true, 40) { UsarImpresoraFarmatic = false }.Imprimir();
             // La cola de impresión avanza con un temporizador de formularios: se procesan mensajes.
             for (int i = 0; i < 100; i++) { Application.DoEvents(); Thread.Sleep(50); }
 

@@ -246,8 +246,11 @@ namespace valsaVia.CInformeReport
             //MARGENES
             Metafile pageImage = new
                Metafile(m_streams[m_currentPageIndex]);
+            // Mono draws the page image at 72 % of its size in the default unit (hundredths of an
+            // inch), so it is drawn in points: the page bounds and margins times 0.72.
+            ev.Graphics.PageUnit = System.Drawing.GraphicsUnit.Point;
             // Adjust rectangle for printer margins
-            System.Drawing.Rectangle adjustedRect = new System.Drawing.Rectangle(ev.PageBounds.Left - (int)ev.PageSettings.HardMarginX, ev.PageBounds.Top - (int)ev.PageSettings.HardMarginY, ev.PageBounds.Width, ev.PageBounds.Height);
+            System.Drawing.RectangleF adjustedRect = new System.Drawing.RectangleF((ev.PageBounds.Left - (int)ev.PageSettings.HardMarginX) * 0.72f, (ev.PageBounds.Top - (int)ev.PageSettings.HardMarginY) * 0.72f, ev.PageBounds.Width * 0.72f, ev.PageBounds.Height * 0.72f);
 
             //Print whole page
             ev.Graphics.FillRectangle(System.Drawing.Brushes.White, adjustedRect);

@@ -272,11 +272,14 @@ namespace valsaVia.Reportes
             // The printer Graphics origin sits at the printable area, not at the paper edge.
             // Shifting back by the hard margins draws the page image from the physical corner of
             // the sheet, so the margins in the EMF land where the device info placed them.
-            Rectangle adjustedRect = new Rectangle(
-                    ev.PageBounds.Left - (int)ev.PageSettings.HardMarginX,
-                    ev.PageBounds.Top - (int)ev.PageSettings.HardMarginY,
-                    ev.PageBounds.Width,
-                    ev.PageBounds.Height);
+            // Mono draws the page image at 72 % of its size in the default unit (hundredths of an
+            // inch), so it is drawn in points: the page bounds and margins times 0.72.
+            ev.Graphics.PageUnit = GraphicsUnit.Point;
+            RectangleF adjustedRect = new RectangleF(
+                    (ev.PageBounds.Left - (int)ev.PageSettings.HardMarginX) * 0.72f,
+                    (ev.PageBounds.Top - (int)ev.PageSettings.HardMarginY) * 0.72f,
+                    ev.PageBounds.Width * 0.72f,
+                    ev.PageBounds.Height * 0.72f);
                 // White fill under the image, so only the rendered content appears on the sheet.
                 ev.Graphics.FillRectangle(Brushes.White, adjustedRect);
                 ev.Graphics.DrawImage(pageImage, adjustedRect);
@@ -364,8 +367,9 @@ namespace valsaVia.Reportes
             Metafile pageImage = new
                Metafile(m_streams[m_currentPageIndex]);
             // Unlike PrintPage, the rectangle here is not shifted by the hard margins, so the
-            // image starts at the printable-area origin.
-            ev.Graphics.DrawImage(pageImage, ev.PageBounds);
+            // image starts at the printable-area origin. In points, as in PrintPage.
+            ev.Graphics.PageUnit = GraphicsUnit.Point;
+            ev.Graphics.DrawImage(pageImage, ev.PageBounds.X * 0.72f, ev.PageBounds.Y * 0.72f, ev.PageBounds.Width * 0.72f, ev.PageBounds.Height * 0.72f);
             m_currentPageIndex++;
             ev.HasMorePages = (m_currentPageIndex < m_streams.Count);
         }
