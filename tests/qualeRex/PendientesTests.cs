@@ -138,11 +138,13 @@ namespace Tests.qualeRex
                     Control(f, "txtDescripcion").Text = "PARACETAMOL KERN 1 G 40 COMP";
                 Control(f, "txtUnidades").Text = "2";
                 Control(f, "txtEntregaACuenta").Text = "0";
+                Control(f, "txtMovil2").Focus(); Tests.eRGenComponents.Teclado.Escribir("600222333", 0);
                 // Fuera del tic que contesta, para que se conteste también el aviso que abre.
                 f.BeginInvoke((Action)(() => Boton(f, "sBtnAceptar").PerformClick()));
             }));
             Invocar(modulo, "SolicitarEncargo");
             Assert.Contains("698765", (string)Campo(contexto, "Encargos"));
+            Assert.Contains("Telefono valor=\"600222333\"", (string)Campo(contexto, "Encargos"));
 
             // Mostrar y ocultar paneles, limpiar errores y la pestaña.
             object panel = Campo(modulo, "PendientesSubSplitContainerControl");

@@ -411,9 +411,18 @@ namespace DevExpress.XtraEditors
                     break;
                 case MaskType.RegEx:
                 case MaskType.Regular:
+                    if (string.IsNullOrEmpty(mascara.EditMask)) break;
+                    // Un literal fijo al principio de la expresión (como "[+]") se pone solo delante de lo escrito.
+                    Match fijo = Regex.Match(mascara.EditMask, @"^(?:\[(?<c>[^\\\]^])\]|\\(?<c>\W))(?![?*{])");
+                    string literal = fijo.Success && Caja.SelectionStart == 0 && !despues.StartsWith(fijo.Groups["c"].Value) ? fijo.Groups["c"].Value : "";
                     // Se rechaza la tecla que estropea un texto que ya cumplía la expresión.
-                    if (!string.IsNullOrEmpty(mascara.EditMask) && CumpleMascara(antes) && !CumpleMascara(despues))
+                    if (CumpleMascara(antes) && !CumpleMascara(literal + despues))
                         e.Handled = true;
+                    else if (literal.Length > 0)
+                    {
+                        e.Handled = true;
+                        Caja.SelectedText = literal + e.KeyChar;
+                    }
                     break;
             }
         }
