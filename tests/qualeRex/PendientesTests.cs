@@ -144,6 +144,23 @@ namespace Tests.qualeRex
             Invocar(modulo, "SolicitarEncargo");
             Assert.Contains("698765", (string)Campo(contexto, "Encargos"));
 
+            // Con la diligencia pasada a Incidencia (no el primer tipo), el ibuprofeno leído va a su línea sin diligencia.
+            tipo.SelectedIndex = 1;
+            lector.Text = "654321";
+            Invocar(modulo, "txtBoxLectorCarga_OnReadedFromScanner", lector, EventArgs.Empty);
+            Bombear(300);
+            object otra = Invocar(vista, "GetFocusedRow");
+            Assert.Equal("654321", Campo(otra, "CodigoDispensado"));
+            Assert.Null(Campo(otra, "Diligencia"));
+            Assert.Equal(-1, tipo.SelectedIndex);
+            // Lo mismo al volver a ella desde la línea con diligencia, ya con su envase.
+            int otraFila = (int)Campo(vista, "FocusedRowHandle");
+            Poner(vista, "FocusedRowHandle", fila);
+            Assert.Equal(1, tipo.SelectedIndex);
+            Poner(vista, "FocusedRowHandle", otraFila);
+            Assert.Null(Campo(otra, "Diligencia"));
+            Assert.Equal(-1, tipo.SelectedIndex);
+
             // Mostrar y ocultar paneles, limpiar errores y la pestaña.
             object panel = Campo(modulo, "PendientesSubSplitContainerControl");
             object antes = Campo(panel, "PanelVisibility");

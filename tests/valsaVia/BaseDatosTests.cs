@@ -94,8 +94,8 @@ namespace Tests.valsaVia
         public void CVarios_LeeCreaYModificaFilasDeVarios()
         {
             CVarios leido = new CVarios(_Cs, "CONFIG_RE_VAS", "TimeOut");
-            Assert.Equal(30, leido.Entero);
-            Assert.Equal("30", leido.Cadena);
+            Assert.Equal(30000, leido.Entero);
+            Assert.Equal("30000", leido.Cadena);
 
             CVarios nuevo = new CVarios(_Cs) { IdEntorno = "CONFIG_RE_VAS", IdIdentificador = "PruebaVarios", Entero = 5, Real = 1.5, Cadena = "uno", Memo = "texto" };
             Assert.False(nuevo.Exists());

@@ -56,7 +56,7 @@ INSERT INTO Varios (IdEntorno, IdIdentificador, Entero, Real, Cadena, Memo) VALU
   ('CONFIG_RE_VAS', 'Idioma', 0, NULL, 'ES', NULL),
   ('CONFIG_RE_VAS', 'DNIPsicotropos', 1, NULL, 'Sí', NULL),
   ('CONFIG_RE_VAS', 'PrintTicket', 1, NULL, 'True', NULL),
-  ('CONFIG_RE_VAS', 'TimeOut', 30, NULL, '30', NULL),
+  ('CONFIG_RE_VAS', 'TimeOut', 30000, NULL, '30000', NULL),
   ('MACH4IDS', '1', 3, NULL, NULL, NULL),
   ('REGIMEN_RE_VAS', '3', NULL, NULL, 'TSI 003', NULL),
   ('REGIMEN_RE_VAS', 'M|T2', NULL, NULL, 'TSI 002', NULL),

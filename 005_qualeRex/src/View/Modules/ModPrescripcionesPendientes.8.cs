@@ -408,9 +408,12 @@ namespace qualeRex.View.Modules
                 }
                 else
                 {
-                    // The combo is cleared before the tab is emptied, so no type stays selected
-                    // for a prescription that has no diligence.
-                    comboBoxTipo.SelectedIndex = -1;
+                    // El combo se vacía antes que la pestaña, sin su evento (como en limpiarPestanyaDiligencia), para que
+                    // una prescripción sin diligencia no tenga tipo ni reciba uno. Mono lleva un combo enlazado al primer
+                    // tipo la primera vez (su posición en la lista no puede ser -1) y lo vacía la segunda.
+                    comboBoxTipo.SelectedIndexChanged -= comboBoxTipo_SelectedIndexChanged;
+                    comboBoxTipo.SelectedIndex = comboBoxTipo.SelectedIndex = -1;
+                    comboBoxTipo.SelectedIndexChanged += comboBoxTipo_SelectedIndexChanged;
                     limpiarPestanyaDiligencia();
                     if (xTabInfoPrescripcion.SelectedTabPage == xTabDiligencia) xTabInfoPrescripcion.SelectedTabPage = xTabGeneral;
                 }
