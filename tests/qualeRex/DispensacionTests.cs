@@ -47,7 +47,7 @@ namespace Tests.qualeRex
             Assert.True(Prescripciones.Count > 0, string.Join("\n", _V.Dialogos));
             Assert.All(Prescripciones, p => { Assert.NotNull(p.IconoTipoReceta); Assert.NotNull(p.IconosCred); });
             Assert.Contains(_V.Dialogos, d => d.Contains("Existen Advertencias"));
-            Assert.Contains(_V.Dialogos, d => d.Contains("Datos copago"));
+            Assert.Contains(_V.Dialogos, d => d.Contains("Datos copago") && !d.Contains("&nbsp;"));
 
             // Segunda identificación en la misma ventana (Cambiar de Paciente), con el TIS escrito.
             _V.Tis = "12345";

@@ -419,7 +419,7 @@ namespace eRGenFunctions.Formularios
 					// Sin motor de navegador (Mono) no hay documento: el texto, sin etiquetas, va en un cuadro de texto en su lugar.
 					Control cuadro = this.Controls["txtBoxExtendido"] ?? new TextBox { Name = "txtBoxExtendido", Multiline = true, ReadOnly = true,
 						ScrollBars = ScrollBars.Vertical, Bounds = webBrowser1.Bounds, Anchor = webBrowser1.Anchor, BackColor = this.BackColor };
-					cuadro.Text = System.Text.RegularExpressions.Regex.Replace((NewValue ?? string.Empty).Replace("<br>", Environment.NewLine), "<[^>]*>", string.Empty);
+					cuadro.Text = System.Net.WebUtility.HtmlDecode(System.Text.RegularExpressions.Regex.Replace((NewValue ?? string.Empty).Replace("<br>", Environment.NewLine), "<[^>]*>", string.Empty));
 					this.Controls.Add(cuadro);
 					this.webBrowser1.Visible = false;
 					return;
