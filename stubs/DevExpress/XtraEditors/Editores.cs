@@ -276,6 +276,7 @@ namespace DevExpress.XtraEditors
             TextBox caja = CrearCaja();
             caja.TextChanged += CajaTextChanged;
             caja.KeyPress += CajaKeyPress;
+            caja.KeyDown += CajaKeyDown;
             caja.Enter += delegate { ActualizarPresentacion(); };
             caja.Leave += CajaLeave;
             PonerControlInterno(caja);
@@ -382,6 +383,7 @@ namespace DevExpress.XtraEditors
         /// <summary>Filtra las teclas que la máscara no admite.</summary>
         private void CajaKeyPress(object sender, KeyPressEventArgs e)
         {
+            if (e.KeyChar == '\b' && RechazaBorrado(true)) e.Handled = true;
             if (char.IsControl(e.KeyChar) || Properties.ReadOnly) return;
             MaskProperties mascara = Properties.Mask;
             string antes = Caja.Text;
@@ -415,8 +417,8 @@ namespace DevExpress.XtraEditors
                     // Un literal fijo al principio de la expresión (como "[+]") se pone solo delante de lo escrito.
                     Match fijo = Regex.Match(mascara.EditMask, @"^(?:\[(?<c>[^\\\]^])\]|\\(?<c>\W))(?![?*{])");
                     string literal = fijo.Success && Caja.SelectionStart == 0 && !despues.StartsWith(fijo.Groups["c"].Value) ? fijo.Groups["c"].Value : "";
-                    // Se rechaza la tecla que estropea un texto que ya cumplía la expresión.
-                    if (CumpleMascara(antes) && !CumpleMascara(literal + despues))
+                    // Se rechaza la tecla que deja fuera de la expresión un texto que empezaba como ella.
+                    if (EmpiezaMascara(antes) && !EmpiezaMascara(literal + despues))
                         e.Handled = true;
                     else if (literal.Length > 0)
                     {
@@ -427,15 +429,101 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        private bool CumpleMascara(string texto)
+        /// <summary>Supr que deja el texto fuera de la máscara no borra.</summary>
+        private void CajaKeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Delete && RechazaBorrado(false)) e.SuppressKeyPress = true;
+        }
+
+        /// <summary>
+        /// El borrado (Retroceso o Supr) deja fuera de la máscara RegEx un texto que empezaba como ella
+        /// (como el "+" fijo de "[+][0-9]+" quitado delante de las cifras).
+        /// </summary>
+        private bool RechazaBorrado(bool atras)
+        {
+            MaskType tipo = Properties.Mask.MaskType;
+            if ((tipo != MaskType.RegEx && tipo != MaskType.Regular) || string.IsNullOrEmpty(Properties.Mask.EditMask)) return false;
+            string antes = Caja.Text;
+            int inicio = Caja.SelectionStart, largo = Caja.SelectionLength;
+            if (largo == 0)
+            {
+                if (atras ? inicio == 0 : inicio == antes.Length) return false;
+                if (atras) inicio--;
+                largo = 1;
+            }
+            return EmpiezaMascara(antes) && !EmpiezaMascara(antes.Remove(inicio, largo));
+        }
+
+        /// <summary>El texto es el principio de alguno que cumple la expresión (lo que falta se escribe después).</summary>
+        private bool EmpiezaMascara(string texto)
         {
             try
             {
-                return Regex.IsMatch(texto, "^(?:" + Properties.Mask.EditMask + ")$");
+                int i = 0;
+                string entera;
+                return Regex.IsMatch(texto, "^(?:" + Principios(Properties.Mask.EditMask, ref i, out entera) + ")$");
             }
             catch (ArgumentException)
             {
                 return true;
+            }
+        }
+
+        /// <summary>
+        /// Lee la expresión desde <paramref name="i"/> hasta un ")" o el final y da otra que acepta los principios
+        /// de lo que ella acepta: en cada alternativa, las piezas enteras y los principios de la siguiente.
+        /// </summary>
+        private static string Principios(string m, ref int i, out string entera)
+        {
+            string principios = null;
+            entera = null;
+            while (true)
+            {
+                string piezas = "", principio = "";
+                while (i < m.Length && m[i] != '|' && m[i] != ')')
+                {
+                    string pieza, suyo;
+                    int desde = i;
+                    if (m[i] == '(')
+                    {
+                        i += i + 1 < m.Length && m[i + 1] == '?' ? 3 : 1;
+                        suyo = "(?:" + Principios(m, ref i, out pieza) + ")";
+                        pieza = "(?:" + pieza + ")";
+                        i++;
+                    }
+                    else
+                    {
+                        if (m[i] == '[')
+                        {
+                            int j = i + 1;
+                            if (j < m.Length && m[j] == '^') j++;
+                            if (j < m.Length && m[j] == ']') j++;
+                            while (j < m.Length && m[j] != ']') j += m[j] == '\\' ? 2 : 1;
+                            i = j + 1;
+                        }
+                        else i += m[i] == '\\' ? 2 : 1;
+                        pieza = m.Substring(desde, Math.Min(i, m.Length) - desde);
+                        suyo = "(?:" + pieza + ")?";
+                    }
+                    // Repetida hasta "maximo" veces (-1 sin límite): las enteras anteriores y el principio de otra.
+                    int maximo = 1, cuantificador = i;
+                    if (i < m.Length && (m[i] == '*' || m[i] == '+')) { maximo = -1; i++; }
+                    else if (i < m.Length && m[i] == '?') i++;
+                    else if (i < m.Length && m[i] == '{' && m.IndexOf('}', i) > 0)
+                    {
+                        string[] limites = m.Substring(i + 1, m.IndexOf('}', i) - i - 1).Split(',');
+                        maximo = limites.Length == 1 ? int.Parse(limites[0]) : limites[1].Length == 0 ? -1 : int.Parse(limites[1]);
+                        i = m.IndexOf('}', i) + 1;
+                    }
+                    if (i > cuantificador && i < m.Length && m[i] == '?') i++;
+                    if (maximo != 1) suyo = maximo < 0 ? pieza + "*" + suyo : maximo > 1 ? pieza + "{0," + (maximo - 1) + "}" + suyo : "";
+                    principio = "(?:" + principio + "|" + piezas + suyo + ")";
+                    piezas += pieza + m.Substring(cuantificador, i - cuantificador);
+                }
+                principios = principios == null ? principio : principios + "|" + principio;
+                entera = entera == null ? piezas : entera + "|" + piezas;
+                if (i >= m.Length || m[i] != '|') return principios;
+                i++;
             }
         }
 
