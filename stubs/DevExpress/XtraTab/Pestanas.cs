@@ -196,7 +196,12 @@ namespace DevExpress.XtraTab
             set
             {
                 if (value != null && !value.PageVisible) return;
+                // El TabControl de Mono se lleva el foco al cambiar de página; se devuelve al control que lo tenía.
+                Control foco = FindForm();
+                while (foco is ContainerControl && ((ContainerControl)foco).ActiveControl != null) foco = ((ContainerControl)foco).ActiveControl;
+                bool fuera = !ContainsFocus;
                 base.SelectedTab = value;
+                if (fuera && ContainsFocus && foco != null && !Contains(foco)) foco.Focus();
             }
         }
 
