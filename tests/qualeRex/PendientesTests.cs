@@ -139,12 +139,29 @@ namespace Tests.qualeRex
                 Control(f, "txtUnidades").Text = "2";
                 Control(f, "txtEntregaACuenta").Text = "0";
                 Control(f, "txtMovil2").Focus(); Tests.eRGenComponents.Teclado.Escribir("600222333", 0);
+                Esperar(() => Control(f, "txtMovil2").Text.EndsWith("333"), 5000);
                 // Fuera del tic que contesta, para que se conteste también el aviso que abre.
                 f.BeginInvoke((Action)(() => Boton(f, "sBtnAceptar").PerformClick()));
             }));
             Invocar(modulo, "SolicitarEncargo");
             Assert.Contains("698765", (string)Campo(contexto, "Encargos"));
             Assert.Contains("Telefono valor=\"600222333\"", (string)Campo(contexto, "Encargos"));
+            // Otro encargo a un cliente de paso: Pedir, confirmar el proveedor y Cancelar devuelve el pedido y el cliente.
+            string previos = (string)Campo(contexto, "Encargos");
+            _V.Responder("Proveedor para envío", "BAceptar");
+            _V.Respuestas.Insert(0, new System.Collections.Generic.KeyValuePair<string, Action<Form>>("Edición de encargos", f =>
+            {
+                if (Control(f, "txtCliente2").Text == "JUAN DE PASO") return;
+                Control(f, "txtCliente2").Text = "JUAN DE PASO";
+                Control(f, "txtMovil2").Focus(); Tests.eRGenComponents.Teclado.Escribir("600444555", 0);
+                Esperar(() => Control(f, "txtMovil2").Text.EndsWith("555"), 5000);
+                f.BeginInvoke((Action)(() => { Boton(f, "sBtnPedir").PerformClick(); Boton(f, "sBtnCancelar").PerformClick(); }));
+            }));
+            Invocar(modulo, "SolicitarEncargo");
+            string pedido = ((string)Campo(contexto, "Encargos")).Substring(previos.Length);
+            Assert.Contains("<Pedido>", pedido);
+            Assert.Contains("JUAN DE PASO", pedido);
+            Assert.Contains("Telefono valor=\"600444555\"", pedido);
 
             // Con la diligencia pasada a Incidencia (no el primer tipo), el ibuprofeno leído va a su línea sin diligencia.
             tipo.SelectedIndex = 1;

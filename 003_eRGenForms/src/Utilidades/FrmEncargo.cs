@@ -2031,7 +2031,6 @@ namespace eRGenForms.Utilidades
             // sBtnCancelar
             // 
             this.sBtnCancelar.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.sBtnCancelar.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.sBtnCancelar.Image = global::eRGenForms.Properties.Resources.x16Cancelar;
             this.sBtnCancelar.Location = new System.Drawing.Point(393, 384);
             this.sBtnCancelar.Margin = new System.Windows.Forms.Padding(3, 3, 3, 8);
