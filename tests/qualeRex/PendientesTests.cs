@@ -146,8 +146,9 @@ namespace Tests.qualeRex
             Assert.Contains("698765", (string)Campo(contexto, "Encargos"));
             Assert.Contains("Telefono valor=\"600222333\"", (string)Campo(contexto, "Encargos"));
 
-            // Con la diligencia pasada a Incidencia (no el primer tipo), el ibuprofeno leído va a su línea sin diligencia.
+            // Con la diligencia pasada a Incidencia (no el primer tipo) y a otro motivo, el ibuprofeno leído va a su línea sin diligencia.
             tipo.SelectedIndex = 1;
+            motivo.SelectedIndex = 1;
             lector.Text = "654321";
             Invocar(modulo, "txtBoxLectorCarga_OnReadedFromScanner", lector, EventArgs.Empty);
             Bombear(300);
@@ -162,6 +163,18 @@ namespace Tests.qualeRex
             Poner(vista, "FocusedRowHandle", otraFila);
             Assert.Null(Campo(otra, "Diligencia"));
             Assert.Equal(-1, tipo.SelectedIndex);
+            // En ella, solo un tipo y una nota: el motivo queda vacío (no el de la otra línea); al volver se lee y se corrige.
+            Control nota = (Control)Campo(modulo, "memoEditObservaciones");
+            tipo.SelectedIndex = 1;
+            nota.Text = "Sin motivo";
+            Assert.Equal(-1, motivo.SelectedIndex);
+            Poner(vista, "FocusedRowHandle", fila);
+            Poner(vista, "FocusedRowHandle", otraFila);
+            Assert.Equal(1, tipo.SelectedIndex);
+            Assert.Equal(-1, motivo.SelectedIndex);
+            Assert.Equal("Sin motivo", nota.Text);
+            nota.Text = "Corregida";
+            Assert.Equal("Corregida", Campo(Campo(otra, "Diligencia"), "observaciones"));
 
             // Mostrar y ocultar paneles, limpiar errores y la pestaña.
             object panel = Campo(modulo, "PendientesSubSplitContainerControl");

@@ -505,7 +505,8 @@ namespace qualeRex.View.Modules
                 this.comboBoxTipo.Enabled = false;
                 this.comboBoxTipo.SelectedIndex = -1;
                 this.comboBoxMotivo.Enabled = false;
-                this.comboBoxMotivo.SelectedIndex = -1;
+                // Dos veces: Mono lleva un combo enlazado a su primer elemento la primera vez y lo vacía la segunda.
+                this.comboBoxMotivo.SelectedIndex = this.comboBoxMotivo.SelectedIndex = -1;
                 this.memoEditObservaciones.Enabled = false;
                 this.memoEditObservaciones.Text = string.Empty;
 
@@ -516,7 +517,7 @@ namespace qualeRex.View.Modules
             {
                 this.comboBoxTipo.Enabled = true;
                 this.memoEditObservaciones.Enabled = true;
-                this.comboBoxMotivo.SelectedIndex = -1;
+                this.comboBoxMotivo.SelectedIndex = this.comboBoxMotivo.SelectedIndex = -1;
                 this.memoEditObservaciones.Text = string.Empty;
                 this.comboBoxMotivo.Enabled = false;
 
@@ -537,7 +538,10 @@ namespace qualeRex.View.Modules
             this.comboBoxTipo.SelectedValue = focusedPrescripcion.Diligencia.tipo.id;
 
             this.comboBoxMotivo.Enabled = true;
-            this.comboBoxMotivo.SelectedValue = focusedPrescripcion.Diligencia.motivo.codigo;
+            if ( string.IsNullOrEmpty( focusedPrescripcion.Diligencia.motivo.codigo ) )
+                this.comboBoxMotivo.SelectedIndex = this.comboBoxMotivo.SelectedIndex = -1;
+            else
+                this.comboBoxMotivo.SelectedValue = focusedPrescripcion.Diligencia.motivo.codigo;
 
             this.memoEditObservaciones.Enabled = true;
             this.memoEditObservaciones.Text = focusedPrescripcion.Diligencia.observaciones;
