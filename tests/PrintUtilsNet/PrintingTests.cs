@@ -159,8 +159,9 @@ namespace Tests.PrintUtilsNet
         [Fact]
         public void ImprimeTicketDeTextoEnVariasPaginas()
         {
-            // La marca distingue este trabajo de los de otras ejecuciones en la misma cola.
-            string Marca = Guid.NewGuid().ToString("N");
+            // La marca distingue este trabajo de los de otras ejecuciones en la misma cola; en mayúsculas, porque
+            // pdftotext da "ff" como la ligadura "ﬀ".
+            string Marca = Guid.NewGuid().ToString("N").ToUpper();
             List<string> Lineas = Enumerable.Range(1, 122).Select(i => "Linea " + i).ToList();
             Lineas.Insert(0, Marca);
             OpImpresion Op = new OpImpresion(Archivo(".txt", string.Join("\n", Lineas)), ColaPdf.Cola);
@@ -178,7 +179,7 @@ namespace Tests.PrintUtilsNet
         [Fact]
         public void LaTandaSigueAunqueTerminenProcesosEntreTrabajos()
         {
-            string Marca = Guid.NewGuid().ToString("N");
+            string Marca = Guid.NewGuid().ToString("N").ToUpper();
             OpImpresion Asociado = new OpImpresion(Archivo(".txt", "Tanda " + Marca + " 1\n"), ColaPdf.Cola);
             OpImpresion Crudo = new OpImpresion(Archivo(".ps", "%!PS\n/Helvetica findfont 12 scalefont setfont\n72 700 moveto (Tanda " + Marca + " 2) show\nshowpage\n"), ColaPdf.Cola);
             Crudo.TipoImpresion = ETipoImpresion.DirectToPrinter;
