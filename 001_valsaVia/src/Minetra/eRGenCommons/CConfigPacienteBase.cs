@@ -169,6 +169,8 @@ namespace Minetra.eRGenCommons
 			vTipoAportacion = "";
 			vCodTipoUsuario = "";
 			vDescTipoUsuario = "";
+			vCITEPaciente = "";
+			vCITEPrescriptora = "";
             // Here the birth date becomes null, while a new instance starts at DateTime.MinValue.
             vFechaNacimiento = null;
         }
