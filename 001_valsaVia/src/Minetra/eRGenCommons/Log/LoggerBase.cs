@@ -311,7 +311,7 @@ namespace Minetra.eRGenCommons.Log
                         if (Member.MemberType == System.Reflection.MemberTypes.Property)
                         {
                             oProperty = Member as PropertyInfo;
-                            if (oProperty != null)
+                            if (oProperty != null && oProperty.GetIndexParameters().Length == 0)
                             {
                                 // Properties of types outside the System namespace are dumped
                                 // recursively. An object graph with a cycle recurses until the
