@@ -311,9 +311,22 @@ namespace valsaVia
 
         System.Windows.Forms.Timer TimerRetardo;
 
+        private static void CerrarFormulario(Form f)
+        {
+            if (f.InvokeRequired)
+            {
+                f.Invoke(new MethodInvoker(delegate { f.Close(); f.Refresh(); }));
+            }
+            else
+            {
+                f.Close();
+                f.Refresh();
+            }
+        }
+
         /// <summary>
         /// Closing is delayed by 500 ms through a WinForms timer. That timer only ticks if the
-        /// calling thread pumps messages, and the form is closed from that thread.
+        /// calling thread pumps messages; the form is closed on the thread that shows it.
         /// </summary>
         public void Close()
         {
@@ -352,8 +365,7 @@ namespace valsaVia
                 {
                     if (formulario != null)
                     {
-                        formulario.Close();
-                        formulario.Refresh();
+                        CerrarFormulario(formulario);
                     }
 
                     boton = false;
@@ -362,8 +374,7 @@ namespace valsaVia
                 {
                     if (formulario2 != null)
                     {
-                        formulario2.Close();
-                        formulario2.Refresh();
+                        CerrarFormulario(formulario2);
                     }
 
                     boton = false;
@@ -372,8 +383,7 @@ namespace valsaVia
                 {
                     if (formulario3 != null)
                     {
-                        formulario3.Close();
-                        formulario3.Refresh();
+                        CerrarFormulario(formulario3);
                     }
 
                     boton = false;
@@ -382,8 +392,7 @@ namespace valsaVia
                 {
                     if (formulario4 != null)
                     {
-                        formulario4.Close();
-                        formulario4.Refresh();
+                        CerrarFormulario(formulario4);
                     }
 
                     boton = false;
