@@ -230,12 +230,12 @@ namespace valsaVia.BDFarmatic
                     Email = oLector.GetValue(9).ToString();
                     Observaciones = oLector.GetValue(10).ToString();
                     // Convert on DBNull throws InvalidCastException, so a null IdContador or Baja
-                    // column aborts the load through the catch below.
-                    IdContador = Convert.ToInt32(oLector.GetValue(11));
+                    // column is kept as null instead of being converted.
+                    IdContador = oLector.IsDBNull(11) ? (int?)null : Convert.ToInt32(oLector.GetValue(11));
                     Especialidad = oLector.GetValue(12).ToString();
                     // Convert.ToChar throws unless the value is a single character or a number in
-                    // char range, so Baja must be one character.
-                    Baja = Convert.ToChar(oLector.GetValue(13));
+                    // char range, so a non-null Baja must be one character.
+                    Baja = oLector.IsDBNull(13) ? (char?)null : Convert.ToChar(oLector.GetValue(13));
                     NIF = oLector.GetValue(14).ToString();
                 }
                 else
