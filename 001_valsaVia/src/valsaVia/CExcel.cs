@@ -59,13 +59,14 @@ namespace valsaVia
                 {
                     myConnection.Open();
                     string NombreFisicoHoja = NombreHoja;
-                    // With no sheet name, the first table in the schema list is used. If the list
+                    // With no sheet name, the first worksheet in the schema list is used. If the list
                     // is empty, [0] throws.
                     if (string.IsNullOrEmpty(NombreHoja))
-                        NombreFisicoHoja = GetNombreHojas(NomFichero, false)[0];
+                        NombreFisicoHoja = GetNombreHojas(NomFichero, true)[0];
                     // The WHERE clause below drops rows whose first column is empty, so blank rows
                     // are not loaded.
-                    string NombreColumna = GetNombreColumnas(NomFichero, NombreFisicoHoja)[0];
+                    // With HDR=NO the provider names the columns F1, F2 and so on.
+                    string NombreColumna = CargarNomColumnas ? GetNombreColumnas(NomFichero, NombreFisicoHoja)[0] : "F1";
                     using (myCommand = new OleDbCommand("SELECT * FROM [" + NombreFisicoHoja + "] as TablaXLS WHERE [" + NombreColumna + "] IS NOT NULL", myConnection))
                     {
                         using (myData = new OleDbDataAdapter())
@@ -160,7 +161,7 @@ namespace valsaVia
                     // fixed, so all of its columns come back. On any error the list is empty.
                     string[] lista = new string[] { null, null, NombreTabla, null };
                     NombreColumnas = myConnection.GetSchema("Columns", lista);
-                    foreach (DataRow SchemaRow in NombreColumnas.Rows)
+                    foreach (DataRow SchemaRow in NombreColumnas.Select(string.Empty, "ORDINAL_POSITION"))
                     {
                         ListaNombres.Add(SchemaRow["COLUMN_NAME"].ToString());
                     }
@@ -291,11 +292,15 @@ namespace valsaVia
                 xmldoc.MoveToContent();
                 while (xmldoc.Read())
                 {
-                    // Each <t> element is appended in document order, so a list position is the
-                    // index that cells refer to.
-                    if ((xmldoc.NodeType == XmlNodeType.Element) && (xmldoc.Name == "t"))
+                    // Each <si> element starts a new entry and the text of its <t> elements is
+                    // joined, so a list position is the index that cells refer to.
+                    if ((xmldoc.NodeType == XmlNodeType.Element) && (xmldoc.Name == "si"))
                     {
-                        arraylist.Add(xmldoc.ReadElementString());
+                        arraylist.Add(string.Empty);
+                    }
+                    else if ((xmldoc.NodeType == XmlNodeType.Element) && (xmldoc.Name == "t"))
+                    {
+                        arraylist[arraylist.Count - 1] = arraylist[arraylist.Count - 1].ToString() + xmldoc.ReadElementString();
                     }
                 }
             }
@@ -402,13 +407,21 @@ namespace valsaVia
                                 // keeps DBNull in the skipped columns. For example, "C5" goes to
                                 // index 2.
                                 iNumCol = NumeroSumLetras(posCelda) - 1;
+                                if (xmlReader.IsEmptyElement)
+                                    break;
                                 xmlReader.Read();
+                                if (xmlReader.Name == "f")
+                                    xmlReader.Skip();
                                 if (xmlReader.Name == "v")
                                 {
                                     if (sTipoCelda == "s")
                                     {
                                         pos = int.Parse(xmlReader.ReadElementString());
                                         dataRow[iNumCol] = stringTable[pos].ToString().Trim();
+                                    }
+                                    else if (sTipoCelda == "e" || sTipoCelda == "str")
+                                    {
+                                        dataRow[iNumCol] = xmlReader.ReadElementString();
                                     }
                                     else
                                     {
