@@ -627,10 +627,11 @@ namespace valsaVia {
             if (this.AgruparLineas) {
                 string agrupador = string.Empty;
 
-                // Group values are read from every row of the source table, not only from the rows
-                // in Filas, so rows outside the passed array can still be printed when grouping is
-                // on.
-                dtLineas = this.Filas[0].Table;
+                // Group values are read from a copy of the source table that holds only the rows
+                // in Filas, so rows outside the passed array are not printed when grouping is on.
+                dtLineas = this.Filas[0].Table.Clone();
+                foreach (DataRow filaOrigen in this.Filas)
+                    dtLineas.ImportRow(filaOrigen);
                 // Obtiene los agrupadores:
                 for (int iFilaLinea = 0; iFilaLinea < dtLineas.Rows.Count; iFilaLinea++) {
                     agrupador = dtLineas.Rows[iFilaLinea][this.NColAgrupador].ToString();
