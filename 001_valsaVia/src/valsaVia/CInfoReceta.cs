@@ -108,9 +108,9 @@ namespace valsaVia
 
                 NRecetaCompleto = NumReceta;
                 Control = NRecetaCompleto.Substring(2, 1);
-                // For "AB1234567890", Control is "1" and NReceta is "90": the third character and
-                // the last two.
-                NReceta = NRecetaCompleto.Substring(10, 2);
+                // For "AB1234567890", Control is "1" and NReceta is "234567890": the third character and
+                // the nine after it.
+                NReceta = NRecetaCompleto.Substring(3, 9);
                 Servicio = GetServicio(NRecetaCompleto.Substring(0, 1));
                 // ValidateNReceta does not check the second letter, so an unmapped one leaves
                 // Regimen null even when this returns true.
