@@ -221,7 +221,7 @@ namespace valsaVia.CInformes
                             if (string.IsNullOrEmpty(ActualDispensado) || !ActualDispensado.Equals(Linea.CodigoDispensado) ||
                                 (string.IsNullOrEmpty(ActualID) || !ActualID.Equals(Linea.IdPrescripcion)) ||
                                 string.IsNullOrEmpty(precedentCodigoDispensado) || !precedentCodigoDispensado.Equals(Linea.CodigoPrescrito) ||
-                                precedentPvpDispensado != -1 || precedentPvpDispensado != Linea.PvpDispensado)
+                                precedentPvpDispensado == -1 || precedentPvpDispensado != Linea.PvpDispensado)
                             {
                                 Iguales = false;
                                 ActualDispensado = Linea.CodigoDispensado;
@@ -241,7 +241,7 @@ namespace valsaVia.CInformes
                         {
                             if (string.IsNullOrEmpty(ActualDispensado) || !ActualDispensado.Equals(Linea.CodigoDispensado)
                                 || string.IsNullOrEmpty(precedentCodigoDispensado) || !precedentCodigoDispensado.Equals(Linea.CodigoPrescrito)
-                                || precedentPvpDispensado != -1 || precedentPvpDispensado != Linea.PvpDispensado)
+                                || precedentPvpDispensado == -1 || precedentPvpDispensado != Linea.PvpDispensado)
                             {
                                 Iguales = false;
                                 ActualDispensado = Linea.CodigoDispensado;
@@ -1303,9 +1303,9 @@ namespace valsaVia.CInformes
                 // on are the leftovers returned through ref.
                 if (AddRowsToDCP(ref html, ref Financiadas, ref SinFinan, ref Canceladas))
                 {
-                    // The file number is raised only when numbering is already in use. A first
-                    // call with 0 passes 0 on.
-                    if (NumFichero > 0)
+                    // The file number is raised for every continuation. A first call with 0
+                    // passes 1 on, so the continuation gets its own numbered file.
+                    if (NumFichero >= 0)
                     {
                         NumFichero++;
                     }
