@@ -735,12 +735,12 @@ namespace valsaVia
                     tmpStock = myReader.GetValue(4).ToString();
                     tmpFCad = myReader.GetValue(5).ToString();
                     tmpAport = myReader.GetValue(6).ToString();
-                    tmpEspCtll = myReader.GetValue(7).ToString();
+                    tmpDispens = myReader.GetValue(7).ToString();
                     tmpGrupoTera = myReader.GetValue(8).ToString();
                     // The generic group lookup runs while this reader is still open. It uses its
                     // own connection, so it does not share this one.
                     tmpGenericoId = GetIdGrupoGen(CodMedicamento);
-                    tmpDispens = myReader.GetValue(9).ToString();
+                    tmpEspCtll = myReader.GetValue(9).ToString();
                     // The eleventh column exists only when Consejo..espepara has PrecioFactura.
                     // See GetSQLForEFInConsejo.
                     if (myReader.FieldCount > 10)
@@ -792,7 +792,7 @@ namespace valsaVia
                 // The aportacion codes CPD, DI.F and ARCD mark products that need visado.
                 if ((tmpAport == "CPD") || (tmpAport == "DI.F") || (tmpAport == "ARCD"))
                     IsVisado = true;
-                IsEcm = (string.Compare(tmpDispens, "ECM", true) > 0 ? true : false);
+                IsEcm = (string.Compare(tmpDispens, "ECM", true) == 0 ? true : false);
                 _PrecioFactura = (!string.IsNullOrEmpty(tmpPrecioFactura) ? tmpPrecioFactura : "");
 
                 if (myReader != null)
