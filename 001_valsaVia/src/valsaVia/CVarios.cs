@@ -224,6 +224,7 @@ namespace valsaVia
                 Cursor.CommandTimeout = 30;
                 fConex.Open();
                 rs = Cursor.ExecuteReader();
+                SaveOk = true;
                 if (rs.Read())
                 {
                     System.Reflection.PropertyInfo[] propiedades = this.GetType().GetProperties();
