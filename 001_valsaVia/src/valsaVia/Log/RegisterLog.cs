@@ -395,16 +395,17 @@ namespace valsaVia.Log
             if (!disposing)
             {
                 // An empty box writes nothing to the log.
-                if (_rTextBox != null && !string.IsNullOrEmpty(_rTextBox.Rtf))
+                if (b && _rTextBox != null && !string.IsNullOrEmpty(_rTextBox.Rtf))
                 {
-#pragma warning disable 0618 // Clase obsoleta
-                    RLogger.Save(_rTextBox.Rtf, RegisterType.Robot);
-#pragma warning restore 0618
+                    RLoggerBase.Save(_rTextBox.Rtf, Minetra.eRGenCommons.Log.RegisterType.Robot);
                 }
                 disposing = true;
                 // This reflects over every field, including the text box and the logger, and calls
                 // any public Dispose they have.
-                DisposeObject(this);
+                if (b)
+                {
+                    DisposeObject(this);
+                }
                 GC.SuppressFinalize(this);
             }
         }
@@ -459,12 +460,12 @@ namespace valsaVia.Log
         #region Destructor
 
         /// <summary>
-        /// When this runs from the finalizer, it goes through the same save and field-disposal path
-        /// as an explicit Dispose.
+        /// When this runs from the finalizer, it skips the save and field-disposal path of an
+        /// explicit Dispose, since managed objects may already be finalized.
         /// </summary>
         ~RegisterLog()
         {
-            Dispose(true);
+            Dispose(false);
         }
         #endregion
     }
