@@ -915,6 +915,7 @@ namespace valsaVia.Tools
                 {
                     if (item.AjustarAlResto)
                     {
+                        anchoOcupado = 0;
                         for (columnaDefinida = 0; columnaDefinida < columnasTotales; columnaDefinida++)
                         {
                             if (columnaDefinida != columna)
@@ -1083,13 +1084,13 @@ namespace valsaVia.Tools
                     ret = AddFormat(TipoMeta.Detalle, ObjetoCabeceraDetalle[index].Fontsize, FontStyle.Default, ObjetoCabeceraDetalle[index].Align, ((inNewLine) ? PaperWidth : ObjetoCabeceraDetalle[index].ColumnWidth), value.Substring(0, width), ((inNewLine) ? 0 : index),true);
                     int inow = -1;
                     // On the first wrapped line, every later non-grouping column of the same row
-                    // is printed right after the first chunk. _break is set to true so that the
-                    // caller's column loop skips those columns and does not print them a second
-                    // time.
+                    // is printed right after the first chunk, unless each column is printed as its
+                    // own row. _break is set to true so that the caller's column loop skips those
+                    // columns and does not print them a second time.
                     foreach (Tools.CObjetoTicket.CabeceraDetalle item in ObjetoCabeceraDetalle)
                     {
                         inow++;
-                        if (inow > index && !ObjetoCabeceraDetalle[inow].Agrupacion)
+                        if (inow > index && !ObjetoCabeceraDetalle[inow].Agrupacion && !ColumnasDetalleEnFilas)
                         {
                             _break = true;
                             ret += " " + AddFormat(TipoMeta.Detalle, ObjetoCabeceraDetalle[inow].Fontsize, FontStyle.Default, ObjetoCabeceraDetalle[inow].Align, ObjetoCabeceraDetalle[inow].ColumnWidth, ObjetoDetalle[fila][inow].ToString(), inow,true);
