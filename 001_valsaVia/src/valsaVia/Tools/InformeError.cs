@@ -142,10 +142,11 @@ namespace valsaVia.Tools
                     Html.RenderEndTag();
                     Html.RenderEndTag();
                 }
+
+                // Closes the outermost table of this entry.
+                Html.RenderEndTag();
             }
 
-            // Closes the outermost table of the last entry.
-            Html.RenderEndTag();
             Html.WriteBreak();
         }
 
@@ -264,9 +265,9 @@ namespace valsaVia.Tools
         {
             try
             {
-                // The result is ignored; if generation fails, an older or missing file is read
-                // below, and a missing file ends in the catch and returns false.
-                this.GenerateHtml();
+                // If generation fails, nothing is sent and false is returned.
+                if (!this.GenerateHtml())
+                    return false;
 
                 SmtpClient smtpClient;
                 string miCuentaEmail = "hotline@soporte.example";
@@ -274,9 +275,12 @@ namespace valsaVia.Tools
                 string Subject = "Notificación de Error en la receta: " +
                         Cabecera.Receta + " v:" + Cabecera.Version;
 
-                // The reader is not closed on this path, so the file may stay open after sending.
-                StreamReader SR = new StreamReader(RutaFichero);
-                string Message = SR.ReadToEnd();
+                // The reader is closed as soon as the file has been read.
+                string Message;
+                using (StreamReader SR = new StreamReader(RutaFichero))
+                {
+                    Message = SR.ReadToEnd();
+                }
 
                 // The server comes from the program settings. By default it is port 587 with
                 // EnableSsl, which uses STARTTLS, required by that server before it accepts
