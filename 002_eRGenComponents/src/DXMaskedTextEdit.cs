@@ -120,14 +120,17 @@ namespace eRGenComponents
             protected override void OnTextChanged(EventArgs e)
             {
                 base.OnTextChanged(e);
-                // Any outside change to Text, typing included, is stored and then immediately
-                // replaced by its masked form.
+                // Any outside change to Text, typing included, is stored; it is replaced by its
+                // masked form only while the control does not have the focus.
                 if (!_IsEditing && _FireTextChangedEvent)
                 {
                     _TextString = this.Text;
-                    _FireTextChangedEvent = false;
-                    this.Text = MaskString(_TextString);
-                    _FireTextChangedEvent = true;
+                    if (!this.ContainsFocus)
+                    {
+                        _FireTextChangedEvent = false;
+                        this.Text = MaskString(_TextString);
+                        _FireTextChangedEvent = true;
+                    }
                 }
             }
 
