@@ -172,7 +172,7 @@ namespace eRGenComponents.RecetaOff
               ListSqlParameter.Add(new SqlParameter("@IdVendedor", ptRecetaOffItem.IdVendedor));
               ListSqlParameter.Add(new SqlParameter("@Puesto", ptRecetaOffItem.Puesto));
               ListSqlParameter.Add(new SqlParameter("@IdUsuario", ptRecetaOffItem.IdUsuario));
-              ListSqlParameter.Add(new SqlParameter("@DescUsuario", ptRecetaOffItem.DescripcionUsuario));
+              ListSqlParameter.Add(new SqlParameter("@DescUsuario", (object)ptRecetaOffItem.DescripcionUsuario ?? DBNull.Value));
               ListSqlParameter.Add(new SqlParameter("@Estado", Convert.ToInt32(ptRecetaOffItem.Estado)));
               ListSqlParameter.Add(new SqlParameter("@Memo", ptRecetaOffItem.Memo));
 
