@@ -42,8 +42,8 @@ namespace eRGenComponents
             private List<KeyEventArgs> BufferedKeys = new List<KeyEventArgs>();
             private eRGenComponents.Clases.KeyboardLayout MyLayout = new eRGenComponents.Clases.KeyboardLayout();
             /// <summary>
-            /// Milliseconds; with 150, a burst is cut when no tick finds it extended within about
-            /// 150 ms of the timer start.
+            /// Milliseconds; with 150, a burst is cut when no key arrives within about
+            /// 150 ms of the previous one.
             /// </summary>
             private int _scannerRetard = 150;
             private IntPtr? _mainHandle = null;
@@ -126,10 +126,15 @@ namespace eRGenComponents
             if (!CheckActiveApp())
                 return;
             
-            // The timer is started only on the first key and is not restarted per key, so the
-            // interval bounds the whole burst, not the gap between keys.
+            // The timer is restarted on every key, so the interval bounds the gap between keys,
+            // not the whole burst.
             if (!Temporizador.Enabled)
             {
+                Temporizador.Start();
+            }
+            else
+            {
+                Temporizador.Stop();
                 Temporizador.Start();
             }
             
