@@ -163,11 +163,11 @@ namespace eRGenForms.Busquedas {
             // With no selection, focus follows the top visible row; with a selection, focus moves
             // only when the focused row has scrolled out of view.
             if (gridView.SelectedRowsCount <= 0) {
-                gridView.FocusedRowHandle = gridView.TopRowIndex;
+                gridView.FocusedRowHandle = gridView.GetVisibleRowHandle(gridView.TopRowIndex);
             } else {
                 RowVisibleState RowVisibleState = gridView.IsRowVisible(gridView.FocusedRowHandle);
                 if (RowVisibleState != DevExpress.XtraGrid.Views.Grid.RowVisibleState.Visible) {
-                    gridView.FocusedRowHandle = gridView.TopRowIndex;
+                    gridView.FocusedRowHandle = gridView.GetVisibleRowHandle(gridView.TopRowIndex);
                 }
             }
         }
@@ -369,13 +369,18 @@ namespace eRGenForms.Busquedas {
                 String may = D;
                 Boolean res = CValidaciones.IsNumericString(may);
 
-                // The last word after the final space is never tested on its own inside the loop,
-                // only as part of the whole remainder before it.
+                // The last word after the final space is not tested inside the loop; it is tested
+                // on its own after the loop ends.
                 while (!res && D.IndexOf(' ') > 0) {
                     may = D.Substring(0, D.IndexOf(' '));
 
                     res = CValidaciones.IsNumericString(may);
                     D = D.Substring(D.IndexOf(' ') + 1).Trim();
+                }
+
+                if (!res) {
+                    may = D;
+                    res = CValidaciones.IsNumericString(may);
                 }
 
                 if (res) {
