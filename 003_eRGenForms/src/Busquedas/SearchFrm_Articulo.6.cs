@@ -364,6 +364,7 @@ namespace eRGenForms.Busquedas
 			{
 				ExisteEFG = GetExisteEFG();
 				bool ExisteTablaAEM = CBDFarmatic.GetExisteTablaVista("BP_ESTAESPE", "Consejo", CadenaConexion);
+				bool ExisteTablaExEfe = CBDFarmatic.GetExisteTablaVista("EstadosAEM", "Consejo", CadenaConexion);
 				bool ExisteTablaRobot = CBDFarmatic.GetExisteTablaVista("ArticuRowa", String.Empty, CadenaConexion);
 				bool RobotHabilitado = valsaVia.Robot.Robot_Util.GetInstalado(valsaVia.Robot.cRobot.IsRobotConfiguredForTerminalServer(CadenaConexion));
 
@@ -403,10 +404,13 @@ namespace eRGenForms.Busquedas
 				if (ExisteTablaAEM == true)
 				{
 					sSQL += ",CASE " + Environment.NewLine +
-						"    WHEN B.DESCRIPC = 'ALTA' THEN 'ALTA' + CASE WHEN AEM.DESCRIPCION is null THEN '' ELSE ' - ' + AEM.DESCRIPCION END " + Environment.NewLine +
-						"    WHEN B.DESCRIPC = 'ALTA NO COMERCIALIZADA' THEN 'ALTA NO COMERC.' + CASE WHEN AEM.DESCRIPCION is null THEN '' ELSE ' - ' + AEM.DESCRIPCION END " + Environment.NewLine +
+						"    WHEN B.DESCRIPC = 'ALTA' THEN 'ALTA' " +
+						(ExisteTablaExEfe ? "+ CASE WHEN AEM.DESCRIPCION is null THEN '' ELSE ' - ' + AEM.DESCRIPCION END " + Environment.NewLine : Environment.NewLine) +
+						"    WHEN B.DESCRIPC = 'ALTA NO COMERCIALIZADA' THEN 'ALTA NO COMERC.' " +
+						(ExisteTablaExEfe ? "+ CASE WHEN AEM.DESCRIPCION is null THEN '' ELSE ' - ' + AEM.DESCRIPCION END " + Environment.NewLine : Environment.NewLine) +
 						"    WHEN B.DESCRIPC IS NULL THEN '' " + Environment.NewLine +
-				        "    ELSE 'BAJA' + CASE WHEN AEM.DESCRIPCION is null THEN '' ELSE ' - ' + AEM.DESCRIPCION END" + Environment.NewLine +
+				        "    ELSE 'BAJA' " +
+						(ExisteTablaExEfe ? "+ CASE WHEN AEM.DESCRIPCION is null THEN '' ELSE ' - ' + AEM.DESCRIPCION END" + Environment.NewLine : Environment.NewLine) +
 						" END as EstadoComerc " + Environment.NewLine;
 				}
 
@@ -423,9 +427,10 @@ namespace eRGenForms.Busquedas
 
 				if (ExisteTablaAEM == true)
 					sSQL += "LEFT JOIN Consejo..BP_ESTAESPE B ON C.CODESTA=B.CODESTA " + Environment.NewLine;
-				// Unlike the price-cap search, this join is unconditional, so the EstadosAEM table
-				// must exist for this query to run.
-				sSQL += "LEFT JOIN Consejo..EstadosAEM AEM on (AEM.CODESTADO = Ex.EstadoAEM)" + Environment.NewLine;
+				// As in the price-cap search, this join and the AEM suffix are added only when the
+				// EstadosAEM table exists.
+				if (ExisteTablaExEfe == true)
+					sSQL += "LEFT JOIN Consejo..EstadosAEM AEM on (AEM.CODESTADO = Ex.EstadoAEM)" + Environment.NewLine;
 				if (ExisteTablaRobot && RobotHabilitado) {
 					sSQL += "LEFT JOIN ArticuRowa ROWA on (Ex.CODIGO = ROWA.IdArticu)" + Environment.NewLine;
 				}
