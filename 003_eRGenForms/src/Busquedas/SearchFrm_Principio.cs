@@ -132,12 +132,12 @@ namespace eRGenForms.Busquedas
         /// fields were read without an exception.
         /// </summary>
         private void sBtnAceptar_Click(object sender, EventArgs e) {
+            if (this.gViewPrincipiosActivos.SelectedRowsCount <= 0) {
+                eRGenFunctions.CMessageFunctions.ShowAlertMessage("No hay Ningún Principio Activo Seleccionado en la Lista.\n\nDebe Seleccionar el Principio Activo Deseado de la Lista.\nPulse el Botón '" + sBtnCancelar.Text + "' si desea Abandonar sin Seleccionar ningún Principio Activo.",
+                    GlobalProperties.STR_MESSAGEBOX_PRETITLE + "No hay un Principio Activo Seleccionado");
+                return;
+            }
             try {
-                if (this.gViewPrincipiosActivos.SelectedRowsCount <= 0) {
-                    eRGenFunctions.CMessageFunctions.ShowAlertMessage("No hay Ningún Principio Activo Seleccionado en la Lista.\n\nDebe Seleccionar el Principio Activo Deseado de la Lista.\nPulse el Botón '" + sBtnCancelar.Text + "' si desea Abandonar sin Seleccionar ningún Principio Activo.",
-                        GlobalProperties.STR_MESSAGEBOX_PRETITLE + "No hay un Principio Activo Seleccionado");
-                    return;
-                }
                 DataRow DRow = gViewPrincipiosActivos.GetDataRow(gViewPrincipiosActivos.GetSelectedRows()[0]);
                 PrincipioSeleccionado = new CPrincipioActivo(CadenaConexion);
                 // DBNull.ToString() gives an empty string. Cantidad is a decimal column, so it is
@@ -169,13 +169,13 @@ namespace eRGenForms.Busquedas
             // With nothing selected, the focused row follows the first visible row while
             // scrolling.
             if (this.gViewPrincipiosActivos.SelectedRowsCount <= 0) {
-                this.gViewPrincipiosActivos.FocusedRowHandle = gViewPrincipiosActivos.TopRowIndex;
+                this.gViewPrincipiosActivos.FocusedRowHandle = gViewPrincipiosActivos.GetVisibleRowHandle(gViewPrincipiosActivos.TopRowIndex);
                 return;
             }
             bool visible = (gViewPrincipiosActivos.IsRowVisible(gViewPrincipiosActivos.FocusedRowHandle) == DevExpress.XtraGrid.Views.Grid.RowVisibleState.Visible);
             if (!visible) {
                 //La fila no está visible y hay seleccionada, por tanto hay que actualizar la fila activa para que aparezca el punterito
-                this.gViewPrincipiosActivos.FocusedRowHandle = gViewPrincipiosActivos.TopRowIndex;
+                this.gViewPrincipiosActivos.FocusedRowHandle = gViewPrincipiosActivos.GetVisibleRowHandle(gViewPrincipiosActivos.TopRowIndex);
             }
         }
         #endregion
