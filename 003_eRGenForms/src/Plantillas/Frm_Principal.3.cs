@@ -422,6 +422,7 @@ namespace eRGenForms.Plantillas
 
                     //Gestionamos las Sustituciones.
                     if (!string.IsNullOrEmpty(e.Value.ToString()) &&
+                        CValidaciones.IsValidMedicineCode(e.Value.ToString()) &&
                         e.Value.ToString() != PrescriptionRow["CodigoPrescrito"].ToString())
                     {
                         //Si el medicamento cargado es diferente al que estaba en la prescripción, debemos marcarlo como Sustitución
@@ -523,7 +524,7 @@ namespace eRGenForms.Plantillas
                 try
                 {
                     //No nos permite pasar opciones sin especificarle página, aunque la string sea vacía.
-                    if ((bool)PresRow["EsPrincipioActivo"])
+                    if (!string.IsNullOrEmpty(PresRow["EsPrincipioActivo"].ToString()) && (bool)PresRow["EsPrincipioActivo"])
                     {
                         SearchArticulos = new SearchFrm_Articulo(Configuracion.Parametros.CadenaConexionBD,
                                                                  Configuracion.Parametros.PreciosMaximos,
@@ -630,7 +631,7 @@ namespace eRGenForms.Plantillas
 
                         // The chosen product comes back through the ref Medicine. Its Codigo is
                         // then expected to be set when a product was picked.
-                        if (Medicine != null)
+                        if (Medicine != null && !string.IsNullOrEmpty(Medicine.Codigo))
                         {
                             LimpiarInfoMedicamentoADispensar( ref PresRow );
                             PresRow["CodigoDispensado"] = Medicine.Codigo;
