@@ -313,6 +313,7 @@ namespace eRGenForms.Plantillas
                     // Si hay Pendientes y no se hay ventas, simplemente imprimimos la lista de Pendientes.
                     // Si ImprimirPendintes es falso, la Función que llama a ésta, ya controla que haya o no elementos.
                     this.ImprimirPrescripciones(ModoImpresionExt.Todas);
+                    return;
                 }
                 else
                 {
@@ -343,7 +344,7 @@ namespace eRGenForms.Plantillas
                              * El resto de Listados no están habilitados.
                              */
                             ColVentasDevoluciones = this.dTVentasRealizadas.Select("CodigoGrupo = ''");
-                            ColPendientes = this.dTPrescripciones.Select("CodigoGrupo = ''");
+                            ColPendientes = ImprimirPendientes ? this.dTPrescripciones.Select("CodigoGrupo = ''") : null;
                             this.CrearLineasResguardo("", ColVentasDevoluciones, ColPendientes);
                         }
                         else
@@ -356,7 +357,7 @@ namespace eRGenForms.Plantillas
                             for (int i = 0; i < this.dTVentasRealizadas.Rows.Count; i++)
                             {
                                 string StrCodigoGrupo = this.dTVentasRealizadas.Rows[i]["CodigoGrupo"].ToString();
-                                if (!string.IsNullOrEmpty(StrCodigoGrupo) && StrCodigosDone.IndexOf(StrCodigoGrupo) < 0) { StrCodigosDone += (string.IsNullOrEmpty(StrCodigosDone)) ? StrCodigoGrupo : ";" + StrCodigoGrupo; }
+                                if (!string.IsNullOrEmpty(StrCodigoGrupo) && (";" + StrCodigosDone + ";").IndexOf(";" + StrCodigoGrupo + ";") < 0) { StrCodigosDone += (string.IsNullOrEmpty(StrCodigosDone)) ? StrCodigoGrupo : ";" + StrCodigoGrupo; }
                             }
 
                             // Imprimimos cada Grupo de Contenga Recetas Completadas.
@@ -368,7 +369,7 @@ namespace eRGenForms.Plantillas
                                 // in the DataTable.Select expression. Within each group, sales are
                                 // ordered by dispensed units, highest first.
                                 ColVentasDevoluciones = this.dTVentasRealizadas.Select("CodigoGrupo = '" + StrCodigo.Replace("'", "''") + "'", "UnidadesDispensado DESC");
-                                ColPendientes = dTPrescripciones.Select("CodigoGrupo = '" + StrCodigo.Replace("'", "''") + "'");
+                                ColPendientes = ImprimirPendientes ? dTPrescripciones.Select("CodigoGrupo = '" + StrCodigo.Replace("'", "''") + "'") : null;
                                 this.CrearLineasResguardo(StrCodigo, ColVentasDevoluciones, ColPendientes);
                             }
 
@@ -378,7 +379,7 @@ namespace eRGenForms.Plantillas
                                 string CodigoGrupo = this.listBoxPCodigos.Items[i1].ToString();
                                 // Groups already printed together with their sales are skipped
                                 // here, so their pending prescriptions are not listed twice.
-                                if (StrCodigosDone.IndexOf(CodigoGrupo) < 0)
+                                if (ImprimirPendientes && (";" + StrCodigosDone + ";").IndexOf(";" + CodigoGrupo + ";") < 0)
                                 {
                                     ColPendientes = dTPrescripciones.Select("CodigoGrupo = '" + CodigoGrupo.Replace("'", "''") + "'");
                                     this.CrearLineasResguardo(CodigoGrupo, null, ColPendientes);
