@@ -76,7 +76,7 @@ namespace eRGenForms.Plantillas
 
 		/// <summary>
 		/// Appends each item to ListaCodigos, separated by "|", with any "|" inside an item written
-		/// as "*|*". An item is skipped when its text already occurs in the string. Starting from
+		/// as "*|*". An item is skipped when it is already a whole entry of the string. Starting from
 		/// "", the items "A" and "B|C" give "A|B*|*C".
 		/// </summary>
 		private string ConvertirACadena(string ListaCodigos, DevExpress.XtraEditors.Controls.ListBoxItemCollection listaItem)
@@ -88,7 +88,7 @@ namespace eRGenForms.Plantillas
 			{
 				boolExiste = true;
 				strString = listaItem[i].ToString();
-				if(ListaCodigos.LastIndexOf(strString) == -1)
+				if(("|" + ListaCodigos + "|").IndexOf("|" + strString.Replace("|","*|*") + "|", StringComparison.Ordinal) == -1)
 				{
 					ListaCodigos = ListaCodigos + "|" + strString.Replace("|","*|*");
 					// Drops the leading separator added when the list started empty. The string is
