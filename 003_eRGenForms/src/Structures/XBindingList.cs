@@ -30,7 +30,8 @@ namespace eRGenForms.Structures
         {
             foreach (T item in this)
             {
-                if (prop.GetValue(item).ToString().Equals(key.ToString()))
+                object value = prop.GetValue(item);
+                if (value != null && value.ToString().Equals(key.ToString()))
                 {
                     return IndexOf(item);
                 }
