@@ -250,8 +250,9 @@ namespace eRGenForms.Utilidades.Encargos
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                eRGenFunctions.CMessageFunctions.ShowAlertMessage("No se pudo obtener el listado de proveedores: " + ex.Message, "Error al obtener proveedores");
             }
 
             if (listaProveedores != null && listaProveedores.Count > 0)
