@@ -174,13 +174,14 @@ namespace Minetra.eRGenCommons
         public static bool GetAvisoNoSustituiblesParam(string ptIn_connectionString)
         {
             // Defaults to true, so the warning is shown if reading the setting fails.
-            // GetFarmaticParam returns false on error, so in practice a failed read turns the
-            // warning off.
+            // GetFarmaticParam returns the boxed false on error; a stored value is text, so the
+            // boxed false leaves the default in place.
             bool IsMostrarMensaje = true;
 
             try
             {
-                IsMostrarMensaje = Convert.ToBoolean(GetFarmaticParam("Ventas", "AvisoNoSustituibles", ptIn_connectionString));
+                object objValor = GetFarmaticParam("Ventas", "AvisoNoSustituibles", ptIn_connectionString);
+                if (!(objValor is bool)) IsMostrarMensaje = Convert.ToBoolean(objValor);
             }
             catch
             {
