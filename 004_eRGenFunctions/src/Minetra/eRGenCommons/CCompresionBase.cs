@@ -44,8 +44,8 @@ namespace Minetra.eRGenCommons
         {
             // Abrir el fichero de entrada en modo lectura
             FileStream fInputStream = new FileStream(FileName, FileMode.Open, FileAccess.Read, FileShare.Read);
-            // Abrir o crear el fichero de salida en modo escritura
-            FileStream fOutputStream = new FileStream(OutFileName, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+            // Crear el fichero de salida en modo escritura, vaciándolo si ya existe
+            FileStream fOutputStream = new FileStream(OutFileName, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
             return Comprimir(fInputStream, fOutputStream, true);        
         }
         public static long Comprimir(Stream OrigenStream, Stream DestinoStream)
