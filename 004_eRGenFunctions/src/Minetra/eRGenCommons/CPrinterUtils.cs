@@ -135,10 +135,10 @@ namespace Minetra.eRGenCommons
                 // in the form "driver,port".
                 regPrinters = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion\Devices", false);
 
-                string[] nomImpresoras = new string[regPrinters.SubKeyCount];
                 string[] temp = regPrinters.GetValueNames();
+                string[] nomImpresoras = new string[temp.Length];
 
-                for (int i = 0; i < regPrinters.SubKeyCount; i++)
+                for (int i = 0; i < temp.Length; i++)
                 {
                     // Each entry is built as "name,driver,port". For example, the name "P1" with
                     // data "winspool,Ne00:" gives "P1,winspool,Ne00:".
