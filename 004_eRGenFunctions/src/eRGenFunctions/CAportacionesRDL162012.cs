@@ -292,10 +292,11 @@ namespace eRGenFunctions
                         decimal.TryParse(ptIn_filasPreparadas[i][ptIn_colnameAportReal].ToString(), out saldoAportado);
 
                         // When non-financed rows are being handled, those rows keep their value
-                        // and neither consume the balance nor add to the total.
+                        // and neither consume the balance nor change their part of the total.
                         if (!ptIn_gestionNoFinanciadas || !((bool)ptIn_filasPreparadas[i][ptIn_colnameEsNoFinanciada]))
                         {
                             saldoxaportar -= saldoAportado;
+                            ptOut_totalAportacionLineasPreparadas -= saldoAportado;
 
                             if (saldoxaportar < 0)
                             {
@@ -306,8 +307,8 @@ namespace eRGenFunctions
                                 saldoxaportar = 0;
                             }
 
-                            // The capped values are added on top of the total from the first pass,
-                            // which was not reset in between.
+                            // The capped value takes the place of the row's value from the first
+                            // pass in the total.
                             ptOut_totalAportacionLineasPreparadas += saldoAportado;
 
                             ptIn_filasPreparadas[i][ptIn_colnameAportReal] = saldoAportado.ToString("#,##0.00");
