@@ -357,8 +357,8 @@ namespace eRGenFunctions
 
         /// <summary>
         /// Returns a CMS/PKCS#7 SignedData that embeds the content, because ComputeSignature is
-        /// given detached false. The return code of Huella is not checked, so a cancelled selection
-        /// leaves Certificado null when the signer is built.
+        /// given detached false. A cancelled selection or an unreadable store makes the call throw
+        /// before the signer is built.
         /// </summary>
         public static byte[] FirmarArray(string fich_conf, string idVendedor, byte[] Objetivo, X509KeyUsageFlags? Uso, X509IncludeOption? pOpcionesFirma)
         {
@@ -372,7 +372,11 @@ namespace eRGenFunctions
 
             X509Certificate2 Certificado = null;
 
-            Huella(idVendedor, fich_conf, ref Certificado, Uso);
+            int res = Huella(idVendedor, fich_conf, ref Certificado, Uso);
+            if (Certificado == null || res != 0)
+            {
+                throw new System.Exception("Error cargando el Certificado");
+            }
 
             ContentInfo contenedor = new ContentInfo(Objetivo);
 
