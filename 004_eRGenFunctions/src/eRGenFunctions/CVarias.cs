@@ -934,7 +934,7 @@ namespace eRGenFunctions
 
 			try {
                 //Obtenemos el CIP
-                CadenaCIP = TSI.Substring(TSI.IndexOf(CITE_MADRID) + CITE_MADRID.Length + 1, LENGTH_CIP_MADRID);
+                CadenaCIP = (TSI.IndexOf(CITE_MADRID) == -1) ? "" : TSI.Substring(TSI.IndexOf(CITE_MADRID) + CITE_MADRID.Length + 1, LENGTH_CIP_MADRID);
 			} catch {
 				CadenaCIP = "";
 			}
