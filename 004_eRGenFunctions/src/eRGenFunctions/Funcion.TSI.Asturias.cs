@@ -237,8 +237,8 @@ namespace eRGenFunctions.GestionTSI
 
             try
             {
-                string sAux = LimpiarTSI(TSI);
-                // Offset 8 here is relative to the cleaned TSI, not to the CIP as in
+                string sAux = GetCIPFromTSI(TSI);
+                // Offset 8 here is relative to the CIP, as in
                 // GetFechaNacimientoFromTSI. 'E' is returned on any parse failure.
                 int iDayMen = System.Convert.ToInt32(sAux.Substring(8, 2));
                 cReturn = (iDayMen > 40) ? 'M' : 'H';
