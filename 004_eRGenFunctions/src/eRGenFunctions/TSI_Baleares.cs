@@ -133,9 +133,8 @@ namespace eRGenFunctions.GestionTSI
 
             try
             {
-                strTSILimpia = LimpiarTSI(TSI);
-                // Reads positions 8 and 9 of the cleaned text, which starts at the issuer code,
-                // not of the identifier the birth date uses.
+                strTSILimpia = GetCIPFromTSI(TSI);
+                // Reads positions 8 and 9 of the identifier, the same day field the birth date uses.
                 cSexo = Convert.ToInt32(strTSILimpia.Substring(8, 2)) > 40 ? 'M' : 'H';
             }
             catch
@@ -157,10 +156,10 @@ namespace eRGenFunctions.GestionTSI
             
             try
             {
-                // Always skips seven characters after the code, without checking the separator the
-                // other getters test; trimming leaves the length under 16 when the separator is
-                // missing.
-                strNumeroTSI = LimpiarTSI(Cadena).Substring(7, TSI_Baleares.LENGTH_CIP_BALEARES).Trim();
+                // Takes the identifier after the code and its separator; a reader that drops the
+                // separator leaves the identifier's first letter right after the code.
+                string strTSILimpia = LimpiarTSI(Cadena);
+                strNumeroTSI = strTSILimpia.Substring(Char.IsLetter(strTSILimpia, 6) ? 6 : 7, TSI_Baleares.LENGTH_CIP_BALEARES).Trim();
             }
             catch
             {
