@@ -104,7 +104,7 @@ namespace eRGenFunctions.GestionTSI
                     // Formato sin RRSS.
                     strTitular = CadenaTSI.Substring(38, 39);
                 }
-                else if (CadenaTSI.Length < 104 && CadenaTSI[37] == CadenaTSI[77])
+                else if (CadenaTSI.Length < 104 && CadenaTSI.Length > 77 && CadenaTSI[37] == CadenaTSI[77])
                 {
                     // Formato con RRSS.
                     strTitular = CadenaTSI.Substring(38, 39);
