@@ -20,11 +20,11 @@ namespace eRGenFunctions
             try
             {
                 System.Xml.Serialization.XmlSerializer xs = new System.Xml.Serialization.XmlSerializer(tipo);
-                // The string is encoded as UTF-8 bytes, which a serializer reading a document that
-                // declares another encoding may reject.
+                // The string is encoded as UTF-8 bytes and read back through a UTF-8 text reader,
+                // so the encoding declared in the document is not applied to the bytes.
                 MemoryStream memoryStream = new MemoryStream(StringToUTF8ByteArray(pXmlizedString));
 
-                return xs.Deserialize(memoryStream);
+                return xs.Deserialize(new StreamReader(memoryStream, Encoding.UTF8));
             }
             catch (Exception e)
             {
