@@ -125,6 +125,8 @@ namespace qualeRex.Classes
                 return ("Ha fallado la conexión");
             }
 
+            try
+            {
             // Send request to the server.
             s.Send(bytesSent, bytesSent.Length, 0);
 
@@ -150,6 +152,11 @@ namespace qualeRex.Classes
             // Every 'ÿ' in the decoded reply becomes a space before the text reaches the XML
             // deserializer.
             return page.ToString().Replace('ÿ', ' ');
+            }
+            finally
+            {
+                s.Close();
+            }
         }
         /// <summary>
         /// Parses the request first, so malformed XML throws here and PerformCall turns it into -3
@@ -444,6 +451,10 @@ namespace qualeRex.Classes
             }
             catch
             {
+                if (error != null && error.RespuestaOperacion != null && error.RespuestaOperacion.CodigoRespuesta != "0")
+                {
+                    throw;
+                }
                 //No hacemos nada porque puede ser que el xmlRecived que se nos ha pasado no sea un objeto valido qualeRex.Beans.tipoRespuestaApiError
                 try
                 {
