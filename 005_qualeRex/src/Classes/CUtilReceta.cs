@@ -1638,12 +1638,17 @@ namespace qualeRex.Classes
                         {
                             CMessageFunctions.ShowErrorMessage("Finalmente no se ha configurado el puerto para Terminal Server, se utilizará el puerto por defecto 4444 y la ip de localhost'.", "Cancelado");
                         }
+                        else
+                        {
+                            res = true;
+                        }
                     }
                 }
                 else
                 {
                     pContext.Ip = ip;
                     pContext.Puerto = puerto;
+                    res = true;
                 }
             }
             catch (Exception Ex)
@@ -1657,8 +1662,7 @@ namespace qualeRex.Classes
                 if (frmPuerto != null)
                     frmPuerto.Dispose();
             }
-            // In a session this returns false even on success. Only the shortcut outside a session
-            // returns true.
+            // In a session this returns true only if the port was read or configured.
             return res;
         }
 
