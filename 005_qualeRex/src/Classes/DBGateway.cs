@@ -166,7 +166,7 @@ namespace qualeRex.Classes
                 IEParam host = new IEParam( "Host" );
                 host.SetValor<string>( System.Environment.MachineName );
                 IEParam stateParam = new IEParam( "Estado" );
-                stateParam.SetValor<string>( estado );
+                stateParam.SetValor<string>( estado.ToString() );
                 error.ListaParams.Add( incidence );
                 error.ListaParams.Add( host );
                 error.ListaParams.Add( stateParam );
@@ -202,7 +202,7 @@ namespace qualeRex.Classes
                 IEParam host = new IEParam( "Host" );
                 host.SetValor<string>( System.Environment.MachineName );
                 IEParam stateParam = new IEParam( "Estado" );
-                stateParam.SetValor<string>( estado );
+                stateParam.SetValor<string>( estado.ToString() );
                 error.ListaParams.Add( incidence );
                 error.ListaParams.Add( host );
                 error.ListaParams.Add( stateParam );
