@@ -186,8 +186,7 @@ namespace qualeRex.Classes
                 OpImpresion newOpImpresion = new OpImpresion(sPathFicheroExportar, Context.ImpresoraGenerica);
                 newOpImpresion.PropiedadesDiseño.MostrarEncabezado = false;
                 newOpImpresion.PropiedadesDiseño.MostrarPieDePagina = false;
-                // HTML jobs get zero margins and use the default printer, but are not added to the
-                // print pool here.
+                // HTML jobs get zero margins and use the default printer.
                 if (ModoFormato == PrintMode.Html)
                 {
                     newOpImpresion.PropiedadesDiseño.Margenes.Derecha = 0;
@@ -196,6 +195,7 @@ namespace qualeRex.Classes
                     newOpImpresion.PropiedadesDiseño.Margenes.Superior = 0;
 
                     newOpImpresion.ManageDefaultPrinter = true;
+                    Context.CompImpresion.AddToPool(newOpImpresion);
                 }
                 else
                 {
