@@ -61,6 +61,8 @@ namespace qualeRex.Classes
         }
 
         private NetPrintUtils.Printing _PrintUtils = new NetPrintUtils.Printing();
+        private readonly object _JobLock = new object();
+        private int _PendingJobs = 0;
 
         #endregion
 
@@ -180,10 +182,13 @@ namespace qualeRex.Classes
                     objOpImpresion.PropiedadesDiseño.Margenes.Superior = p_IsTicket ? 0 : 10;
                     objOpImpresion.PropiedadesDiseño.Margenes.Inferior = p_IsTicket ? 0 : 10;
 
-                    // A handler is attached for each job and detached when any job completes, so
-                    // with several jobs queued at once the counts of attachments and completions
-                    // must stay matched or completions are reported twice or missed.
-                    _PrintUtils.JobCompleted += new NetPrintUtils.JobCompletedEventHandler(this._PrintUtils_JobCompleted);
+                    // A single handler is attached while jobs are pending and detached when the
+                    // last pending job completes, so each completion is reported once.
+                    lock (_JobLock)
+                    {
+                        if (_PendingJobs++ == 0)
+                            _PrintUtils.JobCompleted += new NetPrintUtils.JobCompletedEventHandler(this._PrintUtils_JobCompleted);
+                    }
                     _PrintUtils.AddToPool(objOpImpresion);
                 }
                 catch (System.Exception Ex)
@@ -211,7 +216,11 @@ namespace qualeRex.Classes
             {
                 // Detaching through a new delegate works because delegate equality compares target
                 // and method, not instance identity.
-                _PrintUtils.JobCompleted -= new NetPrintUtils.JobCompletedEventHandler(this._PrintUtils_JobCompleted);
+                lock (_JobLock)
+                {
+                    if (--_PendingJobs == 0)
+                        _PrintUtils.JobCompleted -= new NetPrintUtils.JobCompletedEventHandler(this._PrintUtils_JobCompleted);
+                }
 
                 string error = string.Empty;
                 switch (e.Result)
