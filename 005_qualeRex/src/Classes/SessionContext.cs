@@ -1019,11 +1019,11 @@ namespace qualeRex.Classes
                 // Note the table key CONFIG_RE_VAS, which differs from the CONF_RE_VAS used for
                 // PermitirPegarBanda.
                 string tm = CBDFarmatic.GET_TVarios_PARAMETER(SessionContext.CadenaConexionBd, "CONFIG_RE_VAS", TimeOutSocket, SessionContext.TimeOutDefault.ToString());
-                if (string.IsNullOrEmpty(tm))
+                if (string.IsNullOrEmpty(tm) || !Int32.TryParse(tm, out valor))
                 {
                     SessionContext.timeOut = TimeOutDefault;
                 }
-                else if (Int32.TryParse(tm, out valor))
+                else
                 {
                     SessionContext.timeOut = valor;
                 }
