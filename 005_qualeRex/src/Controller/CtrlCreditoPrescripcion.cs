@@ -1204,7 +1204,7 @@ namespace qualeRex.Controller
 
                 precios.precioFacturacionEnvase = (double)currentPresc.MedicamentoDISPENSADO.PvpUsado;
 
-                if (!target.documentoDispensacion.creditoPropuesto.elementoPrescrito.codigoNacional.Equals(target.documentoDispensacion.elementoDispensado.codigoNacional))
+                if (!target.documentoDispensacion.creditoPropuesto.elementoPrescrito.codigoNacional.Equals(currentPresc.CodigoDispensado))
                 {
                     precios.precioFacturacionEnvaseModificadoSpecified = true;
                     precios.precioFacturacionEnvaseModificado = (double)currentPresc.MedicamentoDISPENSADO.PvpUsado;
@@ -1270,8 +1270,8 @@ namespace qualeRex.Controller
                 #region target.documentoDispensacion
 
                 // Builds the V2 unsigned record. It reads PrescripcionObjV2 directly, so it is
-                // meant only for items loaded from V2. Errors are logged and the partly filled
-                // target is returned without throwing.
+                // meant only for items loaded from V2. Errors are logged and thrown again to the
+                // caller.
                 target.documentoDispensacion = new APIv2.tipoDocumentoDispensacion();
                 target.documentoDispensacion.fechaDispensacion = DateTime.Now;
                 target.documentoDispensacion.idPrescripcion = currentPresc.IdPrescripcion;
@@ -1356,7 +1356,7 @@ namespace qualeRex.Controller
 
                 precios.precioFacturacionEnvase = (double)currentPresc.MedicamentoDISPENSADO.PvpUsado;
 
-                if (!target.documentoDispensacion.creditoPropuesto.elementoPrescrito.codigoNacional.Equals(target.documentoDispensacion.elementoDispensado.codigoNacional))
+                if (!target.documentoDispensacion.creditoPropuesto.elementoPrescrito.codigoNacional.Equals(currentPresc.CodigoDispensado))
                 {
                     precios.precioFacturacionEnvaseModificadoSpecified = true;
                     precios.precioFacturacionEnvaseModificado = (double)currentPresc.MedicamentoDISPENSADO.PvpUsado;
@@ -1418,6 +1418,7 @@ namespace qualeRex.Controller
             catch (Exception ex)
             {
                 CUtilReceta.EventRegister(currentPresc.Context, RegisterType.ErrorInesperado, "CtrlCreditoPrescripcion", "CreditoPrescripcion2Dispensacion_v2", "Ocurrió un error al convertir a Dispensacion.", null, ex);            
+                throw;
             }
 
             return target;
@@ -1425,7 +1426,7 @@ namespace qualeRex.Controller
 
         /// <summary>
         /// Builds the signed record from V1 data. The total is the commercial PVP × units, and a
-        /// null PVP gives 0. Errors are logged and the target is returned without throwing.
+        /// null PVP gives 0. Errors are logged and thrown again to the caller.
         /// </summary>
         internal static Beans.Ncd.PeticionRegistroDispensacionConFirma.PeticionRegistroDispensacionConFirmaDispensacion CreditoPrescripcion2DispensacionFirmada(CreditoPrescripcion currentPresc)
         {
@@ -1523,6 +1524,7 @@ namespace qualeRex.Controller
             catch (Exception ex)
             {
                 CUtilReceta.EventRegister(currentPresc.Context, RegisterType.ErrorInesperado, "CtrlCreditoPrescripcion", "CreditoPrescripcion2Dispensacion", "Ocurrió un error al convertir a Dispensacion.", null, ex);            
+                throw;
             }
 
             return target;
