@@ -201,6 +201,10 @@ namespace qualeRex
             if (!CheckDataValidity())
                 return;
 
+            // Accepting with F10 while the patient box has focus skips Leave, so process it here.
+            if (txtBoxLectorCIP.Focused)
+                txtBoxLectorCIP_Leave(txtBoxLectorCIP, EventArgs.Empty);
+
             _Context.Configuracion.Identificacion.Farmacia = txtBoxFarmacia.Text;
             _Context.Configuracion.Identificacion.Usuario = txtBoxUsuario.Text;
             _Context.Configuracion.Identificacion.Farmaceutico = txtBoxFarmaceutico.Text;
