@@ -60,6 +60,8 @@ namespace qualeRex.Model
 				{
 					_oldValue = _codigo;
 					_codigo = value;
+					_extendedInfo = null;
+					pvpUsado = 0;
 					this.OnPropertyChanged(new CustomPropertyChangedEventArgs("Codigo", typeof(string), _oldValue, _codigo));
 				}
 			}
@@ -160,7 +162,7 @@ namespace qualeRex.Model
 		private CMedicineExtendedInfo _extendedInfo = null;
 		/// <summary>
 		/// Loaded lazily. It can stay null when the code is empty, the item is a magistral formula,
-		/// or loading failed, so callers such as PvpUsado can get a NullReferenceException.
+		/// or loading failed, so callers must check for null.
 		/// </summary>
 		public CMedicineExtendedInfo ExtendedInfo
 		{
@@ -190,7 +192,7 @@ namespace qualeRex.Model
 				{
 					// TryParse writes 0 into pvpUsado on failure, and the line below then
 					// overwrites it with the service price.
-					if (!this.ExtendedInfo.ExisteEnBda || !this.tipoFinanciacion.HasValue || (!Decimal.TryParse(this.ExtendedInfo.GetPrecioNotificado(this.tipoFinanciacion.Value != tipoFinanciacionCredito.BLANCA), out this.pvpUsado)))
+					if (this.ExtendedInfo == null || !this.ExtendedInfo.ExisteEnBda || !this.tipoFinanciacion.HasValue || (!Decimal.TryParse(this.ExtendedInfo.GetPrecioNotificado(this.tipoFinanciacion.Value != tipoFinanciacionCredito.BLANCA), out this.pvpUsado)))
 					{
 						this.pvpUsado = pvpComerWs;
 					}
@@ -204,8 +206,8 @@ namespace qualeRex.Model
 		}
 
 		/// <summary>
-		/// Events are bypassed: only ItemDataCleared fires. pvpUsado, pvpComerWs, tipoFinanciacion
-		/// and the WS flags are not reset, so a cached price survives a Clear.
+		/// Events are bypassed: only ItemDataCleared fires. pvpComerWs, tipoFinanciacion
+		/// and the WS flags are not reset; the cached price is.
 		/// </summary>
 		public void Clear()
 		{
@@ -219,6 +221,7 @@ namespace qualeRex.Model
 				this._principioActivo = false;
 				this._formulaMagistral = false;
 				this._extendedInfo = null;
+				this.pvpUsado = 0;
 				this.OnItemDataCleared(new EventArgs());
 			}
 			catch (Exception ex)
