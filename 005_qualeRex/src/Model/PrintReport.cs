@@ -181,6 +181,8 @@ namespace qualeRex.Model
 
                 columnsHeader = new List<GridColumn>();
                 columnsHeader.Add(sortBy);
+                listWith.Clear();
+                MAXCHARWITH = 80;
 
                     foreach (var item in listGroupedColumns)
                     {
@@ -248,14 +250,14 @@ namespace qualeRex.Model
                         {
                             // Groups are matched by reading the sort column's property through
                             // reflection on the row object. A row type without that property
-                            // throws, and the whole print is then dropped silently by the outer
-                            // catch.
+                            // throws, and the outer catch then drops the whole print with an
+                            // error message.
                             object valorGrupo = obj[0].GetType().GetProperty(gridView.Columns[sortBy.AbsoluteIndex].FieldName).GetValue(obj[0], null);
                             object valorFila = row.GetType().GetProperty(gridView.Columns[sortBy.AbsoluteIndex].FieldName).GetValue(row, null);
 
                             // Fechas del mismo día o datos que después de hacerles un ToString son iguales
-                            if ((valorGrupo is DateTime && ((DateTime)valorGrupo).ToLongDateString() == ((DateTime)valorFila).ToLongDateString())
-                                || valorGrupo.ToString() == valorFila.ToString()) 
+                            if ((valorGrupo is DateTime && valorFila is DateTime && ((DateTime)valorGrupo).ToLongDateString() == ((DateTime)valorFila).ToLongDateString())
+                                || Convert.ToString(valorGrupo) == Convert.ToString(valorFila)) 
                             {
                                 //Añadimos la fila al grupo
                                 List<object> objX = new List<object>(obj);
@@ -288,9 +290,8 @@ namespace qualeRex.Model
                         object valor = objects[0].GetType().GetProperty(gridView.Columns[sortBy.AbsoluteIndex].FieldName).GetValue(objects[0], null);
                         string nombreGrupo;
                         
-                        // The value is cast straight to DateTime; a null value in a DateTime?
-                        // column throws here.
-                        if (sortBy.ColumnType == typeof(System.DateTime) || sortBy.ColumnType == typeof(DateTime?))
+                        // A null value in a DateTime? column is printed as empty text.
+                        if (valor != null && (sortBy.ColumnType == typeof(System.DateTime) || sortBy.ColumnType == typeof(DateTime?)))
                         {
                             nombreGrupo = ((DateTime)valor).Day.ToString("00") + "/" +
                                           ((DateTime)valor).Month.ToString("00") + "/" +
@@ -298,7 +299,7 @@ namespace qualeRex.Model
                         }
                         else
                         {
-                            nombreGrupo = valor.ToString();
+                            nombreGrupo = Convert.ToString(valor);
                         }
 
 
@@ -435,8 +436,13 @@ namespace qualeRex.Model
 
                 PrintTXTDocument(path, Context.ImpresoraGenerica);
             }
-            catch 
-            {}
+            catch (Exception ex)
+            {
+                CMessageFunctions.ShowExtErrorMessage(
+                    "Error inesperado al tratar de imprimir el informe.",
+                    "Ha ocurrido un error inesperado al generar el informe:\n" + ex.Message,
+                    "Error en impresión");
+            }
         }
 
         /// <summary>
@@ -462,8 +468,8 @@ namespace qualeRex.Model
                         {
                             // Each grouped date column takes 5 characters from the line budget,
                             // and only a third of its grid width counts toward totalWidth. The
-                            // field is never reset, so every header call on this instance lowers
-                            // it again.
+                            // field is reset at the start of each print, and every header call
+                            // lowers it again.
                             MAXCHARWITH -= 5;
                             totalWidth += item.Width / 3;
                             continue;
