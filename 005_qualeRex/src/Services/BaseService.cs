@@ -65,11 +65,12 @@ namespace qualeRex.Services
 
                 myProcess = new System.Diagnostics.Process();
                 myProcess.StartInfo.FileName = lstr_PdfReporte;
-                myProcess.Start();
+                bool lb_Started = myProcess.Start();
 
-                // Blocks the caller until the program opened for the file exits; the delete below
+                // When a new process was started, blocks the caller until it exits; the delete below
                 // depends on the file no longer being in use.
-                myProcess.WaitForExit();
+                if (lb_Started)
+                    myProcess.WaitForExit();
                 myProcess.Close();
 
                 // A failed delete is only logged; the print still counts as done and true is
