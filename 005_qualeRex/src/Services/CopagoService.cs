@@ -316,6 +316,7 @@ namespace qualeRex.Services
 
             if (vRes != null && vRes is RespuestaCopagoRegistro.RespuestaRegistro)
             {
+                retorno = vRes as RespuestaCopagoRegistro.RespuestaRegistro;
                 if (((RespuestaCopagoRegistro.RespuestaRegistro)vRes).Resultado.Codigo == "0000")
                 {
                     retorno = vRes as RespuestaCopagoRegistro.RespuestaRegistro;
