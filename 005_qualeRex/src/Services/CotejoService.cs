@@ -212,7 +212,8 @@ namespace qualeRex.Services
           foreach (Model.Historico item in listadoNoCotejadasUnidad)
           {
             // Productos que no venian en la lista actual (se imprimen)
-            ptOutDictTotalProductos.Add(item.CodigoDispensado, 0);
+            if (!ptOutDictTotalProductos.ContainsKey(item.CodigoDispensado))
+              ptOutDictTotalProductos.Add(item.CodigoDispensado, 0);
           }
         }
 
@@ -410,7 +411,7 @@ namespace qualeRex.Services
 
     /// <summary>
     /// Through reflection, every instance and static field that exposes a public Dispose method is
-    /// disposed, including the shared _context. Every error is swallowed.
+    /// disposed, except the shared _context, which is owned by the caller. Every error is swallowed.
     /// </summary>
     void DisposeObject(object instance)
     {
@@ -424,7 +425,9 @@ namespace qualeRex.Services
 
         foreach (System.Reflection.FieldInfo f in campos)
         {
-          this.DisposeField(f.GetValue(instance));
+          object valor = f.GetValue(instance);
+          if (!object.ReferenceEquals(valor, _context))
+            this.DisposeField(valor);
         }
       }
       catch { ; }
