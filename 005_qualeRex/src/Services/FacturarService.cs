@@ -360,23 +360,23 @@ namespace qualeRex.Services
 		}
 
 		/// <summary>
-		/// The flag makes a second Dispose, or the finalizer after Dispose, do nothing. The bool
-		/// argument is ignored.
+		/// The flag makes a second Dispose, or the finalizer after Dispose, do nothing. Fields are
+		/// disposed only when the bool argument is true.
 		/// </summary>
 		protected virtual void Dispose(bool b)
 		{
 			if (!this.disposing)
 			{
 				this.disposing = true;
-				DisposeObject(this);
+				if (b)
+					DisposeObject(this);
 				GC.SuppressFinalize(this);
 			}
 		}
 
 		/// <summary>
-		/// Reflection calls any public Dispose on each field, static ones included. This also
-		/// reaches mainForm and context, so disposing this service disposes them too if they expose
-		/// Dispose. Every error is swallowed.
+		/// Reflection calls any public Dispose on each field, static ones included. mainForm and
+		/// context are skipped, since this service does not own them. Every error is swallowed.
 		/// </summary>
 		private void DisposeObject(object instance)
 		{
@@ -385,7 +385,11 @@ namespace qualeRex.Services
 				System.Reflection.FieldInfo[] fields =
 					instance.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
 				foreach (System.Reflection.FieldInfo field in fields)
-					DisposeField(field.GetValue(instance));
+				{
+					object value = field.GetValue(instance);
+					if (!object.ReferenceEquals(value, this.mainForm) && !object.ReferenceEquals(value, this.context))
+						DisposeField(value);
+				}
 			}
 			catch
 			{ }
@@ -409,12 +413,12 @@ namespace qualeRex.Services
 		}
 
 		/// <summary>
-		/// The finalizer also runs the field-disposing path, which can touch objects that have
-		/// already been finalized. The errors are swallowed.
+		/// The finalizer does not run the field-disposing path, since managed fields may already
+		/// have been finalized.
 		/// </summary>
 		~FacturarService()
 		{
-			this.Dispose(true);
+			this.Dispose(false);
 		}
 
 		#endregion
