@@ -331,7 +331,8 @@ namespace qualeRex.Services
 
                 historico.IdPrescripcion = myReader.GetString(4);
                 historico.CodigoPrescrito = myReader.GetString(5);
-                historico.DescripcionPrescrito = myReader.GetString(6);
+                if (!myReader.IsDBNull(6))
+                  historico.DescripcionPrescrito = myReader.GetString(6);
 
                 if (!myReader.IsDBNull(7))
                   historico.RegimenPrescrito = (tipoFinanciacionCredito)Enum.Parse(typeof(tipoFinanciacionCredito), myReader.GetString(7));
@@ -341,7 +342,8 @@ namespace qualeRex.Services
                 historico.IdCredito = myReader.GetString(10);
                 historico.IdDispensacion = myReader.GetString(11);
                 historico.CodigoDispensado = myReader.GetString(12);
-                historico.DescripcionDispensado = myReader.GetString(13);
+                if (!myReader.IsDBNull(13))
+                  historico.DescripcionDispensado = myReader.GetString(13);
 
                 if (!myReader.IsDBNull(14))
                   historico.RegimenDispensado = (tipoFinanciacionCredito)Enum.Parse(typeof(tipoFinanciacionCredito), myReader.GetString(14));
@@ -504,7 +506,7 @@ namespace qualeRex.Services
                   && ptIn_Prescripcion.MedicamentoPRESCRITO.Descripcion.Length > 48
                   ? ptIn_Prescripcion.MedicamentoPRESCRITO.Descripcion.Substring(0, 47)
                   : ptIn_Prescripcion.MedicamentoPRESCRITO.Descripcion;
-        listaParam.Add(new SqlParameter("@DescriPrescrito", texto));
+        listaParam.Add(new SqlParameter("@DescriPrescrito", (object)texto ?? DBNull.Value));
         listaParam.Add(new SqlParameter("@RegimenPrescrito", ptIn_Prescripcion.credito.tipoFinanciacion.ToString()));
         // The char '1' or '0' goes into the BIT column. Visado reflects only whether EstadoVisado
         // was specified, not its value.
