@@ -359,8 +359,13 @@ namespace qualeRex.Services
             {
                 this.disposing = true;
 
-                // Calls Dispose by reflection on every field, static ones included; failures are
-                // swallowed so one field cannot stop the rest.
+                // The main form and session context belong to the caller and are only released
+                // here, not disposed.
+                mainForm = null;
+                context = null;
+
+                // Calls Dispose by reflection on every remaining field, static ones included;
+                // failures are swallowed so one field cannot stop the rest.
                 DisposeObject(this);
 
                 GC.SuppressFinalize(this);
