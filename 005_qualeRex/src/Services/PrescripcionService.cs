@@ -70,7 +70,7 @@ namespace qualeRex.Services
 
         ~PrescripcionService()
         {
-            Dispose(true);
+            Dispose(false);
         }
 
         #endregion DESTRUCTOR
@@ -887,9 +887,12 @@ namespace qualeRex.Services
             if (context.DatosCopago != null && context.DatosCopago.SaldoSpecified )
             {
                 // The running balance starts from the monthly copayment balance on every
-                // dispensing run. If no balance is specified, the value left from an earlier run
-                // is kept.
+                // dispensing run. If no balance is specified, no running balance is used.
                 this.saldoRestante = context.DatosCopago.Saldo;
+            }
+            else
+            {
+                this.saldoRestante = null;
             }
 
             try
@@ -2250,10 +2253,10 @@ namespace qualeRex.Services
                             {
                                 this.AddAlertaToPrescripcion(prescripcionConError, string.Format("Error en la dispensación del Producto", resultado.idDispensacion), true, aviso);
 
-                                // The long description is cut at the word "Cadena". This expects
-                                // the text to contain it.
+                                // The long description is cut at the word "Cadena". Without it,
+                                // the whole text is kept.
                                 int posicion = resultado.aviso.descripcionLarga.IndexOf("Cadena");
-                                string avisoError = resultado.aviso.descripcionLarga.Substring(0, posicion);
+                                string avisoError = posicion >= 0 ? resultado.aviso.descripcionLarga.Substring(0, posicion) : resultado.aviso.descripcionLarga;
                                 this.AddMensajePrescripcion(prescripcionConError, mensajeValidacion.motivo.codigo, mensajeValidacion.motivo.descripcion, avisoError);
 
                                 this.Log(RegisterType.ErrorGeneral, "ManageDispensationErrorResult", "Ha ocurrido un error en la prescripción: " + prescripcionConError.IdPrescripcion + ".\n" +
@@ -2747,10 +2750,11 @@ namespace qualeRex.Services
             if (this.disposing == false)
             {
                 this.disposing = true;
-                // Every field that has a public Dispose method is disposed through reflection,
-                // including the main form and the context, so this service must be the last to use
-                // them.
-                this.DisposeObject(this);
+                // On an explicit Dispose, not from the finalizer, every field that has a public
+                // Dispose method is disposed through reflection, including the main form and the
+                // context, so this service must be the last to use them.
+                if (disposing)
+                    this.DisposeObject(this);
                 GC.SuppressFinalize(this);
             }
         }
