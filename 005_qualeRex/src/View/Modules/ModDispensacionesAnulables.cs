@@ -801,8 +801,8 @@ namespace qualeRex.View.Modules
             }
 
             nResultado = RecuperarDispensacionesAnulables();
-            // Only 0 shows the alert. A -1 result returns silently, since a parse error has
-            // already been shown by exc.Show.
+            // Only 0 shows the alert. A -1 result returns silently, since a call error has
+            // already been shown by PerformCall and a parse error by exc.Show.
             if (nResultado == 0)
             {
                 eRGenFunctions.CMessageFunctions.ShowAlertMessage("No existen dispensaciones anulables en el servidor.", GlobalProperties.STR_MESSAGEBOX_PRETITLE + "Obtener Dispensaciones Anulables", this);
@@ -810,15 +810,15 @@ namespace qualeRex.View.Modules
         }
 
         /// <summary>
-        /// Returns the number of rows loaded, or -1 when the response parses to no dispensations.
-        /// It returns 0 when the call code is non-zero or no call is made.
+        /// Returns the number of rows loaded, or -1 when the response parses to no dispensations,
+        /// the call code is non-zero or no call is made.
         /// </summary>
         private int RecuperarDispensacionesAnulables()
         {
             valsaVia.Animacion animacion = new valsaVia.Animacion();
             string strXMLOrigen = string.Empty;
             string strXMLRespuesta = string.Empty;
-            int nResultado = 0;
+            int nResultado = -1;
             int nRespuesta = -1;
 
             var peticion = new PeticionConsultaDispensacionesAnulables();
