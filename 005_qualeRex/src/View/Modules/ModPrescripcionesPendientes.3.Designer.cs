@@ -88,7 +88,7 @@ namespace qualeRex.View.Modules
                         )
                     {
                         valsaVia.Robot.Robot_Estado[] aux = focusedPrescription.ListaProductosSolicitados.ToArray();
-                        this.gridControlPendientes.BeginInvoke( new MethodInvoker( () => this.fRobot.Robot.RefrescarEstadoRobot( ref aux ) ) );
+                        this.gridControlPendientes.Invoke( new MethodInvoker( () => this.fRobot.Robot.RefrescarEstadoRobot( ref aux ) ) );
 
                         var listProduct = new List<valsaVia.Robot.Robot_Estado>( aux );
 
