@@ -655,27 +655,40 @@ namespace qualeRex.View.Modules
 					// The robot's per-article configuration is saved before the request, so it can
 					// be put back afterwards. An empty value means there was no row for this
 					// article.
-					string configStockMaximo = DBGateway.GetRobotConfig(this.Context, nuevaPrescrito.CodigoDispensado);
-                    // For the length of one request, the article's robot configuration is set to
-                    // 2, inserting a row if none existed.
-                    if (String.IsNullOrEmpty(configStockMaximo))
-                        DBGateway.InsertRobotConfig(this.Context, nuevaPrescrito.CodigoDispensado, 2);
-                    else
-                        DBGateway.UpdateRobotConfig(this.Context, nuevaPrescrito.CodigoDispensado, 2);
+                    try
+                    {
+						string configStockMaximo = DBGateway.GetRobotConfig(this.Context, nuevaPrescrito.CodigoDispensado);
+                        try
+                        {
+                            // For the length of one request, the article's robot configuration is set to
+                            // 2, inserting a row if none existed.
+                            if (String.IsNullOrEmpty(configStockMaximo))
+                                DBGateway.InsertRobotConfig(this.Context, nuevaPrescrito.CodigoDispensado, 2);
+                            else
+                                DBGateway.UpdateRobotConfig(this.Context, nuevaPrescrito.CodigoDispensado, 2);
 
-                    // Se solicita
-                    fRobot.Robot.DispensaRobotLote(ref LEstadoRobot);
-                    
-                    // Restaurar la configuración a su valor inicial
-                    if (String.IsNullOrEmpty(configStockMaximo))
-                        DBGateway.DeleteRobotConfig(this.Context, nuevaPrescrito.CodigoDispensado);
-                    else
-                        DBGateway.UpdateRobotConfig(this.Context, nuevaPrescrito.CodigoDispensado, Convert.ToInt32(configStockMaximo));
+                            // Se solicita
+                            fRobot.Robot.DispensaRobotLote(ref LEstadoRobot);
+                        }
+                        finally
+                        {
+                            // Restaurar la configuración a su valor inicial
+                            if (String.IsNullOrEmpty(configStockMaximo))
+                                DBGateway.DeleteRobotConfig(this.Context, nuevaPrescrito.CodigoDispensado);
+                            else
+                                DBGateway.UpdateRobotConfig(this.Context, nuevaPrescrito.CodigoDispensado, Convert.ToInt32(configStockMaximo));
+                        }
 
-                    nuevaPrescNoModificada.ListaProductosSolicitados = new List<Robot_Estado>(LEstadoRobot);
+                        nuevaPrescNoModificada.ListaProductosSolicitados = new List<Robot_Estado>(LEstadoRobot);
 
-                    // The timer is started only after a request has actually been sent.
-                    timerRobotF5.Start();
+                        // The timer is started only after a request has actually been sent.
+                        timerRobotF5.Start();
+                    }
+                    catch (Exception exR)
+                    {
+                        CUtilReceta.EventRegister(Context, RegisterType.ErrorInesperado, String.Empty, "onClose_EventReceiver",
+                            "Error al solicitar el artículo al robot.", null, exR);
+                    }
                 }
             }
 
