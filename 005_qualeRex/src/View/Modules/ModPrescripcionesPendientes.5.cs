@@ -236,7 +236,7 @@ namespace qualeRex.View.Modules
                     {
                         "Fila:" + e.RowHandle,
                         "Columna:" + e.Column.Name,
-                        "Valor de la celda:" + e.Value.ToString(),
+                        "Valor de la celda:" + Convert.ToString(e.Value),
                     };
 
                 CUtilReceta.EventRegister(Context, RegisterType.ErrorInesperado, string.Empty, "gViewPrescPendientes_CellValueChanged", "Error inesperado al tratar de realizar comprobaciones sobre el valor cambiado en una fila del Grid.", info, exc);
