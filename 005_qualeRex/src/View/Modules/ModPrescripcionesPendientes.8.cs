@@ -209,6 +209,7 @@ namespace qualeRex.View.Modules
                     // This line sits outside the null check above it, so a null elementoPrescrito
                     // throws here and ends up in the catch.
                     CUtilFormulario.SetTextInLabel(ref toolTip, ref lblxPFinanciado, focusedPrescripcion.PrescripcionObj.elementoPrescrito.financiadoPorReceta ? "SÍ" : "NO");
+                    lblxFRecogida.Text = focusedPrescripcion.PrescripcionObj.ultimaDispensacion == null || focusedPrescripcion.PrescripcionObj.ultimaDispensacion.fechaInicioTratamiento.Year==1? "---" : focusedPrescripcion.PrescripcionObj.ultimaDispensacion.fechaInicioTratamiento.ToString("dd/MM/yyyy");
                 }
                 else if (focusedPrescripcion.PrescripcionObjV2 != null)
                 {
@@ -220,7 +221,7 @@ namespace qualeRex.View.Modules
                     }
 
                     CUtilFormulario.SetTextInLabel(ref toolTip, ref lblxPFinanciado, focusedPrescripcion.PrescripcionObjV2.elementoPrescrito.financiadoPorReceta ? "SÍ" : "NO");
-                    // Only the V2 branch fills the pickup date. A DateTime whose Year is 1 is the
+                    // Both branches fill the pickup date. A DateTime whose Year is 1 is the
                     // unset default value and is shown as "---".
                     lblxFRecogida.Text = focusedPrescripcion.PrescripcionObjV2.ultimaDispensacion == null || focusedPrescripcion.PrescripcionObjV2.ultimaDispensacion.fechaInicioTratamiento.Year==1? "---" : focusedPrescripcion.PrescripcionObjV2.ultimaDispensacion.fechaInicioTratamiento.ToString("dd/MM/yyyy");
                 }
