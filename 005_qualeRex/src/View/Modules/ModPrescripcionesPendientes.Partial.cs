@@ -69,7 +69,7 @@ namespace qualeRex.View.Modules
 
         ~ModPrescripcionesPendientes()
         {
-            Dispose(true);
+            Dispose(false);
         }
 
     }
