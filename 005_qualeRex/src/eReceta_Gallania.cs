@@ -188,10 +188,9 @@ namespace qualeRex
             this.Context = new SessionContext(new CConfig(_rutaXML));
             SessionContext.CadenaConexionBd = Context.Configuracion.Parametros.CadenaConexionBD;
 
-            // Reads the DLL's file version by file name relative to the current directory, so it
-            // depends on that directory containing the assembly. The revision part is dropped from
+            // Reads the DLL's file version from the assembly's own location. The revision part is dropped from
             // the displayed text, e.g. 8.3.1020.4 shows as "v.8.3.1020".
-            FileVersionInfo fvi = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().GetName().Name + ".dll");
+            FileVersionInfo fvi = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location);
             Version fviVersion = new Version(fvi.FileVersion);
 
             string strVersion = "Versión del módulo: v." + fviVersion.Major.ToString() + "." + fviVersion.Minor.ToString() + "." + fviVersion.Build.ToString();
@@ -306,9 +305,9 @@ namespace qualeRex
         }
 
         /// <summary>
-        /// Runs its own message loop until the form closes. Anything thrown here escapes on a
-        /// background thread, including the rethrow at the end of the catch, which reaches the
-        /// AppDomain handler still attached at that point.
+        /// Runs its own message loop until the form closes. Errors are shown and logged in the
+        /// catch rather than rethrown, because an exception escaping this background thread
+        /// would end the host process.
         /// </summary>
         private void ThreadFrmPrincipal(object context)
         {
@@ -346,7 +345,14 @@ namespace qualeRex
                 {
                 }
 
-                throw new Exception("Error inesperado en el módulo de Receta Electrónica.", ex);
+                try
+                {
+                    CUtilReceta.EventRegister(this.Context, RegisterType.ErrorInesperado, "qualeRex",
+                                              "ThreadFrmPrincipal", "Error inesperado en el módulo de Receta Electrónica.", ex);
+                }
+                catch
+                {
+                }
             }
             finally
             {
