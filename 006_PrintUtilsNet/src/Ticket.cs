@@ -177,6 +177,8 @@ namespace PrintUtilsNet
 		{
 			// Created before printing because YPosition needs the font's height.
 			this.printFont = new System.Drawing.Font(this.fontName, this.fontSize, FontStyle.Regular);
+			this.count = 0;
+			this.imageHeight = 0;
 			PrintDocument pd = new PrintDocument();
 			
 			// assign print settings
