@@ -139,7 +139,7 @@ namespace PrintUtilsNet.Utils
             MyProcess.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
             MyProcess.StartInfo.CreateNoWindow = true;
             PrintTools.ResolverVerbo(MyProcess.StartInfo, InformacionArchivo.Extension);
-            MyProcess.Start();
+            Boolean Started = MyProcess.Start();
             //esperar por la impresion
             try
             {
@@ -156,11 +156,11 @@ namespace PrintUtilsNet.Utils
             }
             //Cerrar los procesos que quedan corriendo
             Boolean FlagClose = PrintTools.ExistPrintingProcess(InformacionArchivo.Extension);
-            // Cleanup runs only with CustomClose and only when ExistPrintingProcess returned
-            // false. If the started process is still running and has the extension's custom module
-            // loaded, the first running process named after the associated program is killed, and
-            // no others.
-            if (!FlagClose && MyOperation.CustomClose)
+            // Cleanup runs only with CustomClose, only when ExistPrintingProcess returned false
+            // and only when Start started a process. If the started process is still running and
+            // has the extension's custom module loaded, the first running process named after the
+            // associated program is killed, and no others.
+            if (!FlagClose && MyOperation.CustomClose && Started)
             {
                 if (!MyProcess.HasExited)
                 {
