@@ -65,7 +65,7 @@ namespace PrintUtilsNet.Utils
             this.PrinterSettings.PrinterName = this._printerName;
             // The file is read once per print job with the system ANSI code page.
             this._lineas = File.ReadAllLines(this._file, Encoding.Default);
-            printFont = new Font(this._fontName, (float)this._fontSize);
+            printFont = new Font(this.FontName, (float)this.FontSize);
         }
 
         protected override void OnPrintPage(System.Drawing.Printing.PrintPageEventArgs e)
@@ -108,6 +108,8 @@ namespace PrintUtilsNet.Utils
                     {
                         // If the colour cannot be parsed, the brush falls back to black.
                         tempInteger = int.Parse(customFont.FontColor.Replace("#", ""), System.Globalization.NumberStyles.HexNumber);
+                        if (customFont.FontColor.Replace("#", "").Length <= 6)
+                            tempInteger |= unchecked((int)0xFF000000);
                         tempcolor = Color.FromArgb(tempInteger);
                         this._bRush = new SolidBrush(tempcolor);
                     }
