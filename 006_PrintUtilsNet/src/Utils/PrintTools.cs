@@ -97,10 +97,12 @@ namespace PrintUtilsNet.Utils
             NormalizeExtension(ref Extension);
             bool ret = false;
             string processName = GetAsociatedProcess(Extension, false);
+            if (string.IsNullOrEmpty(processName))
+                return ret;
             foreach (Process p in System.Diagnostics.Process.GetProcesses())
             {
-                // Substring match, case-sensitive. An empty name matches every process, so an
-                // unresolved association reports a running process. A process that has exited
+                // Substring match, case-sensitive. An unresolved association gives no running
+                // process. A process that has exited
                 // is not the one looked for.
                 string Nombre = NombreProceso(p);
                 if (Nombre != null && Nombre.Contains(processName))
