@@ -72,7 +72,9 @@ namespace PrintUtilsNet.winspool
         public string pDocument;
         [MarshalAs(UnmanagedType.LPTStr)]
         public string pDataType;
-        public Int32 pStatus;
+        [MarshalAs(UnmanagedType.LPTStr)]
+        public string pStatus;
+        public Int32 Status;
         public Int32 Priority;
         public Int32 Position;
         public Int32 TotalPages;
