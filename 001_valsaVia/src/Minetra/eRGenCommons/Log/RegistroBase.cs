@@ -744,7 +744,7 @@ namespace Minetra.eRGenCommons.Log
               PropertyInfo[] _PropInfos = ptIn_object.GetType().GetProperties();
               foreach (PropertyInfo _PropInfoItem in _PropInfos)
               {
-                if (_PropInfoItem != null)
+                if (_PropInfoItem != null && _PropInfoItem.GetIndexParameters().Length == 0)
                 {
                   if (_PropInfoItem.PropertyType.IsArray)
                   {
