@@ -407,7 +407,7 @@ namespace valsaVia.CInformes
                         // Optimizacion Void
                         if (!string.IsNullOrEmpty(Linea.IdPrescripcion))
                         {
-                            if (string.IsNullOrEmpty(ActualDispensado) || !ActualDispensado.Equals(Linea.CodigoDispensado) || (string.IsNullOrEmpty(ActualID) || !ActualID.Equals(Linea.IdPrescripcion)) || string.IsNullOrEmpty(precedentCodigoDispensado) || !precedentCodigoDispensado.Equals(Linea.CodigoPrescrito) || precedentPvpDispensado != -1 || precedentPvpDispensado != Linea.PvpDispensado)
+                            if (string.IsNullOrEmpty(ActualDispensado) || !ActualDispensado.Equals(Linea.CodigoDispensado) || (string.IsNullOrEmpty(ActualID) || !ActualID.Equals(Linea.IdPrescripcion)) || string.IsNullOrEmpty(precedentCodigoDispensado) || !precedentCodigoDispensado.Equals(Linea.CodigoPrescrito) || precedentPvpDispensado == -1 || precedentPvpDispensado != Linea.PvpDispensado)
                             {
                                 Iguales = false;
                                 ActualDispensado = Linea.CodigoDispensado;
@@ -423,7 +423,7 @@ namespace valsaVia.CInformes
                         }
                         else
                         {
-                            if (string.IsNullOrEmpty(ActualDispensado) || !ActualDispensado.Equals(Linea.CodigoDispensado) || string.IsNullOrEmpty(precedentCodigoDispensado) || !precedentCodigoDispensado.Equals(Linea.CodigoPrescrito) || precedentPvpDispensado != -1 || precedentPvpDispensado != Linea.PvpDispensado)
+                            if (string.IsNullOrEmpty(ActualDispensado) || !ActualDispensado.Equals(Linea.CodigoDispensado) || string.IsNullOrEmpty(precedentCodigoDispensado) || !precedentCodigoDispensado.Equals(Linea.CodigoPrescrito) || precedentPvpDispensado == -1 || precedentPvpDispensado != Linea.PvpDispensado)
                             {
                                 Iguales = false;
                                 ActualDispensado = Linea.CodigoDispensado;
