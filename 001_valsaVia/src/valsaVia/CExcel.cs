@@ -384,6 +384,8 @@ namespace valsaVia
                                     if (bCabecera)
                                     {
                                         sTipoCelda = xmlReader.GetAttribute("t");
+                                        if (xmlReader.IsEmptyElement)
+                                            break;
                                         xmlReader.Read();
                                         if (xmlReader.Name == "v")
                                         {
