@@ -64,7 +64,7 @@ namespace Tests.valsaVia
             {
                 Assert.Equal(ServicioSaludReceta.INSALUD, info.Servicio);
                 Assert.Equal(RegimenReceta.Activo, info.Regimen);
-                Assert.Equal("89", info.NReceta);
+                Assert.Equal("123456789", info.NReceta);
             }
         }
     }
