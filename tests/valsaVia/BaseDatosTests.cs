@@ -62,6 +62,11 @@ namespace Tests.valsaVia
 
             Assert.True(m.LoadPA("2345"));
             Assert.Equal(new object[] { "IBUPROFENO 600 MG 40 COMPRIMIDOS (Cod:2345)", 2.6m, "1001", true }, new object[] { m.Descripcion, decimal.Parse(m.PVP), m.Grupo_Generico, m.IsPA });
+
+            // Del catálogo, EspecialControl «P» es un psicótropo.
+            CMedicineBasicInfo alprazolam = new CMedicineBasicInfo(_Cs);
+            Assert.True(alprazolam.LoadEF_FromConsejoDB("700002"));
+            Assert.True(alprazolam.IsPsicotropo);
         }
 
         [Fact]

@@ -32,5 +32,25 @@ namespace Tests.valsaVia
             Assert.Equal("IBUPROFENO 600", tabla.Rows[0]["Descripcion"]);
             Assert.StartsWith("654321", tabla.Rows[0]["Codigo"].ToString());
         }
+
+        [Fact]
+        public void CExcel_CargarExcel2007_LeeCeldasVaciasFormulasErroresYTextosConFormato()
+        {
+            string carpeta = InformesDCPTests.CarpetaNueva();
+            string paquete = Path.Combine(carpeta, "libro");
+            Directory.CreateDirectory(Path.Combine(paquete, "xl", "worksheets"));
+            File.WriteAllText(Path.Combine(paquete, "xl", "sharedStrings.xml"),
+                "<sst xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"><si><r><rPr><b/></rPr><t>IBUPROFENO</t></r><r><t xml:space=\"preserve\"> 600</t></r></si><si><t>PARACETAMOL</t></si></sst>");
+            File.WriteAllText(Path.Combine(paquete, "xl", "worksheets", "sheet1.xml"),
+                "<worksheet xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"><dimension ref=\"A1:E1\"/><sheetData>" +
+                "<row r=\"1\"><c r=\"A1\" s=\"1\"/><c r=\"B1\"><f>1+1</f><v>2</v></c><c r=\"C1\" t=\"e\"><v>#DIV/0!</v></c><c r=\"D1\" t=\"s\"><v>0</v></c><c r=\"E1\" t=\"s\"><v>1</v></c></row></sheetData></worksheet>");
+            string xlsx = Path.Combine(carpeta, "libro.xlsx");
+            CCompresionExtendedBase.ZipDirectory(paquete, xlsx);
+            DataTable tabla = new DataTable();
+
+            Assert.True(CExcel.CargarExcel2007(xlsx, Path.Combine(carpeta, "temp"), tabla, "1", false));
+
+            Assert.Equal(new object[] { DBNull.Value, "2", "#DIV/0!", "IBUPROFENO 600", "PARACETAMOL" }, tabla.Rows[0].ItemArray);
+        }
     }
 }

@@ -42,5 +42,24 @@ namespace Tests.valsaVia
                 Directory.SetCurrentDirectory(anterior);
             }
         }
+
+        [Fact]
+        public void InformeError_GenerateHtml_CierraLaTablaDeCadaEntrada()
+        {
+            InformeError informe = new InformeError { Cabecera = new IECabecera { Receta = "AA0123456789", Version = "1.0", Farmacia = "9011" }, Info = new List<IEInfo>() };
+            string anterior = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(InformesDCPTests.CarpetaNueva());
+            try
+            {
+                Assert.True(informe.GenerateHtml());
+                informe.Info = new List<IEInfo> { new IEInfo("CUtilReceta", "Dispensar", new Exception("Tiempo agotado")), new IEInfo("CUtilReceta", "Anular", new Exception("Sin conexión")) };
+                Assert.True(informe.GenerateHtml());
+                Assert.EndsWith("</html>", File.ReadAllText("InformeError.html").TrimEnd());
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(anterior);
+            }
+        }
     }
 }
