@@ -54,6 +54,19 @@ namespace Tests.valsaVia
         }
 
         [Fact]
+        public void RegisterLog_Dispose_GuardaElTextoConElLoggerBase()
+        {
+            LoggerBase logger = new LoggerBase();
+            RegisterLog registro = new RegisterLog(logger);
+            registro.RTextBox.AppendText("Robot sin respuesta");
+
+            registro.Dispose();
+
+            // La carpeta de la sesión es la de los demás registros: se quita lo guardado.
+            logger.CurrentSessionFolder.GetDirectories("AppLogs").Single().GetFiles("Robot*").Single().Delete();
+        }
+
+        [Fact]
         public void LogStatic_AddToLog_AñadeAlFicheroDelDia()
         {
             string texto = "Entrada " + Guid.NewGuid();
