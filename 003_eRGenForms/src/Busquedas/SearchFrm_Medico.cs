@@ -701,17 +701,17 @@ namespace eRGenForms.Busquedas
 
         private void sBtnAceptar_Click(object sender, System.EventArgs e)
         {
+            if (this.gViewMedicos.SelectedRowsCount <= 0)
+            {
+                CMessageFunctions.ShowAlertMessage("No hay Ningún Médico Seleccionado en la Lista." + "\n" + "\n"
+                                                   + "Debe Seleccionar el Médico Deseado de la Lista." + "\n"
+                                                   + "Pulse el Botón '" + this.sBtnCancelar.Text + "' si desea Abandonar sin Seleccionar ningún Médico.",
+                                                   GlobalProperties.STR_MESSAGEBOX_PRETITLE + "No hay un Médico Seleccionado");
+                return;
+            }
+
             try
             {
-                if (this.gViewMedicos.SelectedRowsCount <= 0)
-                {
-                    CMessageFunctions.ShowAlertMessage("No hay Ningún Médico Seleccionado en la Lista." + "\n" + "\n"
-                                                       + "Debe Seleccionar el Médico Deseado de la Lista." + "\n"
-                                                       + "Pulse el Botón '" + this.sBtnCancelar.Text + "' si desea Abandonar sin Seleccionar ningún Médico.",
-                                                       GlobalProperties.STR_MESSAGEBOX_PRETITLE + "No hay un Médico Seleccionado");
-                    return;
-                }
-
                 // Only the first selected row is used. NumColegiado holds IdMedico (aliased in the
                 // query), and the full record is reloaded by that key rather than built from the
                 // grid row.
