@@ -238,13 +238,13 @@ namespace eRGenForms.Busquedas
     {
       if (gridView.SelectedRowsCount <= 0)
       {
-        gridView.FocusedRowHandle = gridView.TopRowIndex;
+        gridView.FocusedRowHandle = gridView.GetVisibleRowHandle(gridView.TopRowIndex);
       }
       else
       {
         if (gridView.IsRowVisible(gridView.FocusedRowHandle) != RowVisibleState.Visible)
         {
-          gridView.FocusedRowHandle = gridView.TopRowIndex;
+          gridView.FocusedRowHandle = gridView.GetVisibleRowHandle(gridView.TopRowIndex);
         }
       }
     }

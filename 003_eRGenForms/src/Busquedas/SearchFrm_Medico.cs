@@ -755,13 +755,13 @@ namespace eRGenForms.Busquedas
             // Aceptar acts on it.
             if (this.gViewMedicos.SelectedRowsCount <= 0)
             {
-                this.gViewMedicos.FocusedRowHandle = this.gViewMedicos.TopRowIndex;
+                this.gViewMedicos.FocusedRowHandle = this.gViewMedicos.GetVisibleRowHandle(this.gViewMedicos.TopRowIndex);
                 return;
             }        
 
             if(this.gViewMedicos.IsRowVisible(gViewMedicos.FocusedRowHandle) != RowVisibleState.Visible)
             {
-                this.gViewMedicos.FocusedRowHandle = this.gViewMedicos.TopRowIndex;
+                this.gViewMedicos.FocusedRowHandle = this.gViewMedicos.GetVisibleRowHandle(this.gViewMedicos.TopRowIndex);
             }   
         }
         private void gridMedicos_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
