@@ -68,6 +68,16 @@ namespace Tests.eRGenComponents
                 otra.Focus();
                 Teclado.Esperar(100);
                 Assert.Equal("12****789", caja.Text);
+
+                // Lo tecleado con el foco se ve y se guarda entero; se enmascara al salir.
+                caja.Focus();
+                caja.Text = string.Empty;
+                Teclado.Escribir("987654321", 0);
+                Teclado.Esperar(100);
+                Assert.Equal("987654321", caja.Text);
+                otra.Focus();
+                Teclado.Esperar(100);
+                Assert.Equal("98****321", caja.Text);
             }
         }
 
@@ -84,6 +94,15 @@ namespace Tests.eRGenComponents
                 Teclado.Escribir("84700", 0);
                 Teclado.Esperar(300);
                 Assert.Equal("84700", leido);
+
+                // Sin longitud fija, una ráfaga que dura más que el intervalo es una sola lectura.
+                escucha.CharsToEnsure = 0;
+                int lecturas = 0;
+                escucha.ScannerRead += (s, e) => lecturas++;
+                Teclado.Escribir(CadenaGS1, 20);
+                Teclado.Esperar(400);
+                Assert.Equal(1, lecturas);
+                Assert.Equal(CadenaGS1, leido);
             }
         }
     }
