@@ -163,6 +163,10 @@ namespace Tests.eRGenForms
             using (SearchFrm_Principio busqueda = new SearchFrm_Principio(Conexion))
             {
                 Abrir(busqueda);
+                // Sin ninguna fila (el filtro no deja ninguna), Aceptar avisa y la búsqueda sigue abierta.
+                Campo<GridView>(busqueda, "gViewPrincipiosActivos").Columns[0].FilterInfo = new ColumnFilterInfo("[Nombre] = 'NINGUNO'");
+                Assert.Contains("No hay un Principio Activo Seleccionado", Contestar(() => Pulsar(busqueda, "sBtnAceptar")));
+                Assert.True(busqueda.Visible);
                 Pulsar(busqueda, "sBtnCancelar");
                 Assert.True(busqueda.OperacionCancelada);
                 Assert.Equal("", busqueda.PrincipioSeleccionado.Codigo);

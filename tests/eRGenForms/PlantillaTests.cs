@@ -32,6 +32,10 @@ namespace Tests.eRGenForms
             {
                 using (Frm_Principal plantilla = new Frm_Principal(rutaXml))
                 {
+                    // Códigos de grupo cargados: uno que está dentro de otro también vuelve en el XML.
+                    DevExpress.XtraEditors.ListBoxControl codigos = Campo<DevExpress.XtraEditors.ListBoxControl>(plantilla, "listBoxPCodigos");
+                    codigos.Items.Add("1234");
+                    codigos.Items.Add("123");
                     Assert.Equal("", Contestar(() =>
                     {
                         plantilla.Show();
@@ -42,6 +46,7 @@ namespace Tests.eRGenForms
                 string devuelto = File.ReadAllText(rutaXml);
                 Assert.Contains("<farmacia valor=\"480123\"", devuelto);
                 Assert.Contains("<ventas", devuelto);
+                Assert.Contains("<codigogrupo valor=\"1234|123\"", devuelto);
             }
             finally
             {

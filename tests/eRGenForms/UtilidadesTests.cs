@@ -80,6 +80,9 @@ namespace Tests.eRGenForms
                 Assert.Equal("P01", proveedores.IdProveedor);
                 Assert.Equal(proveedores.Proveedores[0].Protocolos[0].IdProtocolo, proveedores.IdProtocolo);
             }
+            // Sin base de datos, el error se avisa.
+            using (FrmProveedorProt proveedores = new FrmProveedorProt { CadConexionBD = "Data Source=127.0.0.1,1;Connect Timeout=2" })
+                Assert.Contains("Error al obtener proveedores", Contestar(() => Abrir(proveedores)));
         }
 
         [Fact]
