@@ -50,7 +50,7 @@ namespace eRGenFunctions.GestionTSI
         {
             try
             {
-                return TSI.Substring(TSI.IndexOf(CITE_LEON) + CITE_LEON.Length + 1, LENGTH_CIP_LEON);
+                return (TSI.IndexOf(CITE_LEON) == -1) ? string.Empty : TSI.Substring(TSI.IndexOf(CITE_LEON) + CITE_LEON.Length + 1, LENGTH_CIP_LEON);
             }
             catch
             {
