@@ -44,5 +44,20 @@ namespace Tests.eRGenFunctions
             Assert.Equal(6.40m, limite);
             Assert.Equal(6.00m, importe);
         }
+
+        [Fact]
+        public void ConSaldo_ElTotalEsLaSumaDeLasLineasAjustadasAlSaldo()
+        {
+            DataTable t = Lineas(new object[] { 4.00m, true, 1, 10.00m }, new object[] { 1.50m, false, 1, 2.00m });
+            t.Columns.Add("NoFinanciada", typeof(bool));
+            t.Rows[0]["NoFinanciada"] = false;
+            t.Rows[1]["NoFinanciada"] = true;
+            decimal limite = 10.00m, total = 0, importe = 0, saldoRestante = -1;
+            CAportacionesRDL162012.CalcularAportaciones(t.Select(), false, false, ref limite, ref total, ref importe, "Teorica", "Limite", "Real", "Unidades", "Importe", 8.00m, ref saldoRestante, true, "NoFinanciada");
+
+            Assert.Equal(new[] { 2.00m, 1.50m }, t.Rows.Cast<DataRow>().Select(r => decimal.Parse(r["Real"].ToString())).ToArray());
+            Assert.Equal(3.50m, total);
+            Assert.Equal(0m, saldoRestante);
+        }
     }
 }

@@ -40,6 +40,8 @@ namespace Tests.eRGenFunctions
             Assert.Equal(false, CBDFarmaticBase.GetFarmaticParam("Ventas", "NoExiste", _Cs));
 
             Assert.True(CBDFarmaticBase.GetAvisoNoSustituiblesParam(_Cs));
+            Ejecutar("DELETE FROM Parametro WHERE IdParametro = 'AvisoNoSustituibles'");
+            Assert.True(CBDFarmaticBase.GetAvisoNoSustituiblesParam(_Cs));
             Ejecutar("UPDATE Parametro SET Valor = '[$DefValue]', ValorDef = 'False' WHERE IdParametro = 'AvisoExcluidos2007'");
             Assert.False(CBDFarmaticBase.GetAvisoExcluidos2007Param(_Cs));
         }

@@ -46,6 +46,7 @@ namespace Tests.eRGenFunctions
         [InlineData("12", "")]
         [InlineData("13", "0")]
         [InlineData("14", "0")]
+        [InlineData("14", "")]
         [InlineData("16", "0")]
         [InlineData("17", "0")]
         [InlineData("01", null)]

@@ -43,6 +43,7 @@ namespace Tests.eRGenFunctions
 
             Receta r = (Receta)XMLUtils.DeserializeObject(xml.OuterXml.Replace("utf-16", "utf-8"), typeof(Receta));
             Assert.Equal(2, r.Envases);
+            Assert.Equal("654321", ((Receta)XMLUtils.DeserializeObject(xml.OuterXml, typeof(Receta))).Codigo);
             Assert.Throws<System.Exception>(() => XMLUtils.DeserializeObject("<otro/>", typeof(Receta)));
         }
     }
