@@ -659,7 +659,7 @@ namespace qualeRex.Services
                   && ptIn_Prescripcion.MedicamentoPRESCRITO.Descripcion.Length > 48
                   ? ptIn_Prescripcion.MedicamentoPRESCRITO.Descripcion.Substring(0, 47)
                   : ptIn_Prescripcion.MedicamentoPRESCRITO.Descripcion;
-        listaParam.Add(new SqlParameter("@DescriPrescrito", texto));
+        listaParam.Add(new SqlParameter("@DescriPrescrito", (object)texto ?? DBNull.Value));
         listaParam.Add(new SqlParameter("@RegimenPrescrito", ptIn_Prescripcion.credito.tipoFinanciacion.ToString()));
         listaParam.Add(new SqlParameter("@Visado",           (ptIn_Prescripcion.EstadoVisadoSpecified ? '1' : '0')));
         listaParam.Add(new SqlParameter("@CampaSanitaria",   (ptIn_Prescripcion.SelloCampaniaSanitaria ? '1' : '0')));
