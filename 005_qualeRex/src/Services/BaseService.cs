@@ -107,16 +107,18 @@ namespace qualeRex.Services
                 // The flag is set before fields are disposed, so a field calling back into Dispose
                 // cannot start a second pass.
                 _disposing = true;
-                DisposeObject(this);
+                if (b)
+                    DisposeObject(this);
                 GC.SuppressFinalize(this);
             }
         }
         /// <summary>
-        /// The finalizer passes true as well, so it also disposes fields through reflection.
+        /// The finalizer passes false, so it disposes no fields: the services would dispose the
+        /// main form and the session context from the finalizer thread.
         /// </summary>
         ~BaseService()
         {
-            this.Dispose(true);
+            this.Dispose(false);
         }
 
         //Destructores del objeto
