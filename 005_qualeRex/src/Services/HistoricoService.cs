@@ -986,9 +986,11 @@ namespace qualeRex.Services
         // Nos ha peticionado descartar esta instancia.
         this.disposing = true;
 
-        // Walks every field of this instance by reflection and disposes each one that has a public
-        // Dispose method. The session context held here is included.
-        this.DisposeObject(this);
+        // On an explicit Dispose, not from the finalizer, walks every field of this instance by
+        // reflection and disposes each one that has a public Dispose method. The session context
+        // held here is included.
+        if (b)
+          this.DisposeObject(this);
 
         // After an explicit Dispose the finalizer is skipped, so the fields are not walked a
         // second time.
@@ -1043,7 +1045,7 @@ namespace qualeRex.Services
     {
       // El destructor no puede ser public/private/protected o lo que sea...
       // Solo debe ser llamado por el Runtime.NET.
-      this.Dispose(true);
+      this.Dispose(false);
     }
 
     #endregion
