@@ -470,10 +470,12 @@ namespace qualeRex.Services
             if (!_disposing)
             {
                 _disposing = true;
-                // Every field holding a public parameterless Dispose method gets that method
-                // called, including the shared session context and static fields, so objects that
-                // outlive this service are disposed too.
-                DisposeObject(this);
+                // On an explicit Dispose, not from the finalizer, every field holding a public
+                // parameterless Dispose method gets that method called, including the shared
+                // session context and static fields, so objects that outlive this service are
+                // disposed too.
+                if (disposing)
+                    DisposeObject(this);
                 GC.SuppressFinalize(this);
             }
         }
@@ -513,7 +515,7 @@ namespace qualeRex.Services
         }
 
         /// <summary> Destructor de la clase (no se sabe si se ejecuta o no finalmente). </summary>
-        ~CopagoService() { Dispose(true); }
+        ~CopagoService() { Dispose(false); }
         #endregion
     }
 }
