@@ -79,7 +79,12 @@ namespace Tests.qualeRex
             object cotejo = Campo(principal, "modCotejo");
             Assert.Equal(1, ((BindingSource)Campo(cotejo, "bindingSource")).Count);
 
-            // Histórico local por TSI.
+            // Histórico local por TSI, también con la venta guardada sin descripciones (columnas que admiten NULL).
+            using (var conexion = new System.Data.SqlClient.SqlConnection(_V.Sql.ConnectionString))
+            {
+                conexion.Open();
+                new System.Data.SqlClient.SqlCommand("UPDATE QualeRex_Ventas SET DescriPrescrito = NULL, DescriDispensado = NULL", conexion).ExecuteNonQuery();
+            }
             object historico = Pestana(principal, "xTPageHistorico", "modHistorico");
             ComboBox tsi = (ComboBox)Campo(historico, "cBoxTsi");
             Assert.Equal(2, tsi.Items.Count);
