@@ -797,8 +797,8 @@ namespace qualeRex.View.Modules {
             }
 
             numDisp = RecuperarDispensacionesPF();
-            // Only a count of 0 is reported. RecuperarDispensacionesPF never returns a negative
-            // value, so the initial -2 is always overwritten.
+            // Only a count of 0 is reported. RecuperarDispensacionesPF returns -1 for a skipped or
+            // failed call, whose error has already been shown; the initial -2 is always overwritten.
             if (numDisp == 0) {
                 CMessageFunctions.ShowAlertMessage("No existen dispensaciones pendientes de firma en el servidor.", GlobalProperties.STR_MESSAGEBOX_PRETITLE + "Obtener Dispensaciones Pendientes de Firma", this);
                 return;
@@ -881,8 +881,8 @@ namespace qualeRex.View.Modules {
                 // The response is logged even when it is empty, because no call was made.
                 CUtilReceta.DetailedRegister(Context, CUtilReceta.DetailedRegisterType.Recibir, response, System.DateTime.Now);
 
-                // Only a zero result is parsed. A skipped or failed call leaves contador at 0, and
-                // the click handler reports 0 as "no pending dispensations".
+                // Only a zero result is parsed. A skipped or failed call returns -1, so the click
+                // handler does not report it as "no pending dispensations".
                 if (iRes == 0) {
                     object oRes = null;
                     try {
@@ -925,7 +925,7 @@ namespace qualeRex.View.Modules {
                     animacion.Close();
                 }
             }
-            return contador;
+            return iRes == 0 ? contador : -1;
         }
 
         private void LimpiarTabPF() {
