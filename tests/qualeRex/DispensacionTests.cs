@@ -111,8 +111,9 @@ namespace Tests.qualeRex
             Invocar(vista, "AlternarCasilla", fila, vista.Columns["IsReadyForDispensing"]);
             Assert.DoesNotContain(Prescripciones, p => p.IsReadyForDispensing);
 
-            // Escribiendo el código en la celda de la fila.
+            // Escribiendo el código en la celda de la fila (antes, vaciarla no la rompe).
             vista.FocusedRowHandle = fila;
+            vista.SetRowCellValue(fila, (DevExpress.XtraGrid.Columns.GridColumn)Campo(modulo, "gColCodigoDispensado"), null);
             vista.SetRowCellValue(fila, (DevExpress.XtraGrid.Columns.GridColumn)Campo(modulo, "gColCodigoDispensado"), "698765");
             fila = vista.GetRowHandle(Prescripciones.FindIndex(p => p.CodigoPrescrito == "654321"));
             vista.FocusedRowHandle = fila;
