@@ -157,6 +157,14 @@ namespace Tests.PrintUtilsNet
         }
 
         [Fact]
+        public void ImprimeTicketGraficoConColorDeSeisCifras()
+        {
+            OpImpresion Op = new OpImpresion(Archivo(".txt", "[FS,Arial,10,Negrita,Subrayado,#000000,C,12,1fs]TOTAL 12,34\n"), ColaPdf.Cola);
+            Op.TipoImpresion = ETipoImpresion.RawPlus;
+            ImprimirEnPdf(Op, "TOTAL 12,34");
+        }
+
+        [Fact]
         public void ImprimeTicketDeTextoEnVariasPaginas()
         {
             // La marca distingue este trabajo de los de otras ejecuciones en la misma cola; en mayúsculas, porque
@@ -221,6 +229,25 @@ namespace Tests.PrintUtilsNet
             MiTicket.AddTotal("TOTAL", "7,00");
             MiTicket.PrintTicket(ColaPdf.Cola);
             Assert.NotNull(ColaPdf.Esperar(Desde, "IBUPROFENO"));
+        }
+
+        /// <summary>La copia de un ticket largo sale como el original, desde arriba y con el total.</summary>
+        [Fact]
+        public void ImprimeCopiaDelTicket()
+        {
+            string Marca = Guid.NewGuid().ToString("N").ToUpper();
+            Ticket MiTicket = new Ticket();
+            MiTicket.AddHeaderLine(Marca);
+            for (int i = 1; i < 50; i++)
+                MiTicket.AddHeaderLine("Linea " + i);
+            MiTicket.AddItem("1", "PARACETAMOL", "2,50");
+            MiTicket.AddTotal("TOTAL", "2,50");
+            DateTime Desde = DateTime.Now.AddSeconds(-1);
+            MiTicket.PrintTicket(ColaPdf.Cola);
+            Assert.Contains("TOTAL", ColaPdf.Esperar(Desde, Marca));
+            Desde = DateTime.Now;
+            MiTicket.PrintTicket(ColaPdf.Cola);
+            Assert.Contains("TOTAL", ColaPdf.Esperar(Desde, Marca));
         }
     }
 }
