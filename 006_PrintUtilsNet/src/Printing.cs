@@ -193,7 +193,7 @@ namespace PrintUtilsNet
                             MyPrintingProcess.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                             MyPrintingProcess.StartInfo.CreateNoWindow = true;
                             PrintUtilsNet.Utils.PrintTools.ResolverVerbo(MyPrintingProcess.StartInfo, fi.Extension);
-                            MyPrintingProcess.Start();
+                            bool Iniciado = MyPrintingProcess.Start();
 
                             try
                             {
@@ -212,7 +212,7 @@ namespace PrintUtilsNet
                             // the wait. It checks that the started process loaded the associated
                             // executable, then kills the first running process with the short
                             // name.
-                            if (!ExistedPrintProcess && MyOperation.CustomClose && !MyPrintingProcess.HasExited)
+                            if (!ExistedPrintProcess && MyOperation.CustomClose && Iniciado && !MyPrintingProcess.HasExited)
                             {
                                 int myId = MyPrintingProcess.Id;
                                 ProcessModuleCollection modules = MyPrintingProcess.Modules;
