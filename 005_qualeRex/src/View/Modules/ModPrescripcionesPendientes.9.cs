@@ -163,12 +163,13 @@ namespace qualeRex.View.Modules
             // Chequeo de los datos
             if (Context.Ventas.Count <= 0)
             {
-                // With no sales or returns in the session, pending prescriptions are printed
-                // instead when asked, and execution then continues to the receipt step below.
+                // With no sales or returns in the session, only the pending prescriptions are
+                // printed when asked; there is no receipt to build.
                 if (p_ImprimirPendientes)
                 {
                     // Se imprimen pendientes de dispensar
                     ImprimirPrescripciones(ModoImpresionExt.Todas);
+                    return;
                 }
                 else
                 {
