@@ -433,9 +433,8 @@ namespace qualeRex.Classes
                 {
                     try
                     {
-                        // The dll is looked up relative to the current directory, not by the
-                        // assembly's location.
-                        FileVersionInfo fvi = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().GetName().Name + ".dll");
+                        // The dll is looked up by the assembly's own location.
+                        FileVersionInfo fvi = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location);
                         Version ver = new Version(fvi.FileVersion);
                         _appVersion = " Versión del módulo: v." + ver.Major.ToString() + "." + ver.Minor.ToString() + "." + ver.Build.ToString();
                     }
