@@ -99,7 +99,8 @@ namespace Tests.qualeRex
             clave.SetValue("Build", "1020");
             try
             {
-                Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+                // El anfitrión corre desde su propia carpeta, no desde la del complemento.
+                Directory.SetCurrentDirectory(Path.GetTempPath());
                 global::qualeRex.eReceta_Gallania receta = new global::qualeRex.eReceta_Gallania();
                 receta.FormDispensacion(rutaXml);
                 Assert.Null(Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "Frm_Principal" && !f.InvokeRequired));
