@@ -59,6 +59,15 @@ namespace Tests.qualeRex
             ToolStripMenuItem impresoras = (ToolStripMenuItem)Campo(principal, "MItemImpresora");
             impresoras.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == ColaPdf.Cola).PerformClick();
             Assert.Equal(ColaPdf.Cola, Campo(contexto, "ImpresoraGenerica"));
+            // Dos tickets en la cola a la vez: al terminar, cada trabajo borra su fichero.
+            string[] tickets = new string[2];
+            for (int i = 0; i < tickets.Length; i++)
+            {
+                tickets[i] = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
+                System.IO.File.WriteAllText(tickets[i], "TICKET");
+                Invocar(Campo(contexto, "MyPrinter"), "PrintTXTDocument", tickets[i], ColaPdf.Cola, true);
+            }
+            Assert.True(Esperar(() => !tickets.Any(System.IO.File.Exists), 30000), string.Join("\n", _V.Dialogos));
 
             Assert.Contains("OMEPRAZOL", Imprimir(principal, "MItemImprimirTodas", t => t.Contains("Listado completo") && t.Contains("PARACETAMOL")));
             // Próximas dispensaciones: la que no tiene crédito, con los datos de la farmacia.
