@@ -238,8 +238,8 @@ namespace valsaVia.Log
                     try
                     {
                         // Without DllName, the executing assembly's name plus ".dll" is used. The
-                        // file is looked up relative to the current directory.
-                        FileVersionInfo info = FileVersionInfo.GetVersionInfo((string.IsNullOrEmpty(DllName) ? Assembly.GetExecutingAssembly().GetName().Name : DllName) + ".dll");
+                        // file is looked up in the folder of the executing assembly.
+                        FileVersionInfo info = FileVersionInfo.GetVersionInfo(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), (string.IsNullOrEmpty(DllName) ? Assembly.GetExecutingAssembly().GetName().Name : DllName) + ".dll"));
 
                         Version versionWM = new Version(info.FileVersion);
                         // The version is cached only once it has been built. If the lookup fails,
