@@ -1051,15 +1051,15 @@ namespace qualeRex.Classes
         /// </summary>
         protected virtual void Dispose(bool b)
         {
-            // The flag makes repeated calls harmless. The first call, whether explicit or from the
-            // finalizer, does all the work.
+            // The flag makes repeated calls harmless.
             if (!disposing)
             {
                 disposing = true;
                 // Runs Dispose on every field that has a public parameterless Dispose, found by
                 // reflection. Static fields are included, so disposing one session can also affect
-                // static members shared by all sessions.
-                DisposeObject(this);
+                // static members shared by all sessions. Only an explicit Dispose does it.
+                if (b)
+                    DisposeObject(this);
 
                 GC.SuppressFinalize(this);
             }
@@ -1098,9 +1098,9 @@ namespace qualeRex.Classes
 
         ~SessionContext()
         {
-            // The finalizer runs the same managed disposal as Dispose when Dispose was never
-            // called.
-            this.Dispose(true);
+            // The finalizer disposes no fields: they are managed objects, some shared by all
+            // sessions, and must not be disposed from the finalizer thread.
+            this.Dispose(false);
         }
 
         #endregion
