@@ -454,7 +454,7 @@ namespace eRGenForms.Busquedas
                 sqlConn.Open();
 
                 sqlCommand = new SqlCommand(sSQL, sqlConn);
-                sqlCommand.Parameters.AddWithValue("@CodConjunto", (object)CodConjunto ?? string.Empty);
+                sqlCommand.Parameters.AddWithValue("@CodConjunto", CodConjunto ?? string.Empty);
                 DAdapter = new SqlDataAdapter();
                 DAdapter.SelectCommand = sqlCommand;
                 DSArticulos.Tables["TArticulosConjunto"].Clear();

@@ -575,9 +575,7 @@ namespace qualeRex.Classes
                     using ( SqlCommand sqlcmd = new SqlCommand( mysql , cnx ) )
                     {
                         sqlcmd.CommandTimeout = 30;
-                        // The cast to object lets ?? supply an empty string when CodRegimen is
-                        // null.
-                        sqlcmd.Parameters.AddWithValue( "@CodRegimen" , (object)CodRegimen ?? string.Empty );
+                        sqlcmd.Parameters.AddWithValue( "@CodRegimen" , CodRegimen ?? string.Empty );
                         cnx.Open();
 
                         // Utilizamos DataReader para obtener los datos de la consulta.

@@ -207,7 +207,7 @@ namespace valsaVia.BDFarmatic
                 SQLComm = new SqlCommand(sConsulta, SQLCon);
                 // A null id is sent as an empty string, because a parameter holding plain null is
                 // not sent and the query would fail.
-                SQLComm.Parameters.AddWithValue("@IdMedico", (object)IdMedico ?? string.Empty);
+                SQLComm.Parameters.AddWithValue("@IdMedico", IdMedico ?? string.Empty);
                 SQLComm.CommandTimeout = 30;
                 SQLCon.Open();
                 oLector = SQLComm.ExecuteReader();
