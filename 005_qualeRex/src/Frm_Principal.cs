@@ -1200,7 +1200,7 @@ namespace qualeRex
                 // The ExtendedInfo of both the prescribed and the dispensed medicine is read as
                 // CMedicineBasicInfo. Caducidad cells stay DBNull when Fecha_Caducidad does not
                 // parse as a date in the current culture.
-                CMedicineBasicInfo infoPrescrito = (CMedicineBasicInfo)presc.MedicamentoPRESCRITO.ExtendedInfo;
+                CMedicineBasicInfo infoPrescrito = presc.MedicamentoPRESCRITO.ExtendedInfo;
                 fila["CodigoPrescrito"] = presc.CodigoPrescrito;
                 fila["DescripcionPrescrito"] = presc.DescripcionPrescrito;
                 fila["UnidadesPrescrito"] = presc.UnidadesPrescrito;
@@ -1212,7 +1212,7 @@ namespace qualeRex
                 }
                 fila["PVPPrescrito"] = presc.PvpComerPrescrito.ToString();
 
-                CMedicineBasicInfo infoDispensado = (CMedicineBasicInfo)presc.MedicamentoDISPENSADO.ExtendedInfo;
+                CMedicineBasicInfo infoDispensado = presc.MedicamentoDISPENSADO.ExtendedInfo;
                 fila["CodigoDispensado"] = presc.CodigoDispensado;
                 fila["DescripcionDispensado"] = presc.DescripcionDispensado;
                 fila["UnidadesDispensado"] = presc.UnidadesDispensado;

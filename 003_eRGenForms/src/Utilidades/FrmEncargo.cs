@@ -936,7 +936,7 @@ namespace eRGenForms.Utilidades
                 // "+34600111222" is stored as "34600111222". An empty field is stored as an empty
                 // string.
                 encargo.ClientePaso.Telefono.valor = String.IsNullOrEmpty(txtMovil2.Text)?"":this.txtMovil2.Text.Substring(1, this.txtMovil2.Text.Length-1);
-                encargo.ClientePaso.Email.valor = (string)txtEmail2.Text;
+                encargo.ClientePaso.Email.valor = txtEmail2.Text;
                 encargo.ClientePaso.AvisaTelefono.valor = (checkSMS.Checked ? Encargo.TRUE : Encargo.FALSE);
                 encargo.ClientePaso.AvisaEmail.valor = (checkEmail.Checked ? Encargo.TRUE : Encargo.FALSE);
             }

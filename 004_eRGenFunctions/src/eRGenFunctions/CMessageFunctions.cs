@@ -605,7 +605,7 @@ namespace eRGenFunctions
 				exMsgBox.ShowDialog();         
 
 				// A true Response maps to the first option, which sits on BtnSi.
-				l_strRetVal = ((bool)exMsgBox.Response) ? OptionText1 : OptionText2;
+				l_strRetVal = exMsgBox.Response ? OptionText1 : OptionText2;
 			}
 			catch
 			{

@@ -357,7 +357,7 @@ namespace qualeRex.Classes
 
                     enIconoConjuntos1 ReferenciaCabeceraConjunto = enIconoConjuntos1.None;
                     enIconoConjuntos2 ReferenciaCabeceraConjuntoAdi = enIconoConjuntos2.None;
-                    string pcs_pmenor = lcb_dispensado ? ((CMedicineBasicInfo)ptIn_prescripcion.MedicamentoDISPENSADO.ExtendedInfo).PVP : ((CMedicineBasicInfo)ptIn_prescripcion.MedicamentoPRESCRITO.ExtendedInfo).PVP;
+                    string pcs_pmenor = lcb_dispensado ? ptIn_prescripcion.MedicamentoDISPENSADO.ExtendedInfo.PVP : ptIn_prescripcion.MedicamentoPRESCRITO.ExtendedInfo.PVP;
                     double pcd_pmenor;
 
                     // An unparseable or null PVP is treated as 0.

@@ -237,7 +237,7 @@ namespace qualeRex.Classes
                     CreditoPrescripcion objCreditoPrescripcion = new CreditoPrescripcion(Context);
                     // Selected row handles are mapped to data source indexes, so sorting,
                     // filtering or grouping in the view does not pick the wrong prescription.
-                    objCreditoPrescripcion = (CreditoPrescripcion)((BindingSource)gViewPrescPendientes.GridControl.DataSource)[(int)gViewPrescPendientes.GetDataSourceRowIndex(iSelectedRows[iIndexSelRow])]; 
+                    objCreditoPrescripcion = (CreditoPrescripcion)((BindingSource)gViewPrescPendientes.GridControl.DataSource)[gViewPrescPendientes.GetDataSourceRowIndex(iSelectedRows[iIndexSelRow])]; 
                     lstCreditoPrescripcion.Add(objCreditoPrescripcion);
                 }
             }

@@ -953,15 +953,15 @@ namespace qualeRex.View.Modules {
             // Forzada is always shown without information, whatever the item holds.
             CUtilFormulario.SetTextInLabel(ref toolTip, ref lblxPGForzada, GlobalProperties.STR_NOINFO_TEXT);
 
-            CUtilFormulario.SetTextInLabel(ref toolTip, ref lblxDescFarmacia, (disp != null) ? obtenerFarmacia(((DispensacionFirmable)disp).DispensacionOj.documentoDispensacion.farmacia) : GlobalProperties.STR_NOINFO_TEXT);
-            CUtilFormulario.SetTextInLabel(ref toolTip, ref lblxDescProfesionalDispensador, (disp != null) ? obtenerProfesional(((DispensacionFirmable)disp).DispensacionOj.documentoDispensacion.profesionalDispensador) : GlobalProperties.STR_NOINFO_TEXT);
+            CUtilFormulario.SetTextInLabel(ref toolTip, ref lblxDescFarmacia, (disp != null) ? obtenerFarmacia(disp.DispensacionOj.documentoDispensacion.farmacia) : GlobalProperties.STR_NOINFO_TEXT);
+            CUtilFormulario.SetTextInLabel(ref toolTip, ref lblxDescProfesionalDispensador, (disp != null) ? obtenerProfesional(disp.DispensacionOj.documentoDispensacion.profesionalDispensador) : GlobalProperties.STR_NOINFO_TEXT);
 
-            CUtilFormulario.SetTextInLabel(ref toolTip, ref lblxDescDMedicamentoDispensado, (disp != null) ? obtenerMedicamento(((DispensacionFirmable)disp).DispensacionOj.documentoDispensacion.elementoDispensado) : GlobalProperties.STR_NOINFO_TEXT);
-            CUtilFormulario.SetTextInLabel(ref toolTip, ref lblxDescDUnidadesDispensadas, (disp != null) ? ((DispensacionFirmable)disp).DispensacionOj.documentoDispensacion.numeroEnvasesDispensados : GlobalProperties.STR_NOINFO_TEXT);
-            CUtilFormulario.SetTextInLabel(ref toolTip, ref lblxDescDRegimenReceta, (disp != null) ? ((DispensacionFirmable)disp).DispensacionOj.documentoDispensacion.creditoPropuesto.tipoFinanciacion.ToString() : GlobalProperties.STR_NOINFO_TEXT);
+            CUtilFormulario.SetTextInLabel(ref toolTip, ref lblxDescDMedicamentoDispensado, (disp != null) ? obtenerMedicamento(disp.DispensacionOj.documentoDispensacion.elementoDispensado) : GlobalProperties.STR_NOINFO_TEXT);
+            CUtilFormulario.SetTextInLabel(ref toolTip, ref lblxDescDUnidadesDispensadas, (disp != null) ? disp.DispensacionOj.documentoDispensacion.numeroEnvasesDispensados : GlobalProperties.STR_NOINFO_TEXT);
+            CUtilFormulario.SetTextInLabel(ref toolTip, ref lblxDescDRegimenReceta, (disp != null) ? disp.DispensacionOj.documentoDispensacion.creditoPropuesto.tipoFinanciacion.ToString() : GlobalProperties.STR_NOINFO_TEXT);
             // Both amounts use the shared currency format, so PVP and Aportación read alike.
-            CUtilFormulario.SetTextInLabel(ref toolTip, ref lblxDescDPVP, (disp != null) ? ((DispensacionFirmable)disp).DispensacionOj.documentoDispensacion.precios.importeTotal.ToString(GlobalPropertiesGallania.FORMATO_MONEDA) : GlobalProperties.STR_NOINFO_TEXT);
-            CUtilFormulario.SetTextInLabel(ref toolTip, ref lblxDescDAportacion, (disp != null) ? ((DispensacionFirmable)disp).DispensacionOj.documentoDispensacion.precios.importePaciente.ToString(GlobalPropertiesGallania.FORMATO_MONEDA) : GlobalProperties.STR_NOINFO_TEXT);
+            CUtilFormulario.SetTextInLabel(ref toolTip, ref lblxDescDPVP, (disp != null) ? disp.DispensacionOj.documentoDispensacion.precios.importeTotal.ToString(GlobalPropertiesGallania.FORMATO_MONEDA) : GlobalProperties.STR_NOINFO_TEXT);
+            CUtilFormulario.SetTextInLabel(ref toolTip, ref lblxDescDAportacion, (disp != null) ? disp.DispensacionOj.documentoDispensacion.precios.importePaciente.ToString(GlobalPropertiesGallania.FORMATO_MONEDA) : GlobalProperties.STR_NOINFO_TEXT);
                      
         }
 

@@ -312,7 +312,7 @@ namespace qualeRex.View.Modules
             // price is positive. A non-empty PVP string is parsed with Convert.ToDecimal, which
             // throws if the text is not numeric.
             if (row.MedicamentoDISPENSADO == null || row.MedicamentoDISPENSADO.ExtendedInfo == null ||
-                !((string.IsNullOrEmpty(((CMedicineBasicInfo)row.MedicamentoDISPENSADO.ExtendedInfo).PVP) || Convert.ToDecimal(((CMedicineBasicInfo)row.MedicamentoDISPENSADO.ExtendedInfo).PVP) <= 0) &&
+                !((string.IsNullOrEmpty(row.MedicamentoDISPENSADO.ExtendedInfo.PVP) || Convert.ToDecimal(row.MedicamentoDISPENSADO.ExtendedInfo.PVP) <= 0) &&
                   (row.PvpCalculadoDispensado == null || row.PvpCalculadoDispensado <= 0)))
                 return;
             if (!GestionCambioPVP(row, true))
@@ -377,7 +377,7 @@ namespace qualeRex.View.Modules
                     // Assumes the prescribed medicine's extended info is a CMedicineBasicInfo. A
                     // null value or another type throws, and the catch then reports that opening
                     // the form failed.
-                    drPrescripcion["IdGrupoGenPrescrito"] = ((CMedicineBasicInfo)p.MedicamentoPRESCRITO.ExtendedInfo).Grupo_Generico;
+                    drPrescripcion["IdGrupoGenPrescrito"] = p.MedicamentoPRESCRITO.ExtendedInfo.Grupo_Generico;
                     dtPresc.Rows.Add(drPrescripcion);
                 }
 

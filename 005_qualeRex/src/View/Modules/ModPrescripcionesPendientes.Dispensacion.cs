@@ -45,8 +45,8 @@ namespace qualeRex.View.Modules
                 // This casts ExtendedInfo to CMedicineBasicInfo. If the cast fails, the exception
                 // is caught below and logged, and the labels set so far remain.
                 String caducidad = String.IsNullOrEmpty(prescripcion.CodigoDispensado) ?
-                                     ((CMedicineBasicInfo)prescripcion.MedicamentoPRESCRITO.ExtendedInfo).Fecha_Caducidad :
-                                          ((CMedicineBasicInfo)prescripcion.MedicamentoDISPENSADO.ExtendedInfo).Fecha_Caducidad;
+                                     prescripcion.MedicamentoPRESCRITO.ExtendedInfo.Fecha_Caducidad :
+                                          prescripcion.MedicamentoDISPENSADO.ExtendedInfo.Fecha_Caducidad;
 
                 decimal p_pvp = 0;
                 String valor = String.Empty;
@@ -57,13 +57,13 @@ namespace qualeRex.View.Modules
                     p_pvp = -1;
                 else
                 {
-                    valor = String.IsNullOrEmpty(prescripcion.CodigoDispensado) ? ((CMedicineBasicInfo)prescripcion.MedicamentoPRESCRITO.ExtendedInfo).GetPrecioNotificado(!CUtilReceta.EsTratadaComoRecetaBlanca(prescripcion)) :
-                        ((CMedicineBasicInfo)prescripcion.MedicamentoDISPENSADO.ExtendedInfo).GetPrecioNotificado(!CUtilReceta.EsTratadaComoRecetaBlanca(prescripcion));
+                    valor = String.IsNullOrEmpty(prescripcion.CodigoDispensado) ? prescripcion.MedicamentoPRESCRITO.ExtendedInfo.GetPrecioNotificado(!CUtilReceta.EsTratadaComoRecetaBlanca(prescripcion)) :
+                        prescripcion.MedicamentoDISPENSADO.ExtendedInfo.GetPrecioNotificado(!CUtilReceta.EsTratadaComoRecetaBlanca(prescripcion));
                     decimal.TryParse(valor, out p_pvp);
                 }
                 // Stock (Información - Manual)
-                String stock = String.IsNullOrEmpty(prescripcion.CodigoDispensado) ? ((CMedicineBasicInfo)prescripcion.MedicamentoPRESCRITO.ExtendedInfo).Stock :
-                    ((CMedicineBasicInfo)prescripcion.MedicamentoDISPENSADO.ExtendedInfo).Stock;
+                String stock = String.IsNullOrEmpty(prescripcion.CodigoDispensado) ? prescripcion.MedicamentoPRESCRITO.ExtendedInfo.Stock :
+                    prescripcion.MedicamentoDISPENSADO.ExtendedInfo.Stock;
                 String pMenor = null;
                 // The lowest price is shown only when the credit data carries a prescribed
                 // element. Otherwise the label falls back to the no-info text.
@@ -72,8 +72,8 @@ namespace qualeRex.View.Modules
                     pMenor = prescripcion.credito.elementoPrescrito.precioMenor.ToString("#,##0.00");
                 }
 
-                String infoSituacion = String.IsNullOrEmpty(prescripcion.CodigoDispensado) ? ((CMedicineBasicInfo)prescripcion.MedicamentoPRESCRITO.ExtendedInfo).Situacion :
-                    ((CMedicineBasicInfo)prescripcion.MedicamentoDISPENSADO.ExtendedInfo).Situacion;
+                String infoSituacion = String.IsNullOrEmpty(prescripcion.CodigoDispensado) ? prescripcion.MedicamentoPRESCRITO.ExtendedInfo.Situacion :
+                    prescripcion.MedicamentoDISPENSADO.ExtendedInfo.Situacion;
 
                 lblInfoSel02.Text = !String.IsNullOrEmpty(codigo) ? codigo : GlobalProperties.STR_NOINFO_TEXT;
 
