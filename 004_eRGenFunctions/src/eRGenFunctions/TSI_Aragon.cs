@@ -234,7 +234,7 @@ namespace eRGenFunctions.GestionTSI
                             sTemp = Cadena.Substring(1, LENGHT_BANDA_1);
                             break;
                         }
-                    case 76:
+                    case LENGHT_BANDA_1:
                         {
                             //Algunos lectores pinpad ya eliminan el primer y el último caracter
                             sTemp = Cadena;
@@ -246,7 +246,7 @@ namespace eRGenFunctions.GestionTSI
                             sTemp = Cadena.Substring(1, LENGHT_BANDA_2);
                             break;
                         }
-                    case 37:
+                    case LENGHT_BANDA_2:
                         {
                             sTemp = Cadena;
                             break;

@@ -32,7 +32,7 @@ namespace eRGenFunctions.GestionTSI
                     strTSILimpia = strTSILimpia.Trim();
                     // Takes the last 16 characters before the issuer code once spaces are trimmed;
                     // fewer than 16 throws and gives "".
-                    strTSILimpia = strTSILimpia.Substring(strTSILimpia.Length - 16, 16);
+                    strTSILimpia = strTSILimpia.Substring(strTSILimpia.Length - LENGTH_CIP_CANARIA, LENGTH_CIP_CANARIA);
                     strCIP = strTSILimpia;
                 }
                 else
