@@ -319,8 +319,6 @@ namespace qualeRex.Services
                 retorno = vRes as RespuestaCopagoRegistro.RespuestaRegistro;
                 if (((RespuestaCopagoRegistro.RespuestaRegistro)vRes).Resultado.Codigo == "0000")
                 {
-                    retorno = vRes as RespuestaCopagoRegistro.RespuestaRegistro;
-
                     // Every sale in the session is marked as handled, including those skipped
                     // above, so a repeated call sends none of them again.
                     foreach (FarmaticSale lSale in _context.Ventas)
