@@ -1,6 +1,8 @@
 using System.Linq;
 using System.Xml;
 using eRGenFunctions;
+using Microsoft.Win32;
+using Minetra.eRGenCommons;
 using Xunit;
 
 namespace Tests.eRGenFunctions
@@ -45,6 +47,16 @@ namespace Tests.eRGenFunctions
             Assert.Equal(2, r.Envases);
             Assert.Equal("654321", ((Receta)XMLUtils.DeserializeObject(xml.OuterXml, typeof(Receta))).Codigo);
             Assert.Throws<System.Exception>(() => XMLUtils.DeserializeObject("<otro/>", typeof(Receta)));
+        }
+
+        [Fact]
+        public void Impresoras_GetPrintersOnSystemDevuelveLaListaDelRegistro()
+        {
+            using (RegistryKey clave = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion\Devices"))
+                clave.SetValue("PDF_Pruebas", "winspool,Ne00:");
+            string[] impresoras = new string[0];
+            Assert.True(CPrinterUtils.GetPrintersOnSystem(ref impresoras));
+            Assert.Contains("PDF_Pruebas,winspool,Ne00:", impresoras);
         }
     }
 }

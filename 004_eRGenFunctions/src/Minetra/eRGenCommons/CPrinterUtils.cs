@@ -122,7 +122,7 @@ namespace Minetra.eRGenCommons
         /// Método para devolver las Impresoras Instaladas en el Equipo
         /// </summary>
         /// <returns>devuelve True en caso de exito en la busqueda, False en caso de algún error</returns>
-        public static bool GetPrintersOnSystem(string[] Impresoras)
+        public static bool GetPrintersOnSystem(ref string[] Impresoras)
         {
 
             bool resultado = false;
