@@ -18,8 +18,9 @@ namespace PrintUtilsNet
     /// </summary>
     public delegate void JobCompletedEventHandler(JobCompletedEventArgs e);
     /// <summary>
-    /// Result is 0 on success, 1 when the file is missing and 2 when its type has no print or
-    /// printto verb. Other print types report whatever FuncionesImpresion returns.
+    /// Result is 0 on success, 1 when the file is missing, 2 when its type has no print or
+    /// printto verb and 3 when the job fails with an error. Other print types report whatever
+    /// FuncionesImpresion returns.
     /// </summary>
     public class JobCompletedEventArgs : EventArgs
     {
@@ -144,131 +145,139 @@ namespace PrintUtilsNet
             // Recorrer todas las operaciones de la lista
             foreach (OpImpresion MyOperation in Operaciones)
             {
-
-                FileInfo fi = new FileInfo(MyOperation.FileName);
-                if (!fi.Exists)
-                    e.Result = 1;
-                // Both checks run, so when both fail the result is 2.
-                if (!PrintUtilsNet.Utils.PrintTools.ExistPrintCommand(fi.Extension))
-                    e.Result = 2;
-                // e.Result is reset after every operation, so null here means both checks passed.
-                if (e.Result == null)
+                try
                 {
-                    // Taken before launching, so an application the user already had open is never
-                    // killed afterwards.
-                    bool ExistedPrintProcess = PrintUtilsNet.Utils.PrintTools.ExistPrintingProcess(fi.Extension);
-                    string PrinterNameAux = MyOperation.PrinterName;
-
-                    //Comprobamos si es necesario eliminar la impresora predeterminada
-                    if (MyOperation.ManageDefaultPrinter)
+                    FileInfo fi = new FileInfo(MyOperation.FileName);
+                    if (!fi.Exists)
+                        e.Result = 1;
+                    // Both checks run, so when both fail the result is 2.
+                    if (!PrintUtilsNet.Utils.PrintTools.ExistPrintCommand(fi.Extension))
+                        e.Result = 2;
+                    // e.Result is reset after every operation, so null here means both checks passed.
+                    if (e.Result == null)
                     {
-                        // The job printer becomes the default and PrinterName is cleared, so the
-                        // plain print verb is used. If switching fails, PrinterName stays and
-                        // printto names the printer. Both are restored after the job.
-                        if (!PrinterTools.GetDefaultPrinter().Equals(MyOperation.PrinterName))
+                        // Taken before launching, so an application the user already had open is never
+                        // killed afterwards.
+                        bool ExistedPrintProcess = PrintUtilsNet.Utils.PrintTools.ExistPrintingProcess(fi.Extension);
+                        string PrinterNameAux = MyOperation.PrinterName;
+
+                        //Comprobamos si es necesario eliminar la impresora predeterminada
+                        if (MyOperation.ManageDefaultPrinter)
                         {
-                            MyOperation.DefaultPrinter = PrinterTools.GetDefaultPrinter();
-                            if (PrinterTools.SetDefaultPrinter(MyOperation.PrinterName))
+                            // The job printer becomes the default and PrinterName is cleared, so the
+                            // plain print verb is used. If switching fails, PrinterName stays and
+                            // printto names the printer. Both are restored after the job.
+                            if (!PrinterTools.GetDefaultPrinter().Equals(MyOperation.PrinterName))
+                            {
+                                MyOperation.DefaultPrinter = PrinterTools.GetDefaultPrinter();
+                                if (PrinterTools.SetDefaultPrinter(MyOperation.PrinterName))
+                                {
+                                    MyOperation.PrinterName = "";
+                                }
+                            }
+                            else
                             {
                                 MyOperation.PrinterName = "";
                             }
+
                         }
-                        else
+                        switch (MyOperation.TipoImpresion)
                         {
-                            MyOperation.PrinterName = "";
-                        }
+                            case ETipoImpresion.WindowsApi:
+                                if (MyOperation.LaunchCustomizeProgram)
+                                    PrintUtilsNet.Utils.PrintTools.CustomPreProgram(fi.Extension, MyOperation.PropiedadesDiseño);
+                                // Usa el proceso de impresión asociado para imprimir el archivo
+                                Process MyPrintingProcess = new Process();
+                                MyPrintingProcess.StartInfo.FileName = MyOperation.FileName;
+                                // printto passes the printer name, quoted, as the argument.
+                                MyPrintingProcess.StartInfo.Verb = string.IsNullOrEmpty(MyOperation.PrinterName) ? "print": "printto";
+                                MyPrintingProcess.StartInfo.Arguments = string.IsNullOrEmpty(MyOperation.PrinterName) ? "" : "\"" + MyOperation.PrinterName + "\"";
+                                MyPrintingProcess.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
+                                MyPrintingProcess.StartInfo.CreateNoWindow = true;
+                                PrintUtilsNet.Utils.PrintTools.ResolverVerbo(MyPrintingProcess.StartInfo, fi.Extension);
+                                bool Iniciado = MyPrintingProcess.Start();
 
-                    }
-                    switch (MyOperation.TipoImpresion)
-                    {
-                        case ETipoImpresion.WindowsApi:
-                            if (MyOperation.LaunchCustomizeProgram)
-                                PrintUtilsNet.Utils.PrintTools.CustomPreProgram(fi.Extension, MyOperation.PropiedadesDiseño);
-                            // Usa el proceso de impresión asociado para imprimir el archivo
-                            Process MyPrintingProcess = new Process();
-                            MyPrintingProcess.StartInfo.FileName = MyOperation.FileName;
-                            // printto passes the printer name, quoted, as the argument.
-                            MyPrintingProcess.StartInfo.Verb = string.IsNullOrEmpty(MyOperation.PrinterName) ? "print": "printto";
-                            MyPrintingProcess.StartInfo.Arguments = string.IsNullOrEmpty(MyOperation.PrinterName) ? "" : "\"" + MyOperation.PrinterName + "\"";
-                            MyPrintingProcess.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-                            MyPrintingProcess.StartInfo.CreateNoWindow = true;
-                            PrintUtilsNet.Utils.PrintTools.ResolverVerbo(MyPrintingProcess.StartInfo, fi.Extension);
-                            bool Iniciado = MyPrintingProcess.Start();
-
-                            try
-                            {
-                                // With CustomClose the wait is at most PrintingWaitTime
-                                // milliseconds, otherwise it lasts until the application exits.
-                                // Wait errors are ignored.
-                                if (MyOperation.CustomClose)
-                                    MyPrintingProcess.WaitForExit(PrintUtilsNet.Properties.Settings.Default.PrintingWaitTime);
-                                else
-                                    MyPrintingProcess.WaitForExit();
-                            }
-                            catch
-                            {
-                            }
-                            // Closes the application only when this job started it and it outlived
-                            // the wait. It checks that the started process loaded the associated
-                            // executable, then kills the first running process with the short
-                            // name.
-                            if (!ExistedPrintProcess && MyOperation.CustomClose && Iniciado && !MyPrintingProcess.HasExited)
-                            {
-                                int myId = MyPrintingProcess.Id;
-                                ProcessModuleCollection modules = MyPrintingProcess.Modules;
-                                if (modules.Count > 0)
+                                try
                                 {
-                                    string name = PrintUtilsNet.Utils.PrintTools.GetAsociatedProcess(fi.Extension, true);
-                                    string name2 = PrintUtilsNet.Utils.PrintTools.GetAsociatedProcess(fi.Extension, false);
-                                    foreach (ProcessModule module in modules)
+                                    // With CustomClose the wait is at most PrintingWaitTime
+                                    // milliseconds, otherwise it lasts until the application exits.
+                                    // Wait errors are ignored.
+                                    if (MyOperation.CustomClose)
+                                        MyPrintingProcess.WaitForExit(PrintUtilsNet.Properties.Settings.Default.PrintingWaitTime);
+                                    else
+                                        MyPrintingProcess.WaitForExit();
+                                }
+                                catch
+                                {
+                                }
+                                // Closes the application only when this job started it and it outlived
+                                // the wait. It checks that the started process loaded the associated
+                                // executable, then kills the first running process with the short
+                                // name.
+                                if (!ExistedPrintProcess && MyOperation.CustomClose && Iniciado && !MyPrintingProcess.HasExited)
+                                {
+                                    int myId = MyPrintingProcess.Id;
+                                    ProcessModuleCollection modules = MyPrintingProcess.Modules;
+                                    if (modules.Count > 0)
                                     {
-                                        string str = module.ModuleName;
-                                        if (str.Equals(name))
+                                        string name = PrintUtilsNet.Utils.PrintTools.GetAsociatedProcess(fi.Extension, true);
+                                        string name2 = PrintUtilsNet.Utils.PrintTools.GetAsociatedProcess(fi.Extension, false);
+                                        foreach (ProcessModule module in modules)
                                         {
-                                            foreach (System.Diagnostics.Process p in System.Diagnostics.Process.GetProcesses())
+                                            string str = module.ModuleName;
+                                            if (str.Equals(name))
                                             {
-                                                if (name2.Equals(PrintUtilsNet.Utils.PrintTools.NombreProceso(p)))
+                                                foreach (System.Diagnostics.Process p in System.Diagnostics.Process.GetProcesses())
                                                 {
-                                                    PrintUtilsNet.Utils.PrintTools.KillProcess(p);
-                                                    break;
+                                                    if (name2.Equals(PrintUtilsNet.Utils.PrintTools.NombreProceso(p)))
+                                                    {
+                                                        PrintUtilsNet.Utils.PrintTools.KillProcess(p);
+                                                        break;
+                                                    }
                                                 }
-                                            }
 
-                                            break;
+                                                break;
+                                            }
                                         }
                                     }
                                 }
-                            }
 
-                            MyPrintingProcess.Dispose();
-                            // Always 0 once the program was launched. The application's own
-                            // outcome is not checked.
-                            e.Result = 0;
-                            break;
-                        case ETipoImpresion.DirectToPrinter:
-                            e.Result = FuncionesImpresion.DirectToPrinter(MyOperation);
-                            break;
-                        case ETipoImpresion.Custom:
-                            e.Result = FuncionesImpresion.CustomPrinting(MyOperation);
-                            break;
-                        case ETipoImpresion.Graphic:
-                            e.Result = FuncionesImpresion.GraphicPrinter(MyOperation);
-                            break;
-                        case ETipoImpresion.Texto:
-                            e.Result = FuncionesImpresion.TextPrinter(MyOperation);
-                            break;
+                                MyPrintingProcess.Dispose();
+                                // Always 0 once the program was launched. The application's own
+                                // outcome is not checked.
+                                e.Result = 0;
+                                break;
+                            case ETipoImpresion.DirectToPrinter:
+                                e.Result = FuncionesImpresion.DirectToPrinter(MyOperation);
+                                break;
+                            case ETipoImpresion.Custom:
+                                e.Result = FuncionesImpresion.CustomPrinting(MyOperation);
+                                break;
+                            case ETipoImpresion.Graphic:
+                                e.Result = FuncionesImpresion.GraphicPrinter(MyOperation);
+                                break;
+                            case ETipoImpresion.Texto:
+                                e.Result = FuncionesImpresion.TextPrinter(MyOperation);
+                                break;
+                        }
+
+
+                        // Restores the default printer first, then the page setup if
+                        // RestaurarAlFinalizar is set.
+                        if (MyOperation.ManageDefaultPrinter)
+                        {
+                            PrinterTools.SetDefaultPrinter(MyOperation.DefaultPrinter);
+                            MyOperation.PrinterName = PrinterNameAux;
+                        }
+                        if (MyOperation.LaunchCustomizeProgram && MyOperation.PropiedadesDiseño.RestaurarAlFinalizar)
+                            PrintUtilsNet.Utils.PrintTools.DefaultPostProgram(fi.Extension, MyOperation.PropiedadesDiseño);
                     }
-
-
-                    // Restores the default printer first, then the page setup if
-                    // RestaurarAlFinalizar is set.
-                    if (MyOperation.ManageDefaultPrinter)
-                    {
-                        PrinterTools.SetDefaultPrinter(MyOperation.DefaultPrinter);
-                        MyOperation.PrinterName = PrinterNameAux;
-                    }
-                    if (MyOperation.LaunchCustomizeProgram && MyOperation.PropiedadesDiseño.RestaurarAlFinalizar)
-                        PrintUtilsNet.Utils.PrintTools.DefaultPostProgram(fi.Extension, MyOperation.PropiedadesDiseño);
+                }
+                catch
+                {
+                    // Any error of the job, such as its program failing to launch, gives it result 3
+                    // (internal error) and the batch goes on with the next job.
+                    e.Result = 3;
                 }
 
                 // Called on the worker thread for every operation, including failed ones.

@@ -220,6 +220,20 @@ namespace Tests.PrintUtilsNet
             Assert.Equal(PrintErrors.NotAssociatedProgram, Resultados.Single(r => r.Job == SinPrograma).Result);
         }
 
+        /// <summary>Un trabajo que falla (sin nombre de archivo) da su error y la tanda sigue con el siguiente.</summary>
+        [Fact]
+        public void LaTandaSigueTrasUnTrabajoQueFalla()
+        {
+            string Marca = Guid.NewGuid().ToString("N").ToUpper();
+            OpImpresion Falla = new OpImpresion("", ColaPdf.Cola);
+            OpImpresion Bueno = new OpImpresion(Archivo(".txt", "Tras el error " + Marca + "\n"), ColaPdf.Cola);
+            DateTime Desde = DateTime.Now.AddSeconds(-1);
+            List<JobCompletedEventArgs> Resultados = Encolar(Falla, Bueno);
+            Assert.Equal(PrintErrors.ShellExecuteError, Resultados.Single(r => r.Job == Falla).Result);
+            Assert.Equal(PrintErrors.Success, Resultados.Single(r => r.Job == Bueno).Result);
+            Assert.NotNull(ColaPdf.Esperar(Desde, "Tras el error " + Marca));
+        }
+
         [Fact]
         public void ImprimeTicket()
         {
