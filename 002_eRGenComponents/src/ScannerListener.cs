@@ -29,6 +29,9 @@ namespace eRGenComponents
             [DllImport("user32")]
             private static extern uint GetWindowThreadProcessId(IntPtr hWnd, out int lpdwProcessId);
 
+            [DllImport("user32.dll", CharSet = CharSet.Unicode)]
+            private static extern int ToUnicode(uint wVirtKey, uint wScanCode, byte[] lpKeyState, [Out] char[] pwszBuff, int cchBuff, uint wFlags);
+
             //Declaración del delegado del evento ScannerRead
             public delegate void ScannerEventHandler(object sender, ScannerEventArgs e);
             //Declaración del evento solo como una variable, no como un evento 
@@ -138,7 +141,8 @@ namespace eRGenComponents
                 Temporizador.Start();
             }
             
-            // The result is discarded; only the call's side effects remain.
+            // The reverse conversion gives an IME's readings of the text (null without an IME),
+            // not the key's character, so its result is unused; OnScannerRead uses ToUnicode.
             MyLayout.GetReverseConversion(Convert.ToString((char)e.KeyValue));
 
             BufferedKeys.Add(e);
@@ -204,16 +208,24 @@ namespace eRGenComponents
             }
 
             /// <summary>
-            /// Each key becomes Convert.ToChar(KeyValue), the virtual key code, so letters arrive
-            /// upper case and keys like Shift add their own codes.
+            /// Each key becomes the text it types in the keyboard layout, with the Shift, Ctrl and
+            /// Alt held with it and Caps Lock, so keys like Shift alone add nothing.
             /// </summary>
             private void OnScannerRead(List<KeyEventArgs> Buffer)
             {
                 //Si el escaner le ha asignado algún evento
                 StringBuilder sb = new StringBuilder();
+                byte[] estado = new byte[256];
+                char[] caracteres = new char[4];
+                estado[(int)Keys.CapsLock] = (byte)(Control.IsKeyLocked(Keys.CapsLock) ? 1 : 0);
                 foreach (KeyEventArgs k in Buffer)
                 {
-                    sb.Append(Convert.ToChar(k.KeyValue));
+                    estado[(int)Keys.ShiftKey] = (byte)(k.Shift ? 0x80 : 0);
+                    estado[(int)Keys.ControlKey] = (byte)(k.Control ? 0x80 : 0);
+                    estado[(int)Keys.Menu] = (byte)(k.Alt ? 0x80 : 0);
+                    int n = ToUnicode((uint)k.KeyCode, 0, estado, caracteres, caracteres.Length, 0);
+                    if (n > 0)
+                        sb.Append(caracteres, 0, n);
                 }
                 if (ae != null)
                 {

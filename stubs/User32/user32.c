@@ -8,6 +8,9 @@
  *   extensión X-Resource (QueryClientIds con la máscara de PID).
  * - GetKeyboardLayout: el identificador de idioma (LANGID) del entorno (LC_ALL, LC_CTYPE o LANG)
  *   en las dos palabras, como en un teclado sin IME.
+ * - ToUnicode: el carácter que escribe una tecla virtual en la distribución del teclado del servidor
+ *   X, con Mayúsculas, Bloq Mayús, Ctrl y Alt Gr (Ctrl+Alt) del estado dado; las teclas OEM, como
+ *   en la distribución de EE. UU.
  * - Imm32: este sistema no tiene editor de métodos de entrada (IME), así que, como Windows en ese
  *   caso, no hay contexto de entrada ni listas de conversión.
  */
@@ -16,6 +19,8 @@
 #include <stdint.h>
 #include <unistd.h>
 #include <X11/Xlibint.h>
+#include <X11/Xutil.h>
+#include <X11/XKBlib.h>
 
 /* Petición QueryClientIds de la extensión X-Resource (versión 1.2). */
 #define X_ResQueryClientIds 4
@@ -148,6 +153,59 @@ void *GetKeyboardLayout(unsigned int idThread)
         }
     }
     return (void *)(uintptr_t)(((uintptr_t)langid << 16) | langid);
+}
+
+int ToUnicode(unsigned int wVirtKey, unsigned int wScanCode, const unsigned char *lpKeyState,
+              unsigned short *pwszBuff, int cchBuff, unsigned int wFlags)
+{
+    /* Símbolo X de las teclas OEM 0xBA-0xC0 y 0xDB-0xDE. */
+    static const char oem1[] = ";+,-./`", oem4[] = "[\\]'";
+    Display *dpy = Pantalla();
+    int mayus = (lpKeyState[0x10] & 0x80) != 0, ctrl = (lpKeyState[0x11] & 0x80) != 0;
+    int altgr = ctrl && (lpKeyState[0x12] & 0x80) != 0;
+    KeySym base = NoSymbol, sim, minus, mayor;
+    KeyCode tecla;
+    unsigned int c;
+
+    (void)wScanCode; (void)wFlags;
+    if (cchBuff < 1)
+        return 0;
+    if (wVirtKey == 0x08 || wVirtKey == 0x09 || wVirtKey == 0x0D || wVirtKey == 0x1B) {
+        pwszBuff[0] = (unsigned short)wVirtKey;
+        return 1;
+    }
+    /* Teclado numérico: VK_NUMPAD0-9 y luego *, +, separador, -, decimal y /. */
+    if (wVirtKey >= 0x60 && wVirtKey <= 0x6F) {
+        pwszBuff[0] = (unsigned short)(wVirtKey <= 0x69 ? '0' + wVirtKey - 0x60 : "*+,-./"[wVirtKey - 0x6A]);
+        return 1;
+    }
+    if (wVirtKey == 0x20 || (wVirtKey >= 0x30 && wVirtKey <= 0x39))
+        base = wVirtKey;
+    else if (wVirtKey >= 0x41 && wVirtKey <= 0x5A)
+        base = wVirtKey + 0x20;
+    else if (wVirtKey >= 0xBA && wVirtKey <= 0xC0)
+        base = (unsigned char)oem1[wVirtKey - 0xBA];
+    else if (wVirtKey >= 0xDB && wVirtKey <= 0xDE)
+        base = (unsigned char)oem4[wVirtKey - 0xDB];
+    if (base == NoSymbol || dpy == NULL || (tecla = XKeysymToKeycode(dpy, base)) == 0)
+        return 0;
+    sim = XkbKeycodeToKeysym(dpy, tecla, 0, altgr ? 2 : (mayus ? 1 : 0));
+    /* Bloq Mayús invierte las letras. */
+    XConvertCase(sim, &minus, &mayor);
+    if ((lpKeyState[0x14] & 0x01) && minus != mayor)
+        sim = (sim == minus) ? mayor : minus;
+    /* Latin-1 tal cual; el resto de Unicode, con 0x01000000 delante. */
+    if ((sim >= 0x20 && sim <= 0x7E) || (sim >= 0xA0 && sim <= 0xFF))
+        c = (unsigned int)sim;
+    else if (sim >= 0x01000100 && sim <= 0x0100FFFF)
+        c = (unsigned int)(sim - 0x01000000);
+    else
+        return 0;
+    /* Ctrl sin Alt con una letra da su carácter de control. */
+    if (ctrl && !altgr && minus != mayor && c < 0x80)
+        c &= 0x1F;
+    pwszBuff[0] = (unsigned short)c;
+    return 1;
 }
 
 void *ImmGetContext(void *hWnd)

@@ -95,6 +95,11 @@ namespace Tests.eRGenComponents
                 Teclado.Esperar(300);
                 Assert.Equal("84700", leido);
 
+                // Cada tecla da el carácter que escribe: las letras llegan en minúscula.
+                Teclado.Escribir("ab123", 0);
+                Teclado.Esperar(300);
+                Assert.Equal("ab123", leido);
+
                 // Sin longitud fija, una ráfaga que dura más que el intervalo es una sola lectura.
                 escucha.CharsToEnsure = 0;
                 int lecturas = 0;
