@@ -139,5 +139,14 @@ namespace Tests.qualeRex
             devuelto.Load(_V.RutaXml);
             Assert.Equal(2, devuelto.SelectNodes("//ventas/venta[codigoproducto/@valor='698765' or codigoproducto/@valor='654321']").Count);
         }
+
+        [Fact]
+        public void PeticionDispensacionV3_SeClonaComoSuPropiaClase()
+        {
+            var peticion = new global::qualeRex.Beans.Ncd.PeticionRegistroDispensacionSinFirmaV3.PeticionRegistroDispensacionSinFirma { pacienteResidenciado = true };
+            object copia = peticion.Clone();
+            Assert.True(Assert.IsType<global::qualeRex.Beans.Ncd.PeticionRegistroDispensacionSinFirmaV3.PeticionRegistroDispensacionSinFirma>(copia).pacienteResidenciado);
+        }
+
     }
 }

@@ -59,9 +59,9 @@ namespace qualeRex.Beans.Ncd.PeticionRegistroDispensacionSinFirmaV3 {
             }
         }
         
-        public virtual Ncd.PeticionRegistroDispensacionSinFirmaV2.PeticionRegistroDispensacionSinFirma Clone()
+        public virtual PeticionRegistroDispensacionSinFirma Clone()
         {
-            return ((Ncd.PeticionRegistroDispensacionSinFirmaV2.PeticionRegistroDispensacionSinFirma)(this.MemberwiseClone()));
+            return ((PeticionRegistroDispensacionSinFirma)(this.MemberwiseClone()));
         }
     }
 }
