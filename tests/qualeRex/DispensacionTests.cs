@@ -10,6 +10,7 @@ using Microsoft.Win32;
 using Tests.Support;
 using Xunit;
 using static Tests.Support.VentanaFixture;
+using V3 = qualeRex.Beans.Ncd.API_NCD_ComunV3;
 
 namespace Tests.qualeRex
 {
@@ -148,5 +149,18 @@ namespace Tests.qualeRex
             Assert.True(Assert.IsType<global::qualeRex.Beans.Ncd.PeticionRegistroDispensacionSinFirmaV3.PeticionRegistroDispensacionSinFirma>(copia).pacienteResidenciado);
         }
 
+        [Fact]
+        public void ErrorDispensacion_ConvierteResultadosSinAvisoOSinMensajesDeValidacion()
+        {
+            // Un resultado con mensajes de validación y sin aviso, y otro con aviso de error y sin lista de mensajes.
+            V3.tipoResultadoDispensacion sinAviso = new V3.tipoResultadoDispensacion { idCredito = "100101", aviso = null };
+            sinAviso.mensajeValidacion.Add(new V3.tipoMensajesValidacion { categoria = V3.tipoCategoriaMensajeValidacion.ADVERTENCIA, motivo = new V3.tipoMotivo { codigo = "M1" } });
+            V3.tipoResultadoDispensacion sinMensajes = new V3.tipoResultadoDispensacion { idCredito = "100102", mensajeValidacion = null };
+            sinMensajes.aviso.categoria = V3.tipoCategoriaAviso.ERROR;
+            global::qualeRex.Classes.ErrorDispensacion error = new global::qualeRex.Classes.ErrorDispensacion(null, new List<V3.tipoResultadoDispensacion> { sinAviso, sinMensajes });
+            Assert.Equal("M1", error.Errores[0].mensajeValidacion.Single().motivo.codigo);
+            Assert.Equal(V3.tipoCategoriaAviso.ERROR, error.Errores[1].aviso.categoria);
+            Assert.Empty(error.Errores[1].mensajeValidacion);
+        }
     }
 }

@@ -48,23 +48,27 @@ namespace qualeRex.Classes {
 					qualeRex.Beans.Ncd.API_NCD_C.tipoResultadoDispensacion acceso_aviso = new qualeRex.Beans.Ncd.API_NCD_C.tipoResultadoDispensacion();
 					// ERROR.
 					acceso_aviso.aviso = new qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoAviso();
-					acceso_aviso.aviso.categoria = (qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoCategoriaAviso)error.aviso.categoria;
-					acceso_aviso.aviso.codigo = error.aviso.codigo;
-					acceso_aviso.aviso.descripcionCorta = error.aviso.descripcionCorta;
-					acceso_aviso.aviso.descripcionLarga = error.aviso.descripcionLarga;
+					if (error.aviso != null) {
+						acceso_aviso.aviso.categoria = (qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoCategoriaAviso)error.aviso.categoria;
+						acceso_aviso.aviso.codigo = error.aviso.codigo;
+						acceso_aviso.aviso.descripcionCorta = error.aviso.descripcionCorta;
+						acceso_aviso.aviso.descripcionLarga = error.aviso.descripcionLarga;
+					}
 					acceso_aviso.idCredito = error.idCredito;
 					acceso_aviso.idDispensacion = error.idDispensacion;
 					acceso_aviso.mensajeValidacion = new System.Collections.Generic.List<qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoMensajesValidacion>();
 					qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoMensajesValidacion acceso_validacion;
-					foreach (qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoMensajesValidacion mensaje_validacion in error.mensajeValidacion) {
-						acceso_validacion = new qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoMensajesValidacion();
-						acceso_validacion.categoria = (qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoCategoriaMensajeValidacion)mensaje_validacion.categoria;
-						acceso_validacion.motivo = new qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoMotivo();
-						acceso_validacion.motivo.codigo = mensaje_validacion.motivo.codigo;
-						acceso_validacion.motivo.descripcion = mensaje_validacion.motivo.descripcion;
-						acceso_validacion.observaciones = mensaje_validacion.observaciones;
-						acceso_aviso.mensajeValidacion.Add(acceso_validacion);
-					} //FIN FOR
+					if (error.mensajeValidacion != null) {
+						foreach (qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoMensajesValidacion mensaje_validacion in error.mensajeValidacion) {
+							acceso_validacion = new qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoMensajesValidacion();
+							acceso_validacion.categoria = (qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoCategoriaMensajeValidacion)mensaje_validacion.categoria;
+							acceso_validacion.motivo = new qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoMotivo();
+							acceso_validacion.motivo.codigo = mensaje_validacion.motivo.codigo;
+							acceso_validacion.motivo.descripcion = mensaje_validacion.motivo.descripcion;
+							acceso_validacion.observaciones = mensaje_validacion.observaciones;
+							acceso_aviso.mensajeValidacion.Add(acceso_validacion);
+						} //FIN FOR
+					}
 					lista_errores.Add(acceso_aviso);
 				}
 			}//FIN FOR
