@@ -1,4 +1,5 @@
 using System;
+using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -139,6 +140,19 @@ namespace Tests.qualeRex
                 clave.Dispose();
                 File.Delete(rutaXml);
             }
+        }
+
+        [Fact]
+        public void Sesion_SinIdiomaEnLaBaseDeDatos_CabeceraDelAgenteEnCastellano()
+        {
+            using (SqlConnection c = new SqlConnection(_Sql.ConnectionString))
+            {
+                c.Open();
+                new SqlCommand("DELETE FROM Varios WHERE IdEntorno = 'CONFIG_RE_VAS' AND IdIdentificador = 'Idioma'", c).ExecuteNonQuery();
+            }
+            global::qualeRex.Classes.SessionContext sesion = new global::qualeRex.Classes.SessionContext(new global::valsaVia.CConfig());
+            sesion.MasterConn = new SqlConnection(_Sql.ConnectionString);
+            Assert.Equal(global::qualeRex.Beans.Ncd.API_NCD_ComunV3.tipoIdioma.ES, sesion.AGF.idioma);
         }
     }
 }

@@ -182,10 +182,10 @@ namespace qualeRex.Classes
             set { _Paciente = value; }
         }
         /// <summary>
-        /// Built once on first read. The language comes from the database key Idioma and must match
-        /// a tipoIdioma member name, because Enum.Parse throws on a null, empty or unknown value,
-        /// and the exception reaches the caller. The software name and version start as empty
-        /// strings.
+        /// Built once on first read. The language comes from the database key Idioma; a missing or
+        /// empty key gives ES, the value CheckDataBase inserts. Any other value must match a
+        /// tipoIdioma member name, because Enum.Parse throws on an unknown one, and the exception
+        /// reaches the caller. The software name and version start as empty strings.
         /// </summary>
         public tipoCabeceraAgf AGF
         {
@@ -197,7 +197,7 @@ namespace qualeRex.Classes
                     _Agf.software = new tipoSoftwareAgf();
                     _Agf.software.nombre = string.Empty;
                     _Agf.software.version = string.Empty;
-                    _Agf.idioma = (tipoIdioma)Enum.Parse(typeof(tipoIdioma), idioma);
+                    _Agf.idioma = string.IsNullOrEmpty(idioma) ? tipoIdioma.ES : (tipoIdioma)Enum.Parse(typeof(tipoIdioma), idioma);
                 }
 
                 return _Agf;
