@@ -2255,7 +2255,7 @@ namespace qualeRex.Services
 
                                 // The long description is cut at the word "Cadena". Without it,
                                 // the whole text is kept.
-                                int posicion = resultado.aviso.descripcionLarga.IndexOf("Cadena");
+                                int posicion = resultado.aviso.descripcionLarga == null ? -1 : resultado.aviso.descripcionLarga.IndexOf("Cadena");
                                 string avisoError = posicion >= 0 ? resultado.aviso.descripcionLarga.Substring(0, posicion) : resultado.aviso.descripcionLarga;
                                 this.AddMensajePrescripcion(prescripcionConError, mensajeValidacion.motivo.codigo, mensajeValidacion.motivo.descripcion, avisoError);
 
