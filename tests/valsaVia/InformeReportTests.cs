@@ -36,6 +36,18 @@ namespace Tests.valsaVia
         }
 
         [Fact]
+        public void CDCPReport_GenerateReport_LineaConMotivoDeSustitucionSinCodigo()
+        {
+            List<LineaInformeDCP> lineas = InformesDCPTests.Lineas(1);
+            lineas[0].Sustitucion = "DESABASTECIMIENTO";
+            CDCPReport informe = new CDCPReport { Cabecera = InformesDCPTests.Cabecera() };
+
+            informe.GenerateReport(Path.Combine(InformesDCPTests.CarpetaNueva(), "dcp.html"), lineas, new List<LineaInformeDCP>(), new List<LineaInformeDCP>(), false);
+
+            Assert.EndsWith("SUSTITUYO POR 650001 PRODUCTO 1 POR DESABASTECIMIENTO", informe.Detalle[0].Descripcion);
+        }
+
+        [Fact]
         public void FrmVisor_CargarDCP_MuestraElInformeEnElVisor()
         {
             using (FrmVisor visor = new FrmVisor())

@@ -802,7 +802,7 @@ namespace valsaVia.CInformeReport
             // The #RECT# marker turns a substitution into a rectified one. Its reason text is then
             // never shown, and the substitution wording is used only when the line is not an
             // active ingredient.
-            if (HaySustitucion && Linea.CodigoSustitucion.Equals("#RECT#"))
+            if (HaySustitucion && "#RECT#".Equals(Linea.CodigoSustitucion))
             {
                 HaySustitucion = false;
                 EsSustitucionPorRectificado = true;
