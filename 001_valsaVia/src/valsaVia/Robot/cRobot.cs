@@ -729,7 +729,7 @@ namespace valsaVia.Robot
       try
       {
         // usamos SlqCommand por el rollback
-        using (SqlCommand lSqlComm = new SqlCommand("Select IDENT_CURRENT('HistoRowa')", GetConexionBD(_cadenaConexionBD)))
+        using (SqlCommand lSqlComm = new SqlCommand("Select @@IDENTITY", GetConexionBD(_cadenaConexionBD)))
         {
           lSqlComm.CommandTimeout = 30;
           if (pSqlTran != null)
