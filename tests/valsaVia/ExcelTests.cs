@@ -20,7 +20,7 @@ namespace Tests.valsaVia
             File.WriteAllText(Path.Combine(paquete, "xl", "worksheets", "sheet1.xml"),
                 "<worksheet xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"><dimension ref=\"A1:B2\"/><sheetData>" +
                 "<row r=\"1\"><c r=\"A1\" t=\"s\"><v>0</v></c><c r=\"B1\" t=\"s\"><v>1</v></c></row>" +
-                "<row r=\"2\"><c r=\"A2\"><v>654321</v></c><c r=\"B2\" t=\"s\"><v>2</v></c></row></sheetData></worksheet>");
+                "<row r=\"2\"><c r=\"A2\"><v>1234567890123</v></c><c r=\"B2\" t=\"s\"><v>2</v></c></row></sheetData></worksheet>");
             string xlsx = Path.Combine(carpeta, "libro.xlsx");
             CCompresionExtendedBase.ZipDirectory(paquete, xlsx);
             DataTable tabla = new DataTable();
@@ -30,7 +30,7 @@ namespace Tests.valsaVia
             Assert.Equal(new[] { "Codigo", "Descripcion" }, new[] { tabla.Columns[0].ColumnName, tabla.Columns[1].ColumnName });
             Assert.Single(tabla.Rows);
             Assert.Equal("IBUPROFENO 600", tabla.Rows[0]["Descripcion"]);
-            Assert.StartsWith("654321", tabla.Rows[0]["Codigo"].ToString());
+            Assert.Equal("1234567890123", tabla.Rows[0]["Codigo"]);
         }
 
         [Fact]

@@ -430,7 +430,7 @@ namespace valsaVia
                                         // The XML stores numbers with '.' as the decimal mark, so
                                         // they are parsed with en-US culture whatever the machine
                                         // culture is.
-                                        dataRow[iNumCol] = CVarias.ConvertirFloatAStringFormateado(float.Parse(xmlReader.ReadElementString(), System.Globalization.NumberStyles.Float, new System.Globalization.CultureInfo("en-US")));
+                                        dataRow[iNumCol] = CVarias.ConvertirDoubleAStringFormateado(double.Parse(xmlReader.ReadElementString(), System.Globalization.NumberStyles.Float, new System.Globalization.CultureInfo("en-US")));
                                     }
                                 }
                                 break;
