@@ -54,6 +54,32 @@ namespace valsaVia.Properties {
         }
         
         /// <summary>
+        ///   Clave de la cuenta SMTP con que se envían los registros (LoggerBase). Vacía por defecto: se pone en
+        ///   el fichero .config del programa anfitrión.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string ClaveSmtpRegistros {
+            get {
+                return ((string)(this["ClaveSmtpRegistros"]));
+            }
+        }
+        
+        /// <summary>
+        ///   Clave de la cuenta SMTP con que se envían los informes de error (InformeError). Vacía por defecto: se
+        ///   pone en el fichero .config del programa anfitrión.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string ClaveSmtpInformes {
+            get {
+                return ((string)(this["ClaveSmtpInformes"]));
+            }
+        }
+        
+        /// <summary>
         ///   Secreto del que se deriva la clave AES con que se cifran los registros guardados.
         /// </summary>
         [global::System.Configuration.ApplicationScopedSettingAttribute()]

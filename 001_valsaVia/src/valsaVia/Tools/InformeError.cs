@@ -289,7 +289,7 @@ namespace valsaVia.Tools
                 smtpClient.EnableSsl = valsaVia.Properties.Settings.Default.SmtpSsl;
                 smtpClient.Port = valsaVia.Properties.Settings.Default.PuertoSmtp;
                 smtpClient.UseDefaultCredentials = false;
-                smtpClient.Credentials = (ICredentialsByHost)new NetworkCredential("notificaciones@avisos.example", "<SMTP_PASSWORD>");
+                smtpClient.Credentials = (ICredentialsByHost)new NetworkCredential("notificaciones@avisos.example", valsaVia.Properties.Settings.Default.ClaveSmtpInformes);
 
                 MailMessage mail = new MailMessage();
                 mail.From = new MailAddress(fromAddress);

@@ -535,7 +535,7 @@ namespace Minetra.eRGenCommons.Log
 
                 sc.DeliveryMethod = SmtpDeliveryMethod.Network;
                 sc.UseDefaultCredentials = false;
-                sc.Credentials = new NetworkCredential("avisos@notifier.example", "<SMTP_PASSWORD>");
+                sc.Credentials = new NetworkCredential("avisos@notifier.example", valsaVia.Properties.Settings.Default.ClaveSmtpRegistros);
 
                 MailMessage mm = new MailMessage();
                 mm.From = new MailAddress(sFrom);
